@@ -1,0 +1,25 @@
+namespace Cytanex.PDV.WPF.wsTerminalSync
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="PedidoReabrir", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class PedidoReabrirRequest
+    {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string xUsuario;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public int xIdPedido;
+        
+        public PedidoReabrirRequest()
+        {
+        }
+        
+        public PedidoReabrirRequest(string xUsuario, int xIdPedido)
+        {
+            this.xUsuario = xUsuario;
+            this.xIdPedido = xIdPedido;
+        }
+    }
+}
