@@ -499,5 +499,41 @@ namespace CalreDor
         {
             return new TelriZo.TerminalServer.Classe.servicos.Terminal().LimparDadosBancoSync(xSenhaWs, out xRetNumero, out xRetTexto);
         }
+        public int LocalizarPedidoComandaAberta(string xUsuario, string xPedidoComanda, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().LocalizarPedidoComandaAberta(xUsuario, xPedidoComanda, out xRetTexto, out xRetNumero);
+        }
+        public int PedidoTransferir(string xUsuario, int xIdPedidoOrigem, string xComandaDestino, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().PedidoTransferir(xUsuario, xIdPedidoOrigem, xComandaDestino, out xRetTexto, out xRetNumero);
+        }
+        public int PedidoTransferirItem(string xUsuario, int xIdItemOrigem, string xComandaDestino, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().PedidoTransferirItem(xUsuario, xIdItemOrigem, xComandaDestino, out xRetTexto, out xRetNumero);
+        }
+        public byte[] retConfiguracoes(out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().retConfiguracoes(out xRetTexto, out xRetNumero);
+        }
+        public byte[] retPedidosDados(byte[] xBytesParametros, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().retPedidosDados(xBytesParametros, out xRetTexto, out xRetNumero);
+        }
+        public byte[] evPedidoPagamento(byte[] xBytesParametros, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().evPedidoPagamento(xBytesParametros, out xRetTexto, out xRetNumero);
+        }
+        public byte[] retPedidoPagamento(byte[] xBytesParametros, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().retPedidoPagamento(xBytesParametros, out xRetTexto, out xRetNumero);
+        }
+        public byte[] evPedidoImprimirPagamento(byte[] xBytesParametros, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().evPedidoImprimirPagamento(xBytesParametros, out xRetTexto, out xRetNumero);
+        }
+        public byte[] retUsuarioDados(byte[] xBytesParametros, out string xRetTexto, out int xRetNumero)
+        {
+            return new TelriZo.TerminalServer.Classe.servicos.Terminal().retUsuarioDados(xBytesParametros, out xRetTexto, out xRetNumero);
+        }
     } 
 }

@@ -532,7 +532,7 @@ namespace CalreDor
             else if (clDatabase.VersaoProsuper == 3)
                 dtProdutoNCMs = objDatabase.tbProdutoNCMsProsuperV3(xTpArquivo, xDataUpdate);
             else if (clDatabase.VersaoProsuper == 4 || clDatabase.VersaoProsuper == 5)
-                dtProdutoNCMs = objDatabase.tbProdutoNCMsProsuperV4(xTpArquivo, xDataUpdate, xIdEmpresa);
+                dtProdutoNCMs = objDatabase.tbProdutoNCMsGartetiaV4(xTpArquivo, xDataUpdate, xIdEmpresa);
             else
                 dtProdutoNCMs = null;
 
@@ -577,7 +577,7 @@ namespace CalreDor
             if (clDatabase.VersaoProsuper < 3)
                 dtProdutoImpostos = objDatabase.tbProdutoImpostos(xTpArquivo, xDataUpdate, xEmpresaId);
             else if (clDatabase.VersaoProsuper == 3)
-                dtProdutoImpostos = objDatabase.tbProdutoImpostosProsuperV3(xTpArquivo, xDataUpdate);
+                dtProdutoImpostos = objDatabase.tbProdutoImpostosGartetiaV3(xTpArquivo, xDataUpdate);
             else if (clDatabase.VersaoProsuper == 4)
                 dtProdutoImpostos = objDatabase.tbProdutoImpostosProsuperV4(xTpArquivo, xDataUpdate, xEmpresaId, xEmpresaRegime);
             else if (clDatabase.VersaoProsuper == 5)
@@ -754,14 +754,14 @@ namespace CalreDor
                 dtProdutoDados = objDatabase.tbProdutoDados(xTpArquivo, xDataUpdate, xIdEmpresa);
             //::Verificar se a versão do prosuper é igual a v.3
             else if (clDatabase.VersaoProsuper == 3)
-                dtProdutoDados = objDatabase.tbProdutoDadosProsuperV3(xTpArquivo, xDataUpdate);
+                dtProdutoDados = objDatabase.tbProdutoDadosGartetiaV3(xTpArquivo, xDataUpdate);
             //::Verificar se a versão do prosuper é igual a v.4
             else if (clDatabase.VersaoProsuper == 4)
-                dtProdutoDados = objDatabase.tbProdutoDadosProsuperV4(xTpArquivo, xDataUpdate, xIdEmpresa);
+                dtProdutoDados = objDatabase.tbProdutoDadosGartetiaV4(xTpArquivo, xDataUpdate, xIdEmpresa);
             //::Verificar se a versão do prosuper é igual a v.5
             else if (clDatabase.VersaoProsuper == 5)
             {
-                dtProdutoDados = objDatabase.tbProdutoDadosProsuperV4(xTpArquivo, xDataUpdate, xIdEmpresa);
+                dtProdutoDados = objDatabase.tbProdutoDadosGartetiaV4(xTpArquivo, xDataUpdate, xIdEmpresa);
 
                 // Paging applies only under version 5. A page size of 0 means no paging, so the
                 // whole result is sent.
@@ -815,14 +815,14 @@ namespace CalreDor
                 dtProdutoCodigos = objDatabase.tbProdutoCodigos(xTpArquivo, xDataUpdate, xIdEmpresa);
             //::Verificar se a versão do prosuper é igual a v.3
             else if (clDatabase.VersaoProsuper == 3)
-                dtProdutoCodigos = objDatabase.tbProdutoCodigosProsuperV3(xTpArquivo, xDataUpdate);
+                dtProdutoCodigos = objDatabase.tbProdutoCodigosGartetiaV3(xTpArquivo, xDataUpdate);
             //::Verificar se a versão do prosuper é igual a v.4
             else if (clDatabase.VersaoProsuper == 4)
-                dtProdutoCodigos = objDatabase.tbProdutoCodigosProsuperV4(xTpArquivo, xDataUpdate, xIdEmpresa);
+                dtProdutoCodigos = objDatabase.tbProdutoCodigosGartetiaV4(xTpArquivo, xDataUpdate, xIdEmpresa);
             //::Verificar se a versão do prosuper é igual a v.5
             else if (clDatabase.VersaoProsuper == 5)
             {
-                dtProdutoCodigos = objDatabase.tbProdutoCodigosProsuperV4(xTpArquivo, xDataUpdate, xIdEmpresa);
+                dtProdutoCodigos = objDatabase.tbProdutoCodigosGartetiaV4(xTpArquivo, xDataUpdate, xIdEmpresa);
 
                 // The same paging rule as ProdutoDados applies here, with the same zero-based page
                 // and page size.
@@ -870,7 +870,7 @@ namespace CalreDor
                 dtProdutoPrecos = objDatabase.tbProdutoPrecos(xTpArquivo, xDataUpdate, xIdEmpresa);
             //::Verificar se a versão do prosuper é igual a v.3
             else if (clDatabase.VersaoProsuper == 3)
-                dtProdutoPrecos = objDatabase.tbProdutoPrecosProsuperV3(xTpArquivo, xDataUpdate);
+                dtProdutoPrecos = objDatabase.tbProdutoPrecosGartetiaV3(xTpArquivo, xDataUpdate);
             //::Verificar se a versão do prosuper é igual a v.4
             else if (clDatabase.VersaoProsuper == 4)
                 dtProdutoPrecos = objDatabase.tbProdutoPrecosProsuperV4(xTpArquivo, xDataUpdate, xIdEmpresa);

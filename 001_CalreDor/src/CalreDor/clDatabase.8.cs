@@ -11,63 +11,9 @@ namespace CalreDor
     /// instead of throwing, and builds SQL text with the values embedded, text values through
     /// TextoSql.
     /// </summary>
-    public class clDatabase : clPropriedades
+    public partial class clDatabase : clPropriedades
     {
         #region ATRIBUTOS
-        /// <summary>
-        /// Static, so every instance shares it. It is the Data Source for
-        /// Registro_InserirPedidosApp and the PDV session methods and must hold the database folder
-        /// before they run. The other methods use StringConexao instead.
-        /// </summary>
-        public static string CaminhoServidor { get; set; }
-
-        /// <summary>
-        /// Takes the drive part of "Zenlenex.exe" resolved against the current working directory, not
-        /// the executable's folder. With working directory D:\Apps the full path is
-        /// D:\Apps\Zenlenex.exe and the result is "D:". On any exception it reports through MSGViewer
-        /// and returns "C:" so the caller can carry on.
-        /// </summary>
-        public static string LetraRaiz
-        {
-            get
-            {
-                try
-                {
-
-
-                    //obter o caminho da pasta
-                    string caminhoAtual = System.IO.Path.GetFullPath("Zenlenex.exe");
-                    //dividir o caminho em partes
-                    string[] partes = caminhoAtual.Split('\\');
-                    //obter a primeira parte
-                    string letra = partes[0];
-                    //devolver o resultado
-                    return letra;
-                }
-                catch (Exception ex)
-                {
-                    MSGViewer.MsgView("Erro em LetraRaiz: " + ex.Message);
-                    return "C:";//em caso de erro ele retorna C: para poder avançar o processo
-                }
-            }
-        }
-
-        /// <summary>
-        /// método de conexão ZENLENEX
-        /// </summary>
-
-        public static string StringConexao
-        {
-            get
-            {
-                string stringConexao = null;
-                // Tables are opened shared (Exclusive=NO), so other programs can keep them open
-                // during these writes.
-                stringConexao = "Provider=VFPOLEDB.1;Data Source=" + LetraRaiz + ":\\Zenlenex\\Databases;Exclusive=NO;Collating Sequence=machine;";
-                return stringConexao;
-            }
-        }
-
         /// <summary>
         /// monta um literal de texto do FoxPro, com as aspas simples do valor escritas como CHR(39)
         /// </summary>
@@ -86,7 +32,7 @@ namespace CalreDor
         /// Inserts one COTEFTRAN row per row of dtCOTEFTRANS, on the shared connection from
         /// StringConexao. Errors never leave the method: they end up in RetNumero and RetTexto.
         /// </summary>
-        public void Registro_InserirConsiliacaoTef(DataTable dtCOTEFTRANS, DataTable dtCOTEFPARC)
+        public void Registro_InserirConsiliacaoTef(DataTable dtCOTEFTRANS, DataTable dtCOTEFPARC = null)
         {
             RetNumero = 0;
             RetTexto = "Vendas processadas com sucesso";

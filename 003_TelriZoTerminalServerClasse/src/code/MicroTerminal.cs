@@ -5,7 +5,7 @@ using System.Text;
 using System.Data;
 using Zenlenex_Framework.Util;
 using System.IO;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 
 namespace TelriZo.TerminalServer.Classe.code
 {

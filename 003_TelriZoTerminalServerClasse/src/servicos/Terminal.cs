@@ -14,7 +14,7 @@ using System.Security.Cryptography;
 using System.Xml.Linq;
 using Zenlenex_Framework.ACBr.ACBrMonitor;
 using System.Data;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 
 namespace TelriZo.TerminalServer.Classe.servicos
 {

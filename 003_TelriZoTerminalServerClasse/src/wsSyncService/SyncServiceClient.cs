@@ -30,6 +30,14 @@ namespace TelriZo.TerminalServer.Classe.wsSyncService {
             return base.Channel.RetornaStatusServicoAsync();
         }
         
+        public byte[] RetornaXmlRecepcao(string xTexto) {
+            return base.Channel.RetornaXmlRecepcao(xTexto);
+        }
+        
+        public System.Threading.Tasks.Task<byte[]> RetornaXmlRecepcaoAsync(string xTexto) {
+            return base.Channel.RetornaXmlRecepcaoAsync(xTexto);
+        }
+        
         public int retStatusServico() {
             return base.Channel.retStatusServico();
         }

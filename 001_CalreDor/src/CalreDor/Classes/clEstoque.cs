@@ -108,9 +108,9 @@ namespace CalreDor.Classes
 
                 string xSQL;
 
-                // VersaoGartetia above 1 uses the query with prices and description. Otherwise the
+                // VersaoProsuper above 1 uses the query with prices and description. Otherwise the
                 // stock-only query is used.
-                if (clDatabase.VersaoGartetia > 1)
+                if (clDatabase.VersaoProsuper > 1)
                 {
                     xSQL = Registro_RetornaSqlRetProdutoEstoqueVersao3(xCodBar, xIdProduto);
                 }

@@ -6,7 +6,7 @@ using Zenlenex_Framework.Util;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using CalreDor.wsProsuperWeb;
+using CalreDor.wsGartetiaWeb;
 using CalreDor;
 
 namespace CalreDor.Classes

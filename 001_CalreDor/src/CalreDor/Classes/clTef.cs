@@ -46,7 +46,7 @@ namespace CalreDor.Classes
             linha["DOCUMENTO"] = xDocumento;
             // The till number is not in the return file. It is read from the payment record for
             // this store and payment.
-            linha["NUMCAIXA"] = Zenlenex_Framework.Util.Converte.ToInt(new clDatabase().Consulta_FaturaPag(xIdLoja, xIdFaturaPag).NrCaixa);
+            linha["NUMCAIXA"] = Zenlenex_Framework.Util.Converte.ToInt(new clDatabase().Consulta_FaturaPag(xIdLoja, xIdFaturaPag).NumeroCaixa);
 
             string ID = string.Empty;
             string sNrNsu = string.Empty;
@@ -226,7 +226,7 @@ namespace CalreDor.Classes
             linha["IDPAG"] = xParametros.Element("fat_idFaturaPag") == null ? null : Zenlenex_Framework.Util.Converte.ToGuid(xParametros.Element("fat_idFaturaPag").Value).ToString();
             linha["EMPRESA"] = xIdEmpresa.ToString().PadLeft(3);
             linha["DOCUMENTO"] = xDocumento;
-            linha["NUMCAIXA"] = Zenlenex_Framework.Util.Converte.ToInt(new clDatabase().Consulta_FaturaPag(xIdEmpresa, xParametros.Element("fat_idFaturaPag") == null ? (Guid?)null : Zenlenex_Framework.Util.Converte.ToGuid(xParametros.Element("fat_idFaturaPag").Value)).NrCaixa);
+            linha["NUMCAIXA"] = Zenlenex_Framework.Util.Converte.ToInt(new clDatabase().Consulta_FaturaPag(xIdEmpresa, xParametros.Element("fat_idFaturaPag") == null ? (Guid?)null : Zenlenex_Framework.Util.Converte.ToGuid(xParametros.Element("fat_idFaturaPag").Value)).NumeroCaixa);
 
             // The XML carries no header, status, currency or installment data. These columns get
             // fixed values, so every row from this path reads as an approved CRT sale in REAL with
@@ -235,7 +235,7 @@ namespace CalreDor.Classes
             linha["ID"] = xParametros.Element("fat_idTef")?.Value.ToString();
             linha["DOCFISC"] = string.Empty;
             // The total comes from the payment record, not from the XML.
-            linha["VALTOT"] = Zenlenex_Framework.Util.Converte.ToDecimal(new clDatabase().Consulta_FaturaPag(xIdEmpresa, xParametros.Element("fat_idFaturaPag") == null ? (Guid?)null : Zenlenex_Framework.Util.Converte.ToGuid(xParametros.Element("fat_idFaturaPag").Value)).VlTotal, 2);
+            linha["VALTOT"] = Zenlenex_Framework.Util.Converte.ToDecimal(new clDatabase().Consulta_FaturaPag(xIdEmpresa, xParametros.Element("fat_idFaturaPag") == null ? (Guid?)null : Zenlenex_Framework.Util.Converte.ToGuid(xParametros.Element("fat_idFaturaPag").Value)).ValorPagamento, 2);
             linha["MOEDA"] = "REAL";
             linha["TPPESSOA"] = string.Empty;
             linha["DOCPESSOA"] = string.Empty;

@@ -11,7 +11,7 @@ namespace CalreDor.wsGartetiaWeb
     [MessageContractAttribute(IsWrapped=false)]
     public class envArqIntegracaoRequest
     {
-        [MessageBodyMemberAttribute(Name="envArqIntegracao", Namespace="http://vendor.example/", Order=0)]
+        [MessageBodyMemberAttribute(Name="envArqIntegracao", Namespace="http://sync.example/", Order=0)]
         public CalreDor.wsGartetiaWeb.envArqIntegracaoRequestBody Body;
         
         public envArqIntegracaoRequest()
@@ -26,7 +26,7 @@ namespace CalreDor.wsGartetiaWeb
     
     [DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [DataContractAttribute(Namespace="http://vendor.example/")]
+    [DataContractAttribute(Namespace="http://sync.example/")]
     public class envArqIntegracaoRequestBody
     {
         [DataMemberAttribute(EmitDefaultValue=false, Order=0)]
@@ -51,7 +51,7 @@ namespace CalreDor.wsGartetiaWeb
     [MessageContractAttribute(IsWrapped=false)]
     public class envArqIntegracaoResponse
     {
-        [MessageBodyMemberAttribute(Name="envArqIntegracaoResponse", Namespace="http://vendor.example/", Order=0)]
+        [MessageBodyMemberAttribute(Name="envArqIntegracaoResponse", Namespace="http://sync.example/", Order=0)]
         public CalreDor.wsGartetiaWeb.envArqIntegracaoResponseBody Body;
         
         public envArqIntegracaoResponse()
@@ -66,7 +66,7 @@ namespace CalreDor.wsGartetiaWeb
     
     [DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [DataContractAttribute(Namespace="http://vendor.example/")]
+    [DataContractAttribute(Namespace="http://sync.example/")]
     public class envArqIntegracaoResponseBody
     {
         [DataMemberAttribute(EmitDefaultValue=false, Order=0)]

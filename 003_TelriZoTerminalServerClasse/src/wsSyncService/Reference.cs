@@ -1,4 +1,4 @@
-namespace Cytanex.PDV.WPF.wsProsuperSync {
+namespace TelriZo.TerminalServer.Classe.wsSyncService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="retNNfMovimentacaoAtual", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
@@ -317,6 +317,33 @@ namespace Cytanex.PDV.WPF.wsProsuperSync {
             this.xRetNumero = xRetNumero;
             this.xRetTexto = xRetTexto;
         }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "evDeletarPagamentoFinanceiro", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class evDeletarPagamentoFinanceiroRequest
+    {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        public byte[] xBytesParametros;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
+        public string xSenha;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "evDeletarPagamentoFinanceiroResponse", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class evDeletarPagamentoFinanceiroResponse
+    {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        public byte[] evDeletarPagamentoFinanceiroResult;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
+        public int xRetNumero;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 2)]
+        public string xRetTexto;
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]

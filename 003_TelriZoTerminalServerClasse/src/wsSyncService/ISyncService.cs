@@ -1,4 +1,4 @@
-namespace Cytanex.PDV.WPF.wsProsuperSync {
+namespace TelriZo.TerminalServer.Classe.wsSyncService {
     /// <summary>
     /// Service contract that the client proxy implements; ConfigurationName must match the contract
     /// attribute of the endpoint in the configuration file.
@@ -93,6 +93,12 @@ namespace Cytanex.PDV.WPF.wsProsuperSync {
         
         [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISyncService/evSalvarPagamentoFinanceiro", ReplyAction="http://tempuri.org/ISyncService/evSalvarPagamentoFinanceiroResponse")]
         global::System.Threading.Tasks.Task<evSalvarPagamentoFinanceiroResponse> evSalvarPagamentoFinanceiroAsync(evSalvarPagamentoFinanceiroRequest request);
+        
+        [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISyncService/evDeletarPagamentoFinanceiro", ReplyAction="http://tempuri.org/ISyncService/evDeletarPagamentoFinanceiroResponse")]
+        evDeletarPagamentoFinanceiroResponse evDeletarPagamentoFinanceiro(evDeletarPagamentoFinanceiroRequest request);
+        
+        [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISyncService/evDeletarPagamentoFinanceiro", ReplyAction="http://tempuri.org/ISyncService/evDeletarPagamentoFinanceiroResponse")]
+        global::System.Threading.Tasks.Task<evDeletarPagamentoFinanceiroResponse> evDeletarPagamentoFinanceiroAsync(evDeletarPagamentoFinanceiroRequest request);
         
         [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISyncService/evSalvarRevisoesCaixa", ReplyAction="http://tempuri.org/ISyncService/evSalvarRevisoesCaixaResponse")]
         evSalvarRevisoesCaixaResponse evSalvarRevisoesCaixa(evSalvarRevisoesCaixaRequest request);
