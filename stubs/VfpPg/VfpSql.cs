@@ -169,7 +169,8 @@ namespace VfpPg
                     r.Add(new Token(Tipo.Constante, "NULL", sql.Substring(i, 6)));
                     i += 6;
                 }
-                else if (c == '\\' || (InicioPalavra(c) && ComecaCaminho(sql, i)))
+                else if (c == '\\' || (InicioPalavra(c) && ComecaCaminho(sql, i))
+                         || (c == '.' && i + 2 < n && sql[i + 1] == '.' && sql[i + 2] == '\\' && (i == 0 || !ParteDaPalavra(sql[i - 1]))))
                 {
                     // Rule: folder-qualified table (\LOJA0001\PROD001, X:\Dados\ESTOQUE, LOJAS\01\X).
                     int j = i;

@@ -80,7 +80,8 @@ INSERT INTO public.vfp_modelo (tabela, padrao, colunas) VALUES
   nftotal n, nftoticm n, nftotipi n, nffrete n, nfseguro n, nfclien c, nfdhupd c, nfcondic c, nfrecibo c'),
 ('tfanotfi', NULL, '=fanotfis'),
 ('faitenot', NULL, 'innumero n, incodigo c, incodbar c, incodncm c, indescri c, inquanti n, inpreco n, indescon n,
-  inoutras n, intotal n, inunidad c, invalicm n, inicmsst n, invalipi n, invalpis n, invalcof n'),
+  inoutras n, intotal n, inunidad c, invalicm n, inicmsst n, invalipi n, invalpis n, invalcof n, infrete n,
+  incfop c'),
 ('tfaiteno', NULL, '=faitenot'),
 ('focadfor', NULL, 'focodigo c, focgc c'),
 ('tfocadfo', NULL, '=focadfor'),
@@ -188,7 +189,7 @@ END $$;
 -- Creates (or completes with the model's missing columns) one table in a schema. Returns false
 -- when no model fits the name.
 CREATE OR REPLACE FUNCTION public.vfp_criar_tabela(esquema text, tabela text) RETURNS boolean
-LANGUAGE plpgsql AS $$
+LANGUAGE plpgsql SET client_min_messages = warning AS $$
 DECLARE
     t text := lower(tabela);
     modelo text;
@@ -222,7 +223,7 @@ END $$;
 -- named by pattern, such as ESTOQ007, are made when first used), and completes the tables it has.
 -- Every schema gets every table: a table the program does not keep in that folder just stays empty.
 CREATE OR REPLACE FUNCTION public.vfp_criar_esquema(esquema text, pasta text DEFAULT NULL) RETURNS text
-LANGUAGE plpgsql AS $$
+LANGUAGE plpgsql SET client_min_messages = warning AS $$
 DECLARE
     r record;
 BEGIN
@@ -246,7 +247,7 @@ END $$;
 
 -- Brings every schema made earlier up to the models above (run at the end of this script).
 CREATE OR REPLACE FUNCTION public.vfp_atualizar_esquemas() RETURNS integer
-LANGUAGE plpgsql AS $$
+LANGUAGE plpgsql SET client_min_messages = warning AS $$
 DECLARE
     r record;
     n integer := 0;
@@ -261,7 +262,7 @@ END $$;
 
 -- Drops every folder schema (for tests that want a clean start).
 CREATE OR REPLACE FUNCTION public.vfp_apagar_esquemas() RETURNS integer
-LANGUAGE plpgsql AS $$
+LANGUAGE plpgsql SET client_min_messages = warning AS $$
 DECLARE
     r record;
     n integer := 0;

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using Helper;
+using static Cytanex.PDV.WPF.Helper;
 using CalreDor.Code;
 using Cytanex.PDV.WPF.Style;
 using Zenlenex_Framework;

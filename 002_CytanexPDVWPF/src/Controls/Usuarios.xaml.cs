@@ -109,7 +109,7 @@ namespace Cytanex.PDV.WPF.Controls
             dgGrupos.Items.Clear();
             // The file is read on every refresh. If it is missing, the exception is not caught in
             // the constructor path.
-            string json = File.ReadAllText(Funcoes.CurrentDirectory + $"\\Configuracoes\\{arq}.json");
+            string json = File.ReadAllText(Zenlenex_Framework.Util.Funcoes.CurrentDirectory + $"\\Configuracoes\\{arq}.json");
 
             if (tipo == tipoBusca.usuarios)
             {

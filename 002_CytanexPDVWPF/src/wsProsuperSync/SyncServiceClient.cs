@@ -1,3 +1,5 @@
+using TelriZo.TerminalServer.Classe.wsSyncService;
+
 namespace Cytanex.PDV.WPF.wsProsuperSync {
     /// <summary>
     /// WCF client proxy for ISyncService; every call goes through the ClientBase channel, so a
@@ -243,6 +245,14 @@ namespace Cytanex.PDV.WPF.wsProsuperSync {
         
         public global::System.Threading.Tasks.Task<evSalvarPagamentoFinanceiroResponse> evSalvarPagamentoFinanceiroAsync(evSalvarPagamentoFinanceiroRequest request) {
             return base.Channel.evSalvarPagamentoFinanceiroAsync(request);
+        }
+        
+        evDeletarPagamentoFinanceiroResponse ISyncService.evDeletarPagamentoFinanceiro(evDeletarPagamentoFinanceiroRequest request) {
+            return base.Channel.evDeletarPagamentoFinanceiro(request);
+        }
+        
+        global::System.Threading.Tasks.Task<evDeletarPagamentoFinanceiroResponse> ISyncService.evDeletarPagamentoFinanceiroAsync(evDeletarPagamentoFinanceiroRequest request) {
+            return base.Channel.evDeletarPagamentoFinanceiroAsync(request);
         }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
