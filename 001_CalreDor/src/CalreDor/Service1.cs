@@ -60,6 +60,7 @@ namespace CalreDor
 
                     if (oDatabase.RetNumero == 1)
                     {
+                        Log.SalvarLogDia("TerminalServer", oDatabase.RetTexto);
                         return;
                     }
 
@@ -135,6 +136,7 @@ namespace CalreDor
         /// </summary>
         private void Publicar_Terminal()
         {
+            TelriZo.TerminalServer.Classe.code.ConfigServer.LerArqXml(Funcoes.CurrentDirectory + "TerminalServer.xml");
             string xUrl = clDatabase.UrlTerminal;
             Uri xEndereco = new Uri(xUrl);
             Uri[] xBaseAddress = { xEndereco };

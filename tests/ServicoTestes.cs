@@ -1,0 +1,100 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading;
+using Xunit;
+using Zenlenex_Framework.Util;
+
+namespace Testes
+{
+    /// <summary>The program as its users run it: CalreDor.exe under mono-service, called over WCF.</summary>
+    public class ServicoTestes
+    {
+        internal sealed class Servico : IDisposable
+        {
+            public readonly string Pasta = Path.Combine(Path.GetTempPath(), "calredor_" + Guid.NewGuid().ToString("N"));
+            public readonly int Porta = PortaLivre();
+
+            public Servico(string xConfigXml, string xTerminalServer)
+            {
+                Directory.CreateDirectory(Pasta);
+                foreach (string xArq in Directory.GetFiles(Funcoes.CurrentDirectory).Where(x => x.EndsWith(".dll") || x.EndsWith("CalreDor.exe") || x.EndsWith("CalreDor.exe.config")))
+                    File.Copy(xArq, Path.Combine(Pasta, Path.GetFileName(xArq)));
+                if (xConfigXml != null)
+                    File.WriteAllText(Path.Combine(Pasta, "config.xml"), xConfigXml.Replace("PORTA", Porta.ToString()));
+                if (xTerminalServer != null)
+                    File.WriteAllText(Path.Combine(Pasta, "TerminalServer.xml"), xTerminalServer);
+                var xInicio = new ProcessStartInfo("mono-service", $"-l:{Pasta}/lock -d:{Pasta} CalreDor.exe") { UseShellExecute = false, WorkingDirectory = Pasta };
+                xInicio.EnvironmentVariables["MONO_IOMAP"] = "all";
+                Process.Start(xInicio).WaitForExit();
+            }
+
+            static int PortaLivre()
+            {
+                var xSocket = new TcpListener(IPAddress.Loopback, 0);
+                xSocket.Start();
+                int xPorta = ((IPEndPoint)xSocket.LocalEndpoint).Port;
+                xSocket.Stop();
+                return xPorta;
+            }
+
+            public string Url(string xCaminho) => $"http://127.0.0.1:{Porta}/{xCaminho}/";
+
+            public string LogServico() => string.Join("\n", Directory.GetFiles(Path.Combine(Pasta, "Log")).Select(File.ReadAllText));
+
+            public T Cliente<T>(string xCaminho) => new ChannelFactory<T>(new BasicHttpBinding(), Url(xCaminho)).CreateChannel();
+
+            public void Dispose()
+            {
+                string xLock = Path.Combine(Pasta, "lock");
+                if (File.Exists(xLock))
+                    Process.Start("kill", File.ReadAllText(xLock).Trim()).WaitForExit();
+            }
+        }
+
+        internal static T Esperar<T>(Func<T> xChamada)
+        {
+            for (int i = 0; ; i++)
+            {
+                try { return xChamada(); }
+                catch (CommunicationException) when (i < 60) { Thread.Sleep(500); }
+            }
+        }
+
+        internal const string ConfigXml = "<?xml version=\"1.0\"?><config><xProsuper>C:\\Prosuper\\Dados</xProsuper><xUrlSync>http://127.0.0.1:PORTA/syncservice/</xUrlSync>" +
+            "<xUrlTerminal>http://127.0.0.1:PORTA/terminal/</xUrlTerminal><xSyncService>True</xSyncService><xSyncPedido>True</xSyncPedido><xVersaoSync>2</xVersaoSync></config>";
+
+        [Fact]
+        public void Servico_PublicaTerminalESync_EParaPeloLock()
+        {
+            using (var xServico = new Servico(ConfigXml, "<sql><config>" + TerminalServerTestes.ConfigCompleta + "</config></sql>"))
+            {
+                var xTerminal = xServico.Cliente<CalreDor.ITerminal>("terminal");
+                Assert.Equal(1, Esperar(() => xTerminal.RetornaStatusServico()));
+                Assert.True(xTerminal.RetornarConfiguracoes(out int xVersaoSync, out string xMultiplicador, out int xTela, out string xInicialComanda, out string xCaminho, out string xRetTexto, out int xRetNumero));
+                Assert.Equal("0777", xInicialComanda);
+                Assert.Equal(0, xRetNumero);
+
+                var xSync = xServico.Cliente<ProsuperSyncV2.ISyncService>("syncservice");
+                Assert.Equal(1, xSync.retStatusServico());
+                Assert.Equal(1, xSync.RetornaStatusServico());
+            }
+        }
+
+        [Fact]
+        public void Servico_SemConfigXml_NaoPublicaEDizNoLog()
+        {
+            using (var xServico = new Servico(null, null))
+            {
+                for (int i = 0; i < 60 && !(Directory.Exists(Path.Combine(xServico.Pasta, "Log")) && xServico.LogServico().Contains("Nenhuma configuração")); i++)
+                    Thread.Sleep(500);
+                Assert.Contains("Nenhuma configuração definida no momento!", xServico.LogServico());
+                Assert.Throws<EndpointNotFoundException>(() => xServico.Cliente<CalreDor.ITerminal>("terminal").RetornaStatusServico());
+            }
+        }
+    }
+}
