@@ -17,6 +17,11 @@ namespace CalreDor.Classes
     public static class clProsuperWeb
     {
         /// <summary>
+        /// Endereço do serviço de recepção (appSettings UrlRecepcao)
+        /// </summary>
+        private static string UrlRecepcao => System.Configuration.ConfigurationManager.AppSettings["UrlRecepcao"] ?? "http://ws-recepcao.example/v1/serviceRecepcao.asmx";
+
+        /// <summary>
         /// Makes up to five attempts with a 500 ms pause between them. After the fifth failure it
         /// rethrows the last exception to the caller.
         /// </summary>
@@ -32,7 +37,7 @@ namespace CalreDor.Classes
                 {
                     Log.SalvarLogDia("WSProsuperWeb", "---------------------------------");
                     Log.SalvarLogDia("WSProsuperWeb", "ID da Movimentação: " + xIdMov);
-                    Log.SalvarLogDia("WSProsuperWeb", "URL: http://ws-recepcao.example/v1/serviceRecepcao.asmx");
+                    Log.SalvarLogDia("WSProsuperWeb", "URL: " + UrlRecepcao);
                     Log.SalvarLogDia("WSProsuperWeb", "Timeout: 30 seg");
                     Log.SalvarLogDia("WSProsuperWeb", "Processamento do arquivo iniciado");
                     var vArquivo = TratarArqIntegracao(xml);
@@ -53,7 +58,7 @@ namespace CalreDor.Classes
                     binding.MaxReceivedMessageSize = 2147483647;
                     binding.MaxBufferSize = Int32.MaxValue;
 
-                    var endpoint = new System.ServiceModel.EndpointAddress("http://ws-recepcao.example/v1/serviceRecepcao.asmx");
+                    var endpoint = new System.ServiceModel.EndpointAddress(UrlRecepcao);
 
                     using (var client = new serviceRecepcaoSoapClient(binding, endpoint))
                     {

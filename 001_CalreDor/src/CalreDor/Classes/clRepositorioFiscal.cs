@@ -13,7 +13,7 @@ namespace CalreDor.Classes
     /// </summary>
     public class clRepositorioFiscal : clPropriedades
     {
-        private string BaseUrl { get => "https://api-fiscal.example"; }
+        private string BaseUrl { get => (System.Configuration.ConfigurationManager.AppSettings["UrlRepositorioFiscal"] ?? "https://api-fiscal.example").TrimEnd('/'); }
 
         /// <summary>
         /// A null xIdCaixa becomes an empty string and a null xTpDoc becomes JSON null. The key

@@ -13,9 +13,9 @@ namespace CalreDor.Classes
     public class clTef : Zenlenex_Framework.Util.clPropriedades
     {
         /// <summary>
-        /// Retorna a BaseUrl
+        /// Retorna a BaseUrl (appSettings UrlTef)
         /// </summary>
-        private string BaseUrl => "https://tefapi.example";
+        private string BaseUrl => (System.Configuration.ConfigurationManager.AppSettings["UrlTef"] ?? "https://tefapi.example").TrimEnd('/');
 
         /// <summary>
         /// Registro da planilha do Tef
