@@ -176,30 +176,7 @@ namespace Zenlenex_Framework.Util
         /// </summary>
         public static int CInt(this object xValor)
         {
-            if (Vazio(xValor))
-            {
-                return 0;
-            }
-            if (xValor is int xInteiro)
-            {
-                return xInteiro;
-            }
-            if (xValor is string xTexto && int.TryParse(xTexto.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int xLido))
-            {
-                return xLido;
-            }
-            if (TentarDecimal(xValor, out decimal xDecimal))
-            {
-                try
-                {
-                    return Convert.ToInt32(xDecimal);
-                }
-                catch (OverflowException)
-                {
-                    return 0;
-                }
-            }
-            return 0;
+            return CIntNullable(xValor) ?? 0;
         }
         #endregion
 
@@ -222,6 +199,10 @@ namespace Zenlenex_Framework.Util
             if (xValor is int xInteiro)
             {
                 return xInteiro;
+            }
+            if (xValor is string xTexto && int.TryParse(xTexto.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int xLido))
+            {
+                return xLido;
             }
             if (TentarDecimal(xValor, out decimal xDecimal))
             {
