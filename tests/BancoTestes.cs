@@ -79,7 +79,7 @@ namespace Testes
         public void ClienteDoTerminal_PeloSqlDoTerminalServer()
         {
             Executar("DELETE FROM CCCLIENT WHERE CLCODIGO = '4343'",
-                "INSERT INTO CCCLIENT (CLCODIGO, CLNOME, CLCPF, CLENDERECO, CLTEL1) VALUES ('4343', 'JOAO DA SILVA', '98765432100', 'RUA A', '1199')");
+                "INSERT INTO CCCLIENT (CLCODIGO, CLNOME, CLCPF, CLENDERECO, CLNUMERO, CLBAIRRO, CLCIDADE, CLESTADO, CLCEP, CLTEL1) VALUES ('4343', 'JOAO DA SILVA', '98765432100', 'RUA A', '12', 'CENTRO', 'LINS', 'SP', '16400000', '1199')");
             ConfigServer.LerArqXml(Funcoes.CurrentDirectory + "TerminalServer.xml");
             var vTerminal = new TelriZo.TerminalServer.Classe.servicos.Terminal();
 
@@ -89,6 +89,8 @@ namespace Testes
             DataRow vLinha = Assert.Single(vDt.Rows.Cast<DataRow>());
             Assert.Equal("JOAO DA SILVA", vLinha["cli_xNome"]);
             Assert.Equal("RUA A", vLinha["cli_endereco"]);
+            // PedidoSalvarCliente splits this into street|number|complement|district|city|city code|UF|CEP.
+            Assert.Equal("RUA A|12||CENTRO|LINS||SP|16400000", vLinha["cli_enderecoFormatado"]);
 
             Assert.Null(vTerminal.LocalizarCliente("caixa", "", "", "", "", out xRetTexto, out xRetNumero));
             Assert.Equal(1, xRetNumero);

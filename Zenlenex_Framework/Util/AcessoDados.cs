@@ -12,9 +12,8 @@ namespace Zenlenex_Framework.Util
     /// default.
     ///
     /// Each command runs on its own connection, opened and closed around it (the providers pool
-    /// them): the callers open far more often than they close (AbreConexaoOledb about 150
-    /// times, FecharConexaoOledb 8), so a connection kept open between calls would be left
-    /// open and exhaust the pool.
+    /// them); AbreConexaoOledb only checks that the database can be opened and FecharConexaoOledb
+    /// has nothing to release, so a caller that opens without closing leaves no connection behind.
     /// </summary>
     internal sealed class AcessoDados
     {
@@ -83,13 +82,12 @@ namespace Zenlenex_Framework.Util
         /// statement that reads nothing, such as an UPDATE). Uses the provider's data adapter, or the reader
         /// when the provider has no adapter.
         /// </summary>
-        internal DataTable Consultar(string xStringConexao, string xSql)
+        internal DataTable Consultar(string xStringConexao, string xSql, object[] xParametros = null)
         {
             DbProviderFactory xFabrica = Fabrica();
             using (DbConnection xConexao = Abrir(xFabrica, xStringConexao))
-            using (DbCommand xComando = xConexao.CreateCommand())
+            using (DbCommand xComando = Comando(xConexao, xSql, xParametros))
             {
-                xComando.CommandText = xSql;
                 // A DataTable needs a name to be serialized (the WCF services return these
                 // tables as they come); "Table" is the name ADO.NET gives the first result.
                 DataTable xTabela = new DataTable("Table");
@@ -115,14 +113,30 @@ namespace Zenlenex_Framework.Util
         }
 
         /// <summary>Runs a statement that reads nothing and returns the number of rows it touched.</summary>
-        internal int Executar(string xStringConexao, string xSql)
+        internal int Executar(string xStringConexao, string xSql, object[] xParametros = null)
         {
             using (DbConnection xConexao = Abrir(xStringConexao))
-            using (DbCommand xComando = xConexao.CreateCommand())
+            using (DbCommand xComando = Comando(xConexao, xSql, xParametros))
             {
-                xComando.CommandText = xSql;
                 return xComando.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// A command with the SQL and its positional parameters, one per "?" in the SQL, in
+        /// order (null goes as DBNull).
+        /// </summary>
+        private static DbCommand Comando(DbConnection xConexao, string xSql, object[] xParametros)
+        {
+            DbCommand xComando = xConexao.CreateCommand();
+            xComando.CommandText = xSql;
+            foreach (object xValor in xParametros ?? new object[0])
+            {
+                DbParameter xParametro = xComando.CreateParameter();
+                xParametro.Value = xValor ?? DBNull.Value;
+                xComando.Parameters.Add(xParametro);
+            }
+            return xComando;
         }
         #endregion
     }

@@ -42,15 +42,16 @@ namespace Zenlenex_Framework.Util
         #region OleDataTable
         /// <summary>
         /// Runs the SQL and returns the rows it reads in a table named "Table" (empty for an
-        /// UPDATE or INSERT). On error returns null with RetNumero 1 and the message in RetTexto.
+        /// UPDATE or INSERT). xParametros are the values of the "?" in the SQL, in order. On error
+        /// returns null with RetNumero 1 and the message in RetTexto.
         /// </summary>
-        public DataTable OleDataTable(string xSql)
+        public DataTable OleDataTable(string xSql, params object[] xParametros)
         {
             RetNumero = 0;
             RetTexto = string.Empty;
             try
             {
-                return xAcesso.Consultar(StringConexao, xSql);
+                return xAcesso.Consultar(StringConexao, xSql, xParametros);
             }
             catch (Exception ex)
             {
@@ -62,14 +63,17 @@ namespace Zenlenex_Framework.Util
         #endregion
 
         #region ExecutaSqlOledb
-        /// <summary>Runs a statement (INSERT, UPDATE, DELETE); on error RetNumero 1 and the message in RetTexto.</summary>
-        public void ExecutaSqlOledb(string xSql)
+        /// <summary>
+        /// Runs a statement (INSERT, UPDATE, DELETE), xParametros the values of its "?" in order;
+        /// on error RetNumero 1 and the message in RetTexto.
+        /// </summary>
+        public void ExecutaSqlOledb(string xSql, params object[] xParametros)
         {
             RetNumero = 0;
             RetTexto = string.Empty;
             try
             {
-                xAcesso.Executar(StringConexao, xSql);
+                xAcesso.Executar(StringConexao, xSql, xParametros);
             }
             catch (Exception ex)
             {

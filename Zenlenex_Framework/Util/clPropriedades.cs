@@ -14,8 +14,7 @@ namespace Zenlenex_Framework.Util
         /// <summary>
         /// Fixed part of the web-service password. The same text frames the monthly password that
         /// 003 Terminal.LimparDadosBancoSync checks ("WS_SECRET_PLACEHOLDER" + month × year +
-        /// "WS_SECRET_PLACEHOLDER"); the repository holds it redacted, so both sides use the same
-        /// redacted text.
+        /// "WS_SECRET_PLACEHOLDER"), so both sides build the password from this same text.
         /// </summary>
         private const string SegredoWS = "WS_SECRET_PLACEHOLDER";
         #endregion

@@ -1,6 +1,6 @@
 // STAND-IN for the maker's master web service client (Zenlenex_WebServices.Master.Code.WsMaster.Consultas),
 // which cannot be had here. The licence/billing lookup (Registro_Localizar_Dominio) always refuses.
-// The CEP lookup asks the stand-in server (stubs/servidor) at the URL in appSettings "UrlWsMaster".
+// The CEP lookup asks the stand-in server (stubs/Servidor) at the URL in appSettings "UrlWsMaster".
 using System;
 using System.Configuration;
 using System.Net;

@@ -15,6 +15,23 @@ namespace CalreDor
     {
         #region ATRIBUTOS
         /// <summary>
+        /// método de conexão ZENLENEX
+        /// (pasta Zenlenex\Databases na unidade de LetraRaiz: COTEFTRAN, CXABEFEC, CXSANSUP, MOVRECEP)
+        /// </summary>
+
+        public static string StringConexaoDatabases
+        {
+            get
+            {
+                string stringConexao = null;
+                // Tables are opened shared (Exclusive=NO), so other programs can keep them open
+                // during these writes.
+                stringConexao = "Provider=VFPOLEDB.1;Data Source=" + LetraRaiz + ":\\Zenlenex\\Databases;Exclusive=NO;Collating Sequence=machine;";
+                return stringConexao;
+            }
+        }
+
+        /// <summary>
         /// monta um literal de texto do FoxPro, com as aspas simples do valor escritas como CHR(39)
         /// </summary>
         private static string TextoSql(object valor)
@@ -30,7 +47,7 @@ namespace CalreDor
 
         /// <summary>
         /// Inserts one COTEFTRAN row per row of dtCOTEFTRANS, on the shared connection from
-        /// StringConexao. Errors never leave the method: they end up in RetNumero and RetTexto.
+        /// StringConexaoDatabases. Errors never leave the method: they end up in RetNumero and RetTexto.
         /// </summary>
         public void Registro_InserirConsiliacaoTef(DataTable dtCOTEFTRANS, DataTable dtCOTEFPARC = null)
         {
@@ -39,7 +56,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle oleDb = new ConexaoOle();
-                oleDb.StringConexao = StringConexao;
+                oleDb.StringConexao = StringConexaoDatabases;
                 oleDb.AbreConexaoOledb();
                 if (oleDb.RetNumero == (int)Erro.Sim)
                 {
@@ -277,7 +294,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle oleDb1 = new ConexaoOle();
-                oleDb1.StringConexao = StringConexao;
+                oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
                 if (oleDb1.RetNumero == 1)
                 {
@@ -332,7 +349,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle oleDb1 = new ConexaoOle();
-                oleDb1.StringConexao = StringConexao;
+                oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
                 if (oleDb1.RetNumero == 1)
                 {
@@ -566,7 +583,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle oleDb1 = new ConexaoOle();
-                oleDb1.StringConexao = StringConexao;
+                oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
                 if (oleDb1.RetNumero == 1)
                 {
@@ -614,7 +631,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle oleDb1 = new ConexaoOle();
-                oleDb1.StringConexao = StringConexao;
+                oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
                 if (oleDb1.RetNumero == 1)
                 {

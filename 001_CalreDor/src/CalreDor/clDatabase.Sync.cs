@@ -1,7 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.Linq;
 using System.Text;
 using Zenlenex_Framework.Util;
 
@@ -11,36 +11,11 @@ namespace CalreDor
     /// Consultas do serviço de sincronização (ProsuperSyncV1/V2.SyncService) que nenhum outro
     /// método do clDatabase fazia: a fila de recepção MOVRECEP (gravada por Inserir_MovRevisao),
     /// o número de cupom atual do caixa (CXFECVEN) e o caixa de uma chave de terminal (PDVSESSAO).
-    /// ConexaoOle não recebe parâmetros, por isso os valores entram no texto do SQL somente como
-    /// números, Guids já convertidos (só dígitos hexadecimais e hífens) ou datas formatadas aqui;
-    /// o único texto livre (MOTREVIS) perde aspas e caracteres de controle antes de entrar.
+    /// Os valores vão como parâmetros posicionais (?) da ConexaoOle.
     /// Como no resto da classe, o resultado vem em RetNumero (0 sucesso, 1 erro) e RetTexto.
     /// </summary>
     public partial class clDatabase : clPropriedades
     {
-        #region Auxiliares Sync
-
-        /// <summary>
-        /// Conexão da pasta X:\Zenlenex\Databases, onde fica a MOVRECEP (mesma conexão de
-        /// Inserir_MovRevisao).
-        /// </summary>
-        private static string StringConexaoDatabasesSync()
-        {
-            return $"Provider=VFPOLEDB.1;Data Source={LetraRaiz}:\\Zenlenex\\Databases;Exclusive=NO;Collating Sequence=machine;";
-        }
-
-        /// <summary>
-        /// Texto livre para um literal entre aspas simples: sem aspas simples ou duplas, sem
-        /// caracteres de controle e com no máximo 254 caracteres. Null vira vazio.
-        /// </summary>
-        private static string TextoLivreSync(string xTexto)
-        {
-            string xLimpo = new string((xTexto ?? string.Empty).Where(c => c != '\'' && c != '"' && !char.IsControl(c)).ToArray());
-            return xLimpo.Length > 254 ? xLimpo.Substring(0, 254) : xLimpo;
-        }
-
-        #endregion
-
         #region MOVRECEP
 
         /// <summary>
@@ -64,7 +39,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle xConn = new ConexaoOle();
-                xConn.StringConexao = StringConexaoDatabasesSync();
+                xConn.StringConexao = StringConexaoDatabases;
                 xConn.AbreConexaoOledb();
                 if (xConn.RetNumero == 1)
                 {
@@ -76,10 +51,9 @@ namespace CalreDor
                 StringBuilder xSql = new StringBuilder();
                 xSql.AppendLine("SELECT IDRECEP, MOVCHA, TPLANC, TPARQXML, ARQXML, INDSTATUS, MOTREVIS, DATA ");
                 xSql.AppendLine("FROM MOVRECEP ");
-                // O Guid vem convertido (Guid?), então só dígitos hexadecimais e hífens entram no texto.
-                xSql.AppendLine("WHERE LOWER(ALLTRIM(IDRECEP)) = '" + xIdRecepcao.Value.ToString("D") + "'");
+                xSql.AppendLine("WHERE LOWER(ALLTRIM(IDRECEP)) = ?");
 
-                DataTable xDt = xConn.OleDataTable(xSql.ToString());
+                DataTable xDt = xConn.OleDataTable(xSql.ToString(), xIdRecepcao.Value.ToString("D"));
                 if (xDt == null)
                 {
                     RetNumero = 1;
@@ -117,7 +91,7 @@ namespace CalreDor
                 }
 
                 ConexaoOle xConn = new ConexaoOle();
-                xConn.StringConexao = StringConexaoDatabasesSync();
+                xConn.StringConexao = StringConexaoDatabases;
                 xConn.AbreConexaoOledb();
                 if (xConn.RetNumero == 1)
                 {
@@ -130,26 +104,31 @@ namespace CalreDor
                 xSql.AppendLine("SELECT IDRECEP, MOVCHA, TPLANC, TPARQXML, INDSTATUS, MOTREVIS, DATA ");
                 xSql.AppendLine("FROM MOVRECEP ");
                 xSql.AppendLine("WHERE 1 = 1 ");
+                List<object> xParametros = new List<object>();
                 if (xChave != null)
                 {
-                    xSql.AppendLine("AND UPPER(ALLTRIM(MOVCHA)) = '" + xChave.Value.ToString("D").ToUpper() + "' ");
+                    xSql.AppendLine("AND UPPER(ALLTRIM(MOVCHA)) = ? ");
+                    xParametros.Add(xChave.Value.ToString("D").ToUpper());
                 }
-                // As datas são formatadas aqui, com a cultura invariante, no mesmo formato de DATA.
+                // As datas vão no mesmo formato de texto de DATA, com a cultura invariante.
                 if (xDInicial != null)
                 {
-                    xSql.AppendLine("AND DATA >= '" + xDInicial.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ");
+                    xSql.AppendLine("AND DATA >= ? ");
+                    xParametros.Add(xDInicial.Value.Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                 }
                 if (xDFinal != null)
                 {
-                    xSql.AppendLine("AND DATA <= '" + xDFinal.Value.Date.AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ");
+                    xSql.AppendLine("AND DATA <= ? ");
+                    xParametros.Add(xDFinal.Value.Date.AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                 }
                 if (xIndStatus != null)
                 {
-                    xSql.AppendLine("AND INDSTATUS = " + xIndStatus.Value.ToString(CultureInfo.InvariantCulture) + " ");
+                    xSql.AppendLine("AND INDSTATUS = ? ");
+                    xParametros.Add(xIndStatus.Value);
                 }
                 xSql.AppendLine("ORDER BY DATA");
 
-                DataTable xDt = xConn.OleDataTable(xSql.ToString());
+                DataTable xDt = xConn.OleDataTable(xSql.ToString(), xParametros.ToArray());
                 if (xDt == null)
                 {
                     RetNumero = 1;
@@ -187,7 +166,7 @@ namespace CalreDor
             try
             {
                 ConexaoOle xConn = new ConexaoOle();
-                xConn.StringConexao = StringConexaoDatabasesSync();
+                xConn.StringConexao = StringConexaoDatabases;
                 xConn.AbreConexaoOledb();
                 if (xConn.RetNumero == 1)
                 {
@@ -198,11 +177,11 @@ namespace CalreDor
 
                 StringBuilder xSql = new StringBuilder();
                 xSql.AppendLine("UPDATE MOVRECEP SET ");
-                xSql.AppendLine("INDSTATUS = " + xIndStatus.ToString(CultureInfo.InvariantCulture) + ", ");
-                xSql.AppendLine("MOTREVIS = '" + TextoLivreSync(xMotRevis) + "' ");
-                xSql.AppendLine("WHERE LOWER(ALLTRIM(IDRECEP)) = '" + xIdRecepcao.Value.ToString("D") + "'");
+                xSql.AppendLine("INDSTATUS = ?, ");
+                xSql.AppendLine("MOTREVIS = ? ");
+                xSql.AppendLine("WHERE LOWER(ALLTRIM(IDRECEP)) = ?");
 
-                xConn.ExecutaSqlOledb(xSql.ToString());
+                xConn.ExecutaSqlOledb(xSql.ToString(), xIndStatus, xMotRevis ?? string.Empty, xIdRecepcao.Value.ToString("D"));
                 if (xConn.RetNumero == 1)
                 {
                     RetNumero = 1;
@@ -254,12 +233,14 @@ namespace CalreDor
                 StringBuilder xSql = new StringBuilder();
                 xSql.AppendLine("SELECT MAX(NUMCUP) AS NUMCUP ");
                 xSql.AppendLine("FROM CXFECVEN ");
+                object[] xParametros = new object[0];
                 if (xTpMov == 55 || xTpMov == 59 || xTpMov == 65)
                 {
-                    xSql.AppendLine("WHERE SUBSTR(ALLTRIM(IDSAT), 21, 2) = '" + xTpMov.ToString(CultureInfo.InvariantCulture) + "'");
+                    xSql.AppendLine("WHERE SUBSTR(ALLTRIM(IDSAT), 21, 2) = ?");
+                    xParametros = new object[] { xTpMov.ToString(CultureInfo.InvariantCulture) };
                 }
 
-                DataTable xDt = xConn.OleDataTable(xSql.ToString());
+                DataTable xDt = xConn.OleDataTable(xSql.ToString(), xParametros);
                 if (xDt == null)
                 {
                     RetNumero = 1;
@@ -323,10 +304,10 @@ namespace CalreDor
                 // O Visual FoxPro aceita TOP somente com ORDER BY.
                 xSql.AppendLine("SELECT TOP 1 EMPCOD, EMPDOC, NROCAIXA ");
                 xSql.AppendLine("FROM PDVSESSAO ");
-                xSql.AppendLine("WHERE ALLTRIM(KEYCAIXA) = '" + xChaveCaixa.Value.ToString("D").ToUpper() + "' ");
+                xSql.AppendLine("WHERE ALLTRIM(KEYCAIXA) = ? ");
                 xSql.AppendLine("ORDER BY NROCAIXA");
 
-                DataTable xDt = xConn.OleDataTable(xSql.ToString());
+                DataTable xDt = xConn.OleDataTable(xSql.ToString(), xChaveCaixa.Value.ToString("D").ToUpper());
                 if (xDt == null)
                 {
                     RetNumero = 1;

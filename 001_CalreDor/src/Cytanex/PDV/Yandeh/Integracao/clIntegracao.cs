@@ -53,12 +53,7 @@ namespace Cytanex.PDV.Yandeh.Integracao
         {
             get
             {
-                string sUrl = ConfigurationManager.AppSettings["UrlYandeh"];
-                if (string.IsNullOrWhiteSpace(sUrl))
-                {
-                    sUrl = "http://127.0.0.1:8090/yandeh";
-                }
-                return sUrl.Trim().TrimEnd('/');
+                return (ConfigurationManager.AppSettings["UrlYandeh"] ?? string.Empty).Trim().TrimEnd('/');
             }
         }
 
