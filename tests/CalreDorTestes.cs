@@ -53,7 +53,6 @@ namespace Testes
         [Fact]
         public void JsonConfiguracao_GravaELeUsuariosEGrupos()
         {
-            Directory.CreateDirectory(Funcoes.CurrentDirectory + "Configuracoes");
             var vConfig = new CadastroConfig
             {
                 Cadastros = new Cadastros
@@ -62,7 +61,7 @@ namespace Testes
                 }
             };
             Util.SalvarJsonConfiguracao(vConfig);
-            Assert.Contains("\"5\"", File.ReadAllText(Funcoes.CurrentDirectory + "Configuracoes/arqConfig.json"));
+            Assert.Contains("\"5\"", File.ReadAllText(Funcoes.CurrentDirectory + "\\Configuracoes\\arqConfig.json"));
 
             CadastroConfig vLido = Util.LerJsonConfiguracao();
             Assert.Equal("caixa1", vLido.Cadastros.TbCadastroLogins.Row[0].CadLogin);
@@ -73,7 +72,7 @@ namespace Testes
             Util.SalvarJsonConfiguracaoGrupo(vGrupos);
             Assert.Equal("Gerentes", Util.LerJsonConfiguracaoGrupo().CadastrosGrupos.TbCadastroGrupo.Row[0].CadDescGrupo);
 
-            File.WriteAllText(Funcoes.CurrentDirectory + "Configuracoes/arqGruposConfig.json", "{ quebrado");
+            File.WriteAllText(Funcoes.CurrentDirectory + "\\Configuracoes\\arqGruposConfig.json", "{ quebrado");
             Assert.Null(Util.LerJsonConfiguracaoGrupo());
         }
 

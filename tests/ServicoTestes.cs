@@ -24,12 +24,15 @@ namespace Testes
                 Directory.CreateDirectory(Pasta);
                 foreach (string xArq in Directory.GetFiles(Funcoes.CurrentDirectory).Where(x => x.EndsWith(".dll") || x.EndsWith("CalreDor.exe") || x.EndsWith("CalreDor.exe.config")))
                     File.Copy(xArq, Path.Combine(Pasta, Path.GetFileName(xArq)));
+                Directory.CreateDirectory(Path.Combine(Pasta, "DBFs"));
+                foreach (string xArq in Directory.GetFiles(Funcoes.CurrentDirectory + "DBFs"))
+                    File.Copy(xArq, Path.Combine(Pasta, "DBFs", Path.GetFileName(xArq)));
+                PrepararDbfs(Pasta);
                 if (xConfigXml != null)
                     File.WriteAllText(Path.Combine(Pasta, "config.xml"), xConfigXml.Replace("PORTA", Porta.ToString()));
                 if (xTerminalServer != null)
                     File.WriteAllText(Path.Combine(Pasta, "TerminalServer.xml"), xTerminalServer);
                 var xInicio = new ProcessStartInfo("mono-service", $"-l:{Pasta}/lock -d:{Pasta} CalreDor.exe") { UseShellExecute = false, WorkingDirectory = Pasta };
-                xInicio.EnvironmentVariables["MONO_IOMAP"] = "all";
                 Process.Start(xInicio).WaitForExit();
             }
 
@@ -53,7 +56,18 @@ namespace Testes
                 string xLock = Path.Combine(Pasta, "lock");
                 if (File.Exists(xLock))
                     Process.Start("kill", File.ReadAllText(xLock).Trim()).WaitForExit();
+                for (int i = 0; i < 20 && File.Exists(xLock); i++)
+                    Thread.Sleep(250);
+                Directory.Delete(Pasta, true);
             }
+        }
+
+        /// <summary>The step of the README's start command: stubs/VfpPg/pg.sh dbfs on the program folder.</summary>
+        internal static void PrepararDbfs(string xPasta)
+        {
+            var xProcesso = Process.Start(new ProcessStartInfo("bash", $"\"{Funcoes.CurrentDirectory}pg.sh\" dbfs \"{xPasta}\"") { UseShellExecute = false });
+            xProcesso.WaitForExit();
+            Assert.Equal(0, xProcesso.ExitCode);
         }
 
         internal static T Esperar<T>(Func<T> xChamada)

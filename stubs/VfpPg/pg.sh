@@ -9,6 +9,10 @@
 #   pg.sh stop                stop the server
 #   pg.sh status              say whether it runs
 #   pg.sh psql [ARGS...]      psql on database vfp
+#   pg.sh dbfs PROGRAMFOLDER  the file-server side: puts the empty DBF templates shipped in
+#                             PROGRAMFOLDER/DBFs under the names the program copies them from,
+#                             Funcoes.CurrentDirectory + "\DBFs\X.DBF", which without MONO_IOMAP
+#                             is the one file named '\DBFs\X.DBF' inside the program folder
 #
 # Settings (environment): VFPPG_DIR  data folder, default /tmp/vfppg (cluster in $VFPPG_DIR/data,
 #                                    socket and log in $VFPPG_DIR)
@@ -70,6 +74,15 @@ start() {
     echo "PostgreSQL (VFP stand-in) on 127.0.0.1:$PORT, data in $DATA"
 }
 
+dbfs() {
+    for pasta in "$@"; do
+        for arq in "$pasta"/DBFs/*; do
+            [ -f "$arq" ] && cp "$arq" "$pasta/\\DBFs\\$(basename "$arq")"
+        done
+    done
+    return 0
+}
+
 stop() {
     if running; then
         as_pg "$BIN/pg_ctl" -D "$DATA" -w -t 60 -m fast stop >/dev/null
@@ -86,5 +99,6 @@ case "$cmd" in
     stop) stop ;;
     status) if running; then echo "running on 127.0.0.1:$PORT"; else echo "stopped"; exit 3; fi ;;
     psql) psql_vfp -d vfp "$@" ;;
-    *) echo "usage: $0 start [FOLDER...] | stop | status | psql [ARGS...]" >&2; exit 2 ;;
+    dbfs) dbfs "$@" ;;
+    *) echo "usage: $0 start [FOLDER...] | stop | status | psql [ARGS...] | dbfs PROGRAMFOLDER" >&2; exit 2 ;;
 esac

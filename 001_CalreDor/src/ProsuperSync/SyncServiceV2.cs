@@ -405,7 +405,7 @@ namespace ProsuperSyncV2
         /// <summary>
         /// Autorização (ou estorno) de fidelidade pelos passos públicos de clFidelidade:
         /// liberação do veículo (posto, numcartao é a placa) ou do cliente (numcartao é o CPF/CNPJ,
-        /// com o saldo conferido), débito do valor no saldo do cliente, registro na COFIDELI e a
+        /// com o saldo conferido), registro na COFIDELI, débito do valor no saldo do cliente e a
         /// resposta de Registro_RetornaProcessarFidelidade. Com indstatus 1 é um estorno
         /// (Registro_ProcessarCancelamentoFidelidade). Parâmetros (as tags que clFidelidade lê):
         /// Dominio, idtef, idmov, idcaixa, nnf, numcartao, vsolicitado, odometro, infadic,
@@ -456,13 +456,14 @@ namespace ProsuperSyncV2
                     return null;
                 }
 
-                vFidelidade.Registro_CalculaAtualizaSaldoCliente(vVSolicitado, vDocCliente, vIdCliente, out decimal vSaldoDisp);
+                // O saldo do cliente só muda depois que o registro da fidelidade foi gravado.
+                vFidelidade.Registro_SalvarFidelidadeBase(vParametros);
                 if (Registro_FalhaFidelidade(vFidelidade, out xRetNumero, out xRetTexto))
                 {
                     return null;
                 }
 
-                vFidelidade.Registro_SalvarFidelidadeBase(vParametros);
+                vFidelidade.Registro_CalculaAtualizaSaldoCliente(vVSolicitado, vDocCliente, vIdCliente, out decimal vSaldoDisp);
                 if (Registro_FalhaFidelidade(vFidelidade, out xRetNumero, out xRetTexto))
                 {
                     return null;
