@@ -18,6 +18,7 @@ namespace Testes
         public void ConfigXml_SalvoPelaFerramenta_ELidoPeloServico()
         {
             string xArq = Funcoes.CurrentDirectory + "config.xml";
+            string xEntregue = File.ReadAllText(xArq);
             try
             {
                 clDatabase vDb = new clDatabase();
@@ -46,34 +47,37 @@ namespace Testes
             }
             finally
             {
-                File.Delete(xArq);
+                File.WriteAllText(xArq, xEntregue);
             }
         }
 
         [Fact]
         public void JsonConfiguracao_GravaELeUsuariosEGrupos()
         {
-            var vConfig = new CadastroConfig
+            using (new Sync())
             {
-                Cadastros = new Cadastros
+                var vConfig = new CadastroConfig
                 {
-                    TbCadastroLogins = new TbCadastroLogins { Row = new List<TbCadastroLoginsRow> { new TbCadastroLoginsRow { CadIdLogin = 5, CadLogin = "caixa1", CadSenha = "123", CadIdGrupoPermissao = 2 } } }
-                }
-            };
-            Util.SalvarJsonConfiguracao(vConfig);
-            Assert.Contains("\"5\"", File.ReadAllText(Funcoes.CurrentDirectory + "\\Configuracoes\\arqConfig.json"));
+                    Cadastros = new Cadastros
+                    {
+                        TbCadastroLogins = new TbCadastroLogins { Row = new List<TbCadastroLoginsRow> { new TbCadastroLoginsRow { CadIdLogin = 5, CadLogin = "caixa1", CadSenha = "123", CadIdGrupoPermissao = 2 } } }
+                    }
+                };
+                Util.SalvarJsonConfiguracao(vConfig);
+                Assert.Contains("\"5\"", File.ReadAllText(Funcoes.CurrentDirectory + "\\Configuracoes\\arqConfig.json"));
 
-            CadastroConfig vLido = Util.LerJsonConfiguracao();
-            Assert.Equal("caixa1", vLido.Cadastros.TbCadastroLogins.Row[0].CadLogin);
-            Assert.Equal(5, vLido.Cadastros.TbCadastroLogins.Row[0].CadIdLogin);
-            Assert.Equal(2, vLido.Cadastros.TbCadastroLogins.Row[0].CadIdGrupoPermissao);
+                CadastroConfig vLido = Util.LerJsonConfiguracao();
+                Assert.Equal("caixa1", vLido.Cadastros.TbCadastroLogins.Row[0].CadLogin);
+                Assert.Equal(5, vLido.Cadastros.TbCadastroLogins.Row[0].CadIdLogin);
+                Assert.Equal(2, vLido.Cadastros.TbCadastroLogins.Row[0].CadIdGrupoPermissao);
 
-            var vGrupos = new CadastroGrupoConfig { CadastrosGrupos = new CadastrosGrupos { TbCadastroGrupo = new TbCadastroGrupos { Row = new List<TbCadastroGruposRow> { new TbCadastroGruposRow { CadIdGrupo = 2, CadDescGrupo = "Gerentes" } } } } };
-            Util.SalvarJsonConfiguracaoGrupo(vGrupos);
-            Assert.Equal("Gerentes", Util.LerJsonConfiguracaoGrupo().CadastrosGrupos.TbCadastroGrupo.Row[0].CadDescGrupo);
+                var vGrupos = new CadastroGrupoConfig { CadastrosGrupos = new CadastrosGrupos { TbCadastroGrupo = new TbCadastroGrupos { Row = new List<TbCadastroGruposRow> { new TbCadastroGruposRow { CadIdGrupo = 2, CadDescGrupo = "Gerentes" } } } } };
+                Util.SalvarJsonConfiguracaoGrupo(vGrupos);
+                Assert.Equal("Gerentes", Util.LerJsonConfiguracaoGrupo().CadastrosGrupos.TbCadastroGrupo.Row[0].CadDescGrupo);
 
-            File.WriteAllText(Funcoes.CurrentDirectory + "\\Configuracoes\\arqGruposConfig.json", "{ quebrado");
-            Assert.Null(Util.LerJsonConfiguracaoGrupo());
+                File.WriteAllText(Funcoes.CurrentDirectory + "\\Configuracoes\\arqGruposConfig.json", "{ quebrado");
+                Assert.Null(Util.LerJsonConfiguracaoGrupo());
+            }
         }
 
         [Fact]

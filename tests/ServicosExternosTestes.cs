@@ -39,8 +39,16 @@ namespace Testes
         }
     }
 
+    /// <summary>
+    /// The tests that share the program's static settings (clDatabase, Configuracoes) run one at a
+    /// time, with the stand-in server started once for them.
+    /// </summary>
+    [CollectionDefinition("Configuracoes")]
+    public class ColecaoConfiguracoes : ICollectionFixture<ServidorExterno> { }
+
     /// <summary>001/003 jobs that end in a call to an outside service, answered by the stand-in server.</summary>
-    public class ServicosExternosTestes : IClassFixture<ServidorExterno>
+    [Collection("Configuracoes")]
+    public class ServicosExternosTestes
     {
         readonly ServidorExterno Servidor;
 
