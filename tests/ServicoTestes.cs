@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
+using System.Xml.Linq;
 using Xunit;
 using Zenlenex_Framework.Util;
 
@@ -31,7 +33,7 @@ namespace Testes
                 if (xConfigXml != null)
                     File.WriteAllText(Path.Combine(Pasta, "config.xml"), xConfigXml.Replace("PORTA", Porta.ToString()));
                 if (xTerminalServer != null)
-                    File.WriteAllText(Path.Combine(Pasta, "TerminalServer.xml"), xTerminalServer);
+                    File.WriteAllText(Path.Combine(Pasta, "TerminalServer.xml"), xTerminalServer.Replace("PORTA", Porta.ToString()));
                 var xInicio = new ProcessStartInfo("mono-service", $"-l:{Pasta}/lock -d:{Pasta} CalreDor.exe") { UseShellExecute = false, WorkingDirectory = Pasta };
                 Process.Start(xInicio).WaitForExit();
             }
@@ -75,7 +77,8 @@ namespace Testes
             for (int i = 0; ; i++)
             {
                 try { return xChamada(); }
-                catch (CommunicationException) when (i < 60) { Thread.Sleep(500); }
+                // Between the two publications Mono's listener answers 400 (a bare WebException) for the one not yet published.
+                catch (Exception x) when ((x is CommunicationException || x is WebException) && i < 60) { Thread.Sleep(500); }
             }
         }
 
@@ -96,6 +99,44 @@ namespace Testes
                 var xSync = xServico.Cliente<ProsuperSyncV2.ISyncService>("syncservice");
                 Assert.Equal(1, xSync.retStatusServico());
                 Assert.Equal(1, xSync.RetornaStatusServico());
+            }
+        }
+
+        [Fact]
+        public void Servico_TerminalLocalizaEstoquePeloSync()
+        {
+            ConexaoOle vConn = new ConexaoOle { StringConexao = @"Provider=VFPOLEDB.1;Data Source=C:\Prosuper\Dados;Exclusive=NO;Collating Sequence=machine;" };
+            foreach (string xSql in new[] { "DELETE FROM EMPRESA WHERE EMCODIGO = '10'", "DELETE FROM ESTOQ010 WHERE TQCODIGO = 'HT01'", "DELETE FROM ESCODBAR WHERE CBCODIGO = 'HT01'",
+                "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) VALUES ('10', '10101010000110', 'LOJA HT', '1')",
+                "INSERT INTO ESTOQ010 (TQID, TQCODIGO, TQDESCRI, TQGRADE, TQSALDO, TQPREVEN, TQPRECUS, TQATIVO) VALUES (1001, 'HT01', 'FEIJAO HT', '1KG', 37.5, 8.9, 6, 'S')",
+                "INSERT INTO ESCODBAR (CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES ('7890010001', 'HT01', 'FEIJAO HT', '1KG')" })
+            {
+                vConn.ExecutaSqlOledb(xSql);
+                Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
+            }
+            // The settings the configuration tool writes (Registro_AlteraXmlTerminalServer): 003 asks the sync service at cfgurl with "terminal" made "syncservice".
+            XDocument vTerminalServer = XDocument.Load(Funcoes.CurrentDirectory + "TerminalServer.xml");
+            XElement vCfg = vTerminalServer.Root.Element("config");
+            vCfg.Element("cfgdominio").Value = "10101010000110";
+            vCfg.Element("cfgidloja").Value = "10";
+            vCfg.Element("cfgurl").Value = "http://127.0.0.1:PORTA/terminal/";
+
+            using (var xServico = new Servico(File.ReadAllText(Funcoes.CurrentDirectory + "config.xml").Replace("8844", "PORTA"), vTerminalServer.ToString()))
+            {
+                var xTerminal = xServico.Cliente<CalreDor.ITerminal>("terminal");
+                Esperar(() => xTerminal.RetornaStatusServico());
+
+                DataTable vDt = xTerminal.LocalizarProdutoEstoque("caixa", "7890010001", out string xRetTexto, out int xRetNumero);
+                Assert.True(xRetNumero == 0, xRetTexto);
+                DataRow vLinha = Assert.Single(vDt.Rows.Cast<DataRow>());
+                Assert.Equal(10, vLinha["idLoja"]);
+                Assert.Equal(37.5m, vLinha["qSaldo"]);
+                Assert.Equal("FEIJAO HT 1KG", vLinha["descproduto"]);
+                Assert.Equal("LOJA HT", vLinha["fant"]);
+
+                Assert.Null(xTerminal.LocalizarProdutoEstoque("caixa", "7890010999", out xRetTexto, out xRetNumero));
+                Assert.True(xRetNumero == 0, xRetTexto);
+                Assert.Equal("Não existe lançamento de estoque para esse item.", xRetTexto);
             }
         }
 

@@ -5,12 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
+using CalreDor;
 using CalreDor.Classes;
-using Cytanex.PDV.Yandeh.Integracao;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using Zenlenex_Framework.Util;
-using Zenlenex_WebServices.Master.Code.WsMaster;
 
 namespace Testes
 {
@@ -36,6 +35,8 @@ namespace Testes
         {
             Processo.Kill();
             Processo.WaitForExit();
+            if (Directory.Exists(Pasta))
+                Directory.Delete(Pasta, true);
         }
     }
 
@@ -83,17 +84,35 @@ namespace Testes
         [Fact]
         public void Yandeh_ProdutoSemCadastro_EPostado()
         {
-            XElement xProduto = new XElement("produto", new XElement("sku", "7891000100103"), new XElement("name", "CAFE TORRADO 500G"), new XElement("price", "18.90"), new XElement("quantity", "42"));
-            clIntegracao oIntegracao = new clIntegracao { Authorization_Cliente = "token-loja" };
+            using (new Sync())
+            {
+                ConexaoOle vConn = new ConexaoOle { StringConexao = clDatabase.StringConexao };
+                foreach (string xSql in new[] { "DELETE FROM ESTOQUE WHERE TQCODIGO = 'HT02'", "DELETE FROM ESCODBAR WHERE CBCODIGO = 'HT02'",
+                    "INSERT INTO ESTOQUE (TQCODIGO, TQDESCRI, TQGRADE, TQGRUPO, TQSGRUPO, TQPREVEN, TQSALDO, TQCARGA, TQDATALT, TQHORALT) VALUES ('HT02', 'CAFE HT', '500G', 'MERCEARIA', 'CAFES', 18.9, 42.5, 'S', DATE(2099,12,30), '10:00:00')",
+                    "INSERT INTO ESCODBAR (CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES ('7890010002', 'HT02', 'CAFE HT', '500G')" })
+                {
+                    vConn.ExecutaSqlOledb(xSql);
+                    Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
+                }
+                clIntegracaoYandeh vYandeh = new clIntegracaoYandeh();
 
-            oIntegracao.Registro_GetProdutos(xProduto);
-            Assert.Equal(404, oIntegracao.StatusHttp);
-            oIntegracao.Registro_PostProdutos(xProduto);
-            Assert.Equal(0, oIntegracao.RetNumero);
-            Assert.Equal("CAFE TORRADO 500G", (string)JObject.Parse(Servidor.Recebido("yandeh", oIntegracao.RetTexto))["name"]);
+                // Unknown to the API (GET 404), the product changed after the reference date is posted.
+                vYandeh.Registro_EnviarProdutos_API("token-loja-ht", "2099-12-29T00:00:00");
+                Assert.True(vYandeh.RetNumero == 0, vYandeh.RetTexto);
+                JObject xProduto = JObject.Parse(Servidor.Recebido("yandeh", vYandeh.RetTexto));
+                Assert.Equal("7890010002", (string)xProduto["sku"]);
+                Assert.Equal("CAFE HT 500G", (string)xProduto["name"]);
+                Assert.Equal("MERCEARIA, CAFES", (string)xProduto["categories"][0]);
+                Assert.Contains("GET /yandeh/produtos/7890010002", Servidor.Recebidos("yandeh", "*.txt").Select(File.ReadAllText));
 
-            oIntegracao.Registro_GetInventory(xProduto);
-            Assert.Null(JObject.Parse(oIntegracao.RetTexto)["mensagem"]);
+                // Now known to the API (GET 200), the product is put with its new price.
+                vConn.ExecutaSqlOledb("UPDATE ESTOQUE SET TQPREVEN = 19.5 WHERE TQCODIGO = 'HT02'");
+                vYandeh.Registro_EnviarProdutos_API("token-loja-ht", "2099-12-29T00:00:00");
+                Assert.True(vYandeh.RetNumero == 0, vYandeh.RetTexto);
+                xProduto = JObject.Parse(Servidor.Recebido("yandeh", vYandeh.RetTexto));
+                Assert.Equal(19.5m, (decimal)JObject.Parse((string)xProduto["price_info"])["price"]);
+                Assert.Equal(42.5m, (decimal)JObject.Parse((string)xProduto["inventory"])["quantity"]);
+            }
         }
 
         [Fact]
@@ -109,15 +128,21 @@ namespace Testes
         [Fact]
         public void Cep_LocalizadoNoArquivoDoServidor()
         {
-            Consultas _ws = new Consultas();
-            XElement xCep = _ws.Registro_Localizar_CEP("01001000");
-            Assert.Equal(0, _ws.RetNumero);
-            Assert.Equal("Praça da Sé", (string)xCep.Element("Logradouro"));
-            Assert.Equal(3550308, Converte.CInt(xCep.Element("CMun").Value));
+            using (new Sync())
+            {
+                var vTerminal = new CalreDor.Terminal();
+                Assert.True(vTerminal.LocalizarCep("01001-000", out string xEndereco, out string xBairro, out string xMunicipio, out string xUF, out int xCodMun, out int xCodUF, out int xRetNumero, out string xRetTexto), xRetTexto);
+                Assert.Equal("Praça da Sé", xEndereco);
+                Assert.Equal("Sé", xBairro);
+                Assert.Equal("São Paulo", xMunicipio);
+                Assert.Equal("SP", xUF);
+                Assert.Equal(3550308, xCodMun);
+                Assert.Equal(35, xCodUF);
+                Assert.Contains("GET /master/cep/01001000", Servidor.Recebidos("master", "*.txt").Select(File.ReadAllText));
 
-            Assert.Null(_ws.Registro_Localizar_CEP("99999999"));
-            Assert.Equal(1, _ws.RetNumero);
-            Assert.Contains("GET /master/cep/01001000", Servidor.Recebidos("master", "*.txt").Select(File.ReadAllText));
+                Assert.False(vTerminal.LocalizarCep("99999-999", out xEndereco, out xBairro, out xMunicipio, out xUF, out xCodMun, out xCodUF, out xRetNumero, out xRetTexto));
+                Assert.Equal(1, xRetNumero);
+            }
         }
     }
 }

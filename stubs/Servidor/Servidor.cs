@@ -8,7 +8,8 @@
 //   POST /recepcao/...  SOAP 1.1 envArqIntegracao: xRetNumero 0 and a text naming the XML it unzipped (1 and the reason when it cannot).
 //   POST /retaguarda/... SOAP 1.1 retProdutoEstoque: the rows of estoque.csv with the CodProduto sent, zipped <root><EstoqueLoja .../></root>.
 //   POST /fiscal/arquivos/salvar, POST /tef/tef/salvar: the Json object received plus "recebido" (the file kept).
-//   /yandeh: POST /clientes (key taxvat), POST /produtos (key sku), PUT /{clientes|produtos|inventory|preco}/{key} keep the record and answer it;
+//   /yandeh: POST /clientes (key taxvat), POST /produtos (key sku), PUT /{clientes|produtos|inventory|preco}/{key} keep the record and answer it
+//            (a PUT of a record not kept, for inventory and preco of a product not kept either, answers 404 {"mensagem"});
 //            GET /{...}/{key} answers the record kept (inventory and preco: else the product's), 404 {"mensagem"} when unknown;
 //            POST /sellout, /sellin answer the object received; POST /xmlcfe (multipart) the file name and size.
 //   GET /master/cep/{cep}: <CEP> from the row of cep.csv (read at each call), else <Erro>.
@@ -171,6 +172,11 @@ namespace Servidor
             {
                 if (Registros.TryGetValue(xRecurso + "/" + xChave, out xRegistro) || (xRecurso == "inventory" || xRecurso == "preco") && Registros.TryGetValue("produtos/" + xChave, out xRegistro))
                     return xRegistro.ToString();
+                xStatus = 404;
+                return Mensagem($"{xRecurso} {xChave} não cadastrado.");
+            }
+            if (xMetodo == "PUT" && xCadastro && xChave != null && !Registros.ContainsKey(xRecurso + "/" + xChave) && !((xRecurso == "inventory" || xRecurso == "preco") && Registros.ContainsKey("produtos/" + xChave)))
+            {
                 xStatus = 404;
                 return Mensagem($"{xRecurso} {xChave} não cadastrado.");
             }

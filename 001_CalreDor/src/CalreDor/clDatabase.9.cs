@@ -221,9 +221,8 @@ namespace CalreDor
             try
             {
                 var conex = new ConexaoOle();
-                // Uses the shared StringConexao rather than a path built from LetraRaiz, so
-                // COTEFTRAN is resolved against whatever that connection points to.
-                conex.StringConexao = StringConexao;
+                // The same Databases folder Registro_InserirConsiliacaoTef writes COTEFTRAN to.
+                conex.StringConexao = StringConexaoDatabases;
                 conex.AbreConexaoOledb();
                 if (conex.RetNumero == 1)
                 {

@@ -2005,7 +2005,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 if (xClWebService.RetNumero == 1)
                 { xRetNumero = 1; xRetTexto = xClWebService.RetTexto; return null; }
                 xRetTexto = xClWebService.RetTexto; xRetNumero = 0;
-                if (dt.Rows.Count == 0)
+                if (dt == null || dt.Rows.Count == 0)
                     return null;
                 dt.DefaultView.Sort = "descproduto";
                 dt.TableName = "tbProdutos";

@@ -42,11 +42,6 @@ namespace Cytanex.PDV.Yandeh.Integracao
         public string Authorization_Cytanex { get; set; }
 
         /// <summary>
-        /// Código HTTP da última resposta (0 quando não houve resposta)
-        /// </summary>
-        public int StatusHttp { get; private set; }
-
-        /// <summary>
         /// URL base da API, sem a barra final (appSettings UrlYandeh)
         /// </summary>
         private static string UrlBase
@@ -341,14 +336,13 @@ namespace Cytanex.PDV.Yandeh.Integracao
         #region ROTINAS INTERNAS
 
         /// <summary>
-        /// Faz a requisição com os headers de autorização e guarda o resultado em RetNumero,
-        /// RetTexto e StatusHttp.
+        /// Faz a requisição com os headers de autorização e guarda o resultado em RetNumero e
+        /// RetTexto.
         /// </summary>
         private void Registro_Requisicao(string xRotina, HttpMethod xMetodo, string xCaminho, HttpContent xConteudo)
         {
             RetNumero = 0;
             RetTexto = string.Empty;
-            StatusHttp = 0;
 
             string sUrl = UrlBase + xCaminho;
 
@@ -374,7 +368,7 @@ namespace Cytanex.PDV.Yandeh.Integracao
 
                     using (HttpResponseMessage response = ClienteHttp.SendAsync(request).Result)
                     {
-                        StatusHttp = (int)response.StatusCode;
+                        int iStatusHttp = (int)response.StatusCode;
                         string sCorpo = response.Content == null ? string.Empty : response.Content.ReadAsStringAsync().Result;
 
                         if (response.IsSuccessStatusCode)
@@ -386,12 +380,12 @@ namespace Cytanex.PDV.Yandeh.Integracao
                         {
                             RetNumero = 1;
                             RetTexto = string.IsNullOrEmpty(sCorpo)
-                                ? string.Format("{0}: HTTP {1} {2}", xRotina, StatusHttp, response.ReasonPhrase)
-                                : string.Format("{0}: HTTP {1} - {2}", xRotina, StatusHttp, sCorpo);
+                                ? string.Format("{0}: HTTP {1} {2}", xRotina, iStatusHttp, response.ReasonPhrase)
+                                : string.Format("{0}: HTTP {1} - {2}", xRotina, iStatusHttp, sCorpo);
 
                             // Um GET sem cadastro é o caminho normal da carga (o registro é
                             // incluído em seguida), por isso só as demais falhas vão para o log.
-                            if (!(xMetodo == HttpMethod.Get && StatusHttp == 404))
+                            if (!(xMetodo == HttpMethod.Get && iStatusHttp == 404))
                             {
                                 Log.SalvarLogDia(ArquivoLog, string.Format("{0} {1} {2}: {3}", xRotina, xMetodo, sUrl, RetTexto));
                             }
@@ -420,7 +414,6 @@ namespace Cytanex.PDV.Yandeh.Integracao
             }
             catch (Exception ex)
             {
-                StatusHttp = 0;
                 RetNumero = 1;
                 RetTexto = string.Format("{0}: erro ao montar o Json - {1}", xRotina, ex.Message);
                 Log.SalvarLogDia(ArquivoLog, string.Format("{0}: {1}", xRotina, ex));
@@ -467,7 +460,6 @@ namespace Cytanex.PDV.Yandeh.Integracao
         /// </summary>
         private void Registro_Erro(string xRotina, string xMotivo)
         {
-            StatusHttp = 0;
             RetNumero = 1;
             RetTexto = string.Format("{0}: {1}", xRotina, xMotivo);
         }
