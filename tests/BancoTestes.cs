@@ -11,16 +11,6 @@ namespace Testes
     [Collection("Configuracoes")]
     public class BancoTestes
     {
-        static void Executar(params string[] xSqls)
-        {
-            ConexaoOle vConn = new ConexaoOle { StringConexao = clDatabase.StringConexao };
-            foreach (string xSql in xSqls)
-            {
-                vConn.ExecutaSqlOledb(xSql);
-                Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
-            }
-        }
-
         public BancoTestes()
         {
             clDatabase.CaminhoServidor = @"C:\Prosuper\Dados";
@@ -33,10 +23,11 @@ namespace Testes
         [Fact]
         public void PedidoDoErp_LocalizaItensEConfirma()
         {
-            Executar("DELETE FROM FAPEDIDO WHERE PENUMERO = '1000042'", "DELETE FROM FAITEPED WHERE ITPEDIDO = '1000042'", "DELETE FROM CCCLIENT WHERE CLCODIGO = '4242'",
+            foreach (string xSql in new[] { "DELETE FROM FAPEDIDO WHERE PENUMERO = '1000042'", "DELETE FROM FAITEPED WHERE ITPEDIDO = '1000042'", "DELETE FROM CCCLIENT WHERE CLCODIGO = '4242'",
                 "INSERT INTO CCCLIENT (CLCODIGO, CLNOME, CLCPF) VALUES ('4242', 'MARIA TESTE', '12345678909')",
                 "INSERT INTO FAPEDIDO (PENUMERO, PECLIENT, PEDATPED, PESTATUS, PEINDPDV, PEVALORAC) VALUES ('1000042', '4242', DATE(2024,3,1), '2', 0, 31.5)",
-                "INSERT INTO FAITEPED (ITPEDIDO, ITCODBAR, ITDESCRI, ITGRADE, ITUNIDAD, ITVALUNI, ITQTDPED, ITCONDIC, ITSTATUS) VALUES ('1000042', '789100', 'CAFE', '500G', 'UN', 10.5, 3, 'N', 3)");
+                "INSERT INTO FAITEPED (ITPEDIDO, ITCODBAR, ITDESCRI, ITGRADE, ITUNIDAD, ITVALUNI, ITQTDPED, ITCONDIC, ITSTATUS) VALUES ('1000042', '789100', 'CAFE', '500G', 'UN', 10.5, 3, 'N', 3)" })
+                Sync.Executar(clDatabase.StringConexao, xSql);
             var vTerminal = new CalreDor.Terminal();
 
             DataTable vPedido = vTerminal.LocalizarPedido("caixa", 1000042, out string xRetTexto, out int xRetNumero);
@@ -60,9 +51,10 @@ namespace Testes
         [Fact]
         public void Estoque_PorCodigoDeBarras()
         {
-            Executar("DELETE FROM ESTOQUE WHERE TQCODIGO = 'E77'", "DELETE FROM ESCODBAR WHERE CBCODIGO = 'E77'",
+            foreach (string xSql in new[] { "DELETE FROM ESTOQUE WHERE TQCODIGO = 'E77'", "DELETE FROM ESCODBAR WHERE CBCODIGO = 'E77'",
                 "INSERT INTO ESTOQUE (TQID, TQCODIGO, TQDESCRI, TQGRADE, TQSALDO, TQPREVEN, TQPRECUS, TQATIVO) VALUES (77, 'E77', 'ARROZ', '5KG', 12, 25.9, 18, 'S')",
-                "INSERT INTO ESCODBAR (CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES ('7891234', 'E77', 'ARROZ', '5KG')");
+                "INSERT INTO ESCODBAR (CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES ('7891234', 'E77', 'ARROZ', '5KG')" })
+                Sync.Executar(clDatabase.StringConexao, xSql);
 
             var vEstoque = new CalreDor.Classes.clEstoque();
             DataTable vDt = vEstoque.Consulta_RetProdutoEstoque("7891234", 0);
@@ -78,8 +70,8 @@ namespace Testes
         [Fact]
         public void ClienteDoTerminal_PeloSqlDoTerminalServer()
         {
-            Executar("DELETE FROM CCCLIENT WHERE CLCODIGO = '4343'",
-                "INSERT INTO CCCLIENT (CLCODIGO, CLNOME, CLCPF, CLENDERECO, CLNUMERO, CLBAIRRO, CLCIDADE, CLESTADO, CLCEP, CLTEL1) VALUES ('4343', 'JOAO DA SILVA', '98765432100', 'RUA A', '12', 'CENTRO', 'LINS', 'SP', '16400000', '1199')");
+            Sync.Executar(clDatabase.StringConexao, "DELETE FROM CCCLIENT WHERE CLCODIGO = '4343'");
+            Sync.Executar(clDatabase.StringConexao, "INSERT INTO CCCLIENT (CLCODIGO, CLNOME, CLCPF, CLENDERECO, CLNUMERO, CLBAIRRO, CLCIDADE, CLESTADO, CLCEP, CLTEL1) VALUES ('4343', 'JOAO DA SILVA', '98765432100', 'RUA A', '12', 'CENTRO', 'LINS', 'SP', '16400000', '1199')");
             ConfigServer.LerArqXml(Funcoes.CurrentDirectory + "TerminalServer.xml");
             var vTerminal = new TelriZo.TerminalServer.Classe.servicos.Terminal();
 

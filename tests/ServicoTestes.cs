@@ -105,15 +105,11 @@ namespace Testes
         [Fact]
         public void Servico_TerminalLocalizaEstoquePeloSync()
         {
-            ConexaoOle vConn = new ConexaoOle { StringConexao = @"Provider=VFPOLEDB.1;Data Source=C:\Prosuper\Dados;Exclusive=NO;Collating Sequence=machine;" };
             foreach (string xSql in new[] { "DELETE FROM EMPRESA WHERE EMCODIGO = '10'", "DELETE FROM ESTOQ010 WHERE TQCODIGO = 'HT01'", "DELETE FROM ESCODBAR WHERE CBCODIGO = 'HT01'",
                 "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) VALUES ('10', '10101010000110', 'LOJA HT', '1')",
                 "INSERT INTO ESTOQ010 (TQID, TQCODIGO, TQDESCRI, TQGRADE, TQSALDO, TQPREVEN, TQPRECUS, TQATIVO) VALUES (1001, 'HT01', 'FEIJAO HT', '1KG', 37.5, 8.9, 6, 'S')",
                 "INSERT INTO ESCODBAR (CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES ('7890010001', 'HT01', 'FEIJAO HT', '1KG')" })
-            {
-                vConn.ExecutaSqlOledb(xSql);
-                Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
-            }
+                Sync.Executar(@"Provider=VFPOLEDB.1;Data Source=C:\Prosuper\Dados;Exclusive=NO;Collating Sequence=machine;", xSql);
             // The settings the configuration tool writes (Registro_AlteraXmlTerminalServer): 003 asks the sync service at cfgurl with "terminal" made "syncservice".
             XDocument vTerminalServer = XDocument.Load(Funcoes.CurrentDirectory + "TerminalServer.xml");
             XElement vCfg = vTerminalServer.Root.Element("config");

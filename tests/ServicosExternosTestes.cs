@@ -86,14 +86,10 @@ namespace Testes
         {
             using (new Sync())
             {
-                ConexaoOle vConn = new ConexaoOle { StringConexao = clDatabase.StringConexao };
                 foreach (string xSql in new[] { "DELETE FROM ESTOQUE WHERE TQCODIGO = 'HT02'", "DELETE FROM ESCODBAR WHERE CBCODIGO = 'HT02'",
                     "INSERT INTO ESTOQUE (TQCODIGO, TQDESCRI, TQGRADE, TQGRUPO, TQSGRUPO, TQPREVEN, TQSALDO, TQCARGA, TQDATALT, TQHORALT) VALUES ('HT02', 'CAFE HT', '500G', 'MERCEARIA', 'CAFES', 18.9, 42.5, 'S', DATE(2099,12,30), '10:00:00')",
                     "INSERT INTO ESCODBAR (CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES ('7890010002', 'HT02', 'CAFE HT', '500G')" })
-                {
-                    vConn.ExecutaSqlOledb(xSql);
-                    Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
-                }
+                    Sync.Executar(clDatabase.StringConexao, xSql);
                 clIntegracaoYandeh vYandeh = new clIntegracaoYandeh();
 
                 // Unknown to the API (GET 404), the product changed after the reference date is posted.
@@ -106,7 +102,7 @@ namespace Testes
                 Assert.Contains("GET /yandeh/produtos/7890010002", Servidor.Recebidos("yandeh", "*.txt").Select(File.ReadAllText));
 
                 // Now known to the API (GET 200), the product is put with its new price.
-                vConn.ExecutaSqlOledb("UPDATE ESTOQUE SET TQPREVEN = 19.5 WHERE TQCODIGO = 'HT02'");
+                Sync.Executar(clDatabase.StringConexao, "UPDATE ESTOQUE SET TQPREVEN = 19.5 WHERE TQCODIGO = 'HT02'");
                 vYandeh.Registro_EnviarProdutos_API("token-loja-ht", "2099-12-29T00:00:00");
                 Assert.True(vYandeh.RetNumero == 0, vYandeh.RetTexto);
                 xProduto = JObject.Parse(Servidor.Recebido("yandeh", vYandeh.RetTexto));

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -33,8 +34,28 @@ namespace Testes
         }
 
         /// <summary>The zipped &lt;root&gt; of a V2 call, Dominio first.</summary>
-        public static byte[] Parametros(params object[] xFilhos) =>
-            Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(new XElement("root", new XElement("Dominio", Dominio), xFilhos).ToString()));
+        public static byte[] Parametros(params object[] xFilhos) => ParametrosDominio(Dominio, xFilhos);
+
+        /// <summary>The zipped &lt;root&gt; of a V2 call under another domain, xDominio first.</summary>
+        public static byte[] ParametrosDominio(string xDominio, params object[] xFilhos) =>
+            Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(new XElement("root", new XElement("Dominio", xDominio), xFilhos).ToString()));
+
+        /// <summary>Runs a statement on xStringConexao, xParametros the values of its "?" in order.</summary>
+        internal static void Executar(string xStringConexao, string xSql, params object[] xParametros)
+        {
+            ConexaoOle vConn = new ConexaoOle { StringConexao = xStringConexao };
+            vConn.ExecutaSqlOledb(xSql, xParametros);
+            Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
+        }
+
+        /// <summary>The rows a query on xStringConexao reads, xParametros the values of its "?" in order.</summary>
+        internal static DataRow[] Linhas(string xStringConexao, string xSql, params object[] xParametros)
+        {
+            ConexaoOle vConn = new ConexaoOle { StringConexao = xStringConexao };
+            DataTable vDt = vConn.OleDataTable(xSql, xParametros);
+            Assert.True(vDt != null, vConn.RetTexto);
+            return vDt.Rows.Cast<DataRow>().ToArray();
+        }
 
         /// <summary>A zipped answer read back.</summary>
         public static XElement Ler(byte[] xResposta) => XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xResposta)).TrimStart('\uFEFF'));

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Text;
 using System.Xml.Linq;
 using CalreDor;
 using Xunit;
@@ -20,28 +19,21 @@ namespace Testes
         const string Cpf = "91919191900";
         static readonly string Senha = new clPropriedades().Registro_SenhaWS(Dominio, -1);
 
-        static byte[] Parametros(params object[] xFilhos) =>
-            Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(new XElement("root", new XElement("Dominio", Dominio), xFilhos).ToString()));
-
-        static DataTable Consultar(string xSql) => new ConexaoOle { StringConexao = clDatabase.StringConexao }.OleDataTable(xSql);
+        static byte[] Parametros(params object[] xFilhos) => Sync.ParametrosDominio(Dominio, xFilhos);
 
         /// <summary>The fixture, store 9 (EMPRESA with this domain, its city in DTB_2008), then the test's own rows.</summary>
         static Sync Preparar(params string[] xSqls)
         {
             Sync vSync = new Sync();
-            ConexaoOle vConn = new ConexaoOle { StringConexao = clDatabase.StringConexao };
-            foreach (string xSql in new[]
-            {
-                "DELETE FROM EMPRESA WHERE CAST(EMCODIGO AS NUMERIC) = 9", "DELETE FROM DTB_2008 WHERE NOME_MUN = 'HC CIDADE'",
-                "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMFANTASIA, EMCIDADE, EMESTADO, EMCRT) VALUES ('9', '" + Dominio + "', 'LOJA HC', 'HC FANTASIA', 'HC CIDADE', 'SP', '3')",
-                "INSERT INTO DTB_2008 (UF, MUNICIPIO, NOME_MUN, SIGLA_UF) VALUES ('35', '99991', 'HC CIDADE', 'SP')",
-                "DELETE FROM CCCLIENT WHERE CLID BETWEEN 9100 AND 9199", "DELETE FROM COCADREC WHERE CAST(COEMPRES AS NUMERIC) = 9",
-                "INSERT INTO CCCLIENT (CLID, CLCODIGO, CLNOME, CLCPF, CLSALDO, CLCREDITO) VALUES (9101, '9101', 'CLIENTE HC', '" + Cpf + "', 50, 500)",
-            }.Concat(xSqls))
-            {
-                vConn.ExecutaSqlOledb(xSql);
-                Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
-            }
+            Sync.Executar(clDatabase.StringConexao, "DELETE FROM EMPRESA WHERE CAST(EMCODIGO AS NUMERIC) = 9");
+            Sync.Executar(clDatabase.StringConexao, "DELETE FROM DTB_2008 WHERE NOME_MUN = 'HC CIDADE'");
+            Sync.Executar(clDatabase.StringConexao, "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMFANTASIA, EMCIDADE, EMESTADO, EMCRT) VALUES ('9', ?, 'LOJA HC', 'HC FANTASIA', 'HC CIDADE', 'SP', '3')", Dominio);
+            Sync.Executar(clDatabase.StringConexao, "INSERT INTO DTB_2008 (UF, MUNICIPIO, NOME_MUN, SIGLA_UF) VALUES ('35', '99991', 'HC CIDADE', 'SP')");
+            Sync.Executar(clDatabase.StringConexao, "DELETE FROM CCCLIENT WHERE CLID BETWEEN 9100 AND 9199");
+            Sync.Executar(clDatabase.StringConexao, "DELETE FROM COCADREC WHERE CAST(COEMPRES AS NUMERIC) = 9");
+            Sync.Executar(clDatabase.StringConexao, "INSERT INTO CCCLIENT (CLID, CLCODIGO, CLNOME, CLCPF, CLSALDO, CLCREDITO) VALUES (9101, '9101', 'CLIENTE HC', ?, 50, 500)", Cpf);
+            foreach (string xSql in xSqls)
+                Sync.Executar(clDatabase.StringConexao, xSql);
             return vSync;
         }
 
@@ -118,10 +110,10 @@ namespace Testes
                 XElement vAutorizacao = Sync.Ler(vRet).Element("root");
                 Assert.Equal("9101", (string)vAutorizacao.Element("idCliente"));
                 Assert.Equal(437.50m, Converte.CDecimal((string)vAutorizacao.Element("saldoDisp")));
-                DataRow vFidelidade = Assert.Single(Consultar($"SELECT IDVENDA, LOJA, CAIXA, CUPOM, CARTAO, VALOR FROM COFIDELI WHERE ID = '{vIdTef}'").Rows.Cast<DataRow>());
+                DataRow vFidelidade = Assert.Single(Sync.Linhas(clDatabase.StringConexao, "SELECT IDVENDA, LOJA, CAIXA, CUPOM, CARTAO, VALOR FROM COFIDELI WHERE ID = ?", vIdTef.ToString()));
                 Assert.Equal(vIdMov.ToString(), Converte.CString(vFidelidade["IDVENDA"]).Trim());
                 Assert.Equal(new[] { 9m, 7m, 123m, 12.50m }, new[] { "LOJA", "CAIXA", "CUPOM", "VALOR" }.Select(c => Converte.CDecimal(vFidelidade[c])));
-                Assert.Equal(62.50m, Converte.CDecimal(Consultar("SELECT CLSALDO FROM CCCLIENT WHERE CLID = 9101").Rows[0][0]));
+                Assert.Equal(62.50m, Converte.CDecimal(Sync.Linhas(clDatabase.StringConexao, "SELECT CLSALDO FROM CCCLIENT WHERE CLID = 9101")[0][0]));
 
                 Guid vIdTefDesconhecido = Guid.NewGuid();
                 vRet = vSync.V2.evProcessarFidelidade(Parametros(new XElement("idtef", vIdTefDesconhecido), new XElement("idcaixa", 7), new XElement("numcartao", "91919191999"),
@@ -130,8 +122,8 @@ namespace Testes
                 Assert.Null(vRet);
                 Assert.Equal(1, xRetNumero);
                 Assert.Equal("Cliente não encontrado!", xRetTexto);
-                Assert.Empty(Consultar($"SELECT ID FROM COFIDELI WHERE ID = '{vIdTefDesconhecido}'").Rows);
-                Assert.Equal(62.50m, Converte.CDecimal(Consultar("SELECT CLSALDO FROM CCCLIENT WHERE CLID = 9101").Rows[0][0]));
+                Assert.Empty(Sync.Linhas(clDatabase.StringConexao, "SELECT ID FROM COFIDELI WHERE ID = ?", vIdTefDesconhecido.ToString()));
+                Assert.Equal(62.50m, Converte.CDecimal(Sync.Linhas(clDatabase.StringConexao, "SELECT CLSALDO FROM CCCLIENT WHERE CLID = 9101")[0][0]));
 
                 vRet = vSync.V2.retFidelidadePendente(Parametros(new XElement("IdCliente", 9101), new XElement("NumCartao", Cpf), new XElement("DInicial", "2030-01-01"),
                     new XElement("DFinal", "2030-12-31")), Senha, out xRetNumero, out xRetTexto);
@@ -159,21 +151,21 @@ namespace Testes
                 Assert.Null(vRet);
                 Assert.Equal(1, xRetNumero);
                 Assert.Equal("Renegociação não disponível", xRetTexto);
-                Assert.Equal("ABE", Converte.CString(Consultar("SELECT COSTATUS FROM COCADREC WHERE CONUMDOC = '9102-H'").Rows[0][0]).Trim());
+                Assert.Equal("ABE", Converte.CString(Sync.Linhas(clDatabase.StringConexao, "SELECT COSTATUS FROM COCADREC WHERE CONUMDOC = '9102-H'")[0][0]).Trim());
 
                 vRet = vSync.V2.evSalvarPagamentoFinanceiro(Parametros(new XElement("IdPag", 3), new XElement("DataPag", "2030-01-20T15:20:00"), new XElement("Valor", "40.00"),
                     new XElement("IdEmpresa", 9), vDups), Senha, out xRetNumero, out xRetTexto);
 
                 Assert.True(xRetNumero == 0, xRetTexto);
                 Assert.NotNull(Converte.CGuid((string)Sync.Ler(vRet).Element("idFinPag")));
-                DataRow vConta = Consultar("SELECT COSTATUS, COVALPAG, CODTPGTO, COHORBAI, COEMPBAI, COFPPAGO FROM COCADREC WHERE CONUMDOC = '9102-H'").Rows[0];
+                DataRow vConta = Sync.Linhas(clDatabase.StringConexao, "SELECT COSTATUS, COVALPAG, CODTPGTO, COHORBAI, COEMPBAI, COFPPAGO FROM COCADREC WHERE CONUMDOC = '9102-H'")[0];
                 Assert.Equal("PAG", Converte.CString(vConta["COSTATUS"]).Trim());
                 Assert.Equal(40m, Converte.CDecimal(vConta["COVALPAG"]));
                 Assert.Equal(new DateTime(2030, 1, 20), Converte.CDate(vConta["CODTPGTO"], false));
                 Assert.Equal("15:20:00", Converte.CString(vConta["COHORBAI"]).Trim());
                 Assert.Equal(new[] { "9", "3" }, new[] { "COEMPBAI", "COFPPAGO" }.Select(c => Converte.CString(vConta[c]).Trim()));
                 // The paid value comes off the customer's balance: 50 - 40.
-                Assert.Equal(10m, Converte.CDecimal(Consultar("SELECT CLSALDO FROM CCCLIENT WHERE CLID = 9101").Rows[0][0]));
+                Assert.Equal(10m, Converte.CDecimal(Sync.Linhas(clDatabase.StringConexao, "SELECT CLSALDO FROM CCCLIENT WHERE CLID = 9101")[0][0]));
             }
         }
     }

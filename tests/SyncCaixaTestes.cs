@@ -17,28 +17,16 @@ namespace Testes
     [Collection("Configuracoes")]
     public class SyncCaixaTestes
     {
-        const string Servidor = @"C:\Prosuper\Dados", Loja = @"C:\Zenlenex\Lojas\08", Caixa = @"C:\Zenlenex\Lojas\08\caixa006";
+        const string Servidor = @"Provider=VFPOLEDB.1;Data Source=C:\Prosuper\Dados;Exclusive=NO;Collating Sequence=machine;",
+            Loja = @"Provider=VFPOLEDB.1;Data Source=C:\Zenlenex\Lojas\08;Exclusive=NO;Collating Sequence=machine;",
+            Caixa = @"Provider=VFPOLEDB.1;Data Source=C:\Zenlenex\Lojas\08\caixa006;Exclusive=NO;Collating Sequence=machine;";
         readonly ServidorExterno Externo;
 
         public SyncCaixaTestes(ServidorExterno xServidor)
         {
             Externo = xServidor;
-            if (Linhas(Servidor, "SELECT EMCODIGO FROM EMPRESA WHERE EMCODIGO = '8'").Rows.Count == 0)
-            {
-                ConexaoOle vConn = new ConexaoOle { StringConexao = Conexao(Servidor) };
-                vConn.ExecutaSqlOledb("INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) VALUES ('8', ?, 'LOJA HS', '1')", Sync.Dominio);
-                Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
-            }
-        }
-
-        static string Conexao(string xPasta) => $"Provider=VFPOLEDB.1;Data Source={xPasta};Exclusive=NO;Collating Sequence=machine;";
-
-        static DataTable Linhas(string xPasta, string xSql)
-        {
-            ConexaoOle vConn = new ConexaoOle { StringConexao = Conexao(xPasta) };
-            DataTable vDt = vConn.OleDataTable(xSql);
-            Assert.True(vDt != null, vConn.RetTexto);
-            return vDt;
+            if (Sync.Linhas(Servidor, "SELECT EMCODIGO FROM EMPRESA WHERE EMCODIGO = '8'").Length == 0)
+                Sync.Executar(Servidor, "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) VALUES ('8', ?, 'LOJA HS', '1')", Sync.Dominio);
         }
 
         static XElement Status(Guid xIdMov, int xTpStatus, XElement xArqXml) =>
@@ -71,13 +59,13 @@ namespace Testes
                     Assert.True(xRetNumero == 0, xRetTexto);
                     Assert.NotNull(Converte.CGuid(Sync.Ler(vRet).Element("Id").Value));
                     string vMes = new DateTime(2024, 6, 1).ToString("MMM").ToUpper();
-                    Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), File.ReadAllText($@"{Caixa}\Cupons\2024\{vMes}\NFe{vChave}.xml"));
+                    Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), File.ReadAllText($@"C:\Zenlenex\Lojas\08\caixa006\Cupons\2024\{vMes}\NFe{vChave}.xml"));
                     JObject vFiscal = Externo.Recebidos("fiscal", "*.json").Select(x => JObject.Parse(File.ReadAllText(x))).Single(x => (string)x["chave"] == "NFE" + vChave);
                     Assert.Equal(Sync.Dominio, (string)vFiscal["documento"]);
                     Assert.Equal("6", (string)vFiscal["caixa"]);
                     Assert.Equal(3001, (int)vFiscal["tpdoc"]);
                     Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), Encoding.UTF8.GetString(Convert.FromBase64String((string)vFiscal["arquivo"])));
-                    DataRow vLinha = Assert.Single(Linhas(Caixa, $"SELECT IDSAT, CANCEL, NUMCUP FROM CXFECVEN WHERE IDVENDA = '{vIdVenda}'").Rows.Cast<DataRow>());
+                    DataRow vLinha = Assert.Single(Sync.Linhas(Caixa, "SELECT IDSAT, CANCEL, NUMCUP FROM CXFECVEN WHERE IDVENDA = ?", vIdVenda.ToString()));
                     Assert.Equal(vChave, vLinha["IDSAT"]);
                     Assert.Equal(0, Converte.CInt(vLinha["CANCEL"]));
 
@@ -86,7 +74,7 @@ namespace Testes
 
                     Assert.True(xRetNumero == 0, xRetTexto);
                     Assert.NotNull(vRet);
-                    Assert.Equal(1, Converte.CInt(Linhas(Caixa, $"SELECT CANCEL FROM CXFECVEN WHERE IDVENDA = '{vIdVenda}'").Rows[0]["CANCEL"]));
+                    Assert.Equal(1, Converte.CInt(Sync.Linhas(Caixa, "SELECT CANCEL FROM CXFECVEN WHERE IDVENDA = ?", vIdVenda.ToString())[0]["CANCEL"]));
                 }
                 finally
                 {
@@ -111,7 +99,7 @@ namespace Testes
                 byte[] vRet = vSync.V2.envArqColeta(Sync.Parametros(new XElement("IdLoja", 8), new XElement("ArqXml", vColeta)), vSync.Senha, out int xRetNumero, out string xRetTexto);
 
                 Assert.True(xRetNumero == 0, xRetTexto);
-                DataRow vLinha = Assert.Single(Linhas(Loja, $"SELECT NUMCOL, TIPCOL, CNPJCLI, DATCOL, HORCOL, IDENVIO FROM ETCOLETA WHERE ID = '{vIdColeta}'").Rows.Cast<DataRow>());
+                DataRow vLinha = Assert.Single(Sync.Linhas(Loja, "SELECT NUMCOL, TIPCOL, CNPJCLI, DATCOL, HORCOL, IDENVIO FROM ETCOLETA WHERE ID = ?", vIdColeta.ToString()));
                 // The answer is the integration key kept with the collection.
                 Assert.Equal(Sync.Ler(vRet).Element("Id").Value, vLinha["IDENVIO"]);
                 Assert.Equal(77, Converte.CInt(vLinha["NUMCOL"]));
@@ -119,7 +107,7 @@ namespace Testes
                 Assert.Equal("11222333000181", vLinha["CNPJCLI"]);
                 Assert.Equal(new DateTime(2024, 6, 10), vLinha["DATCOL"]);
                 Assert.Equal("09:00:00", vLinha["HORCOL"]);
-                DataRow vItem = Assert.Single(Linhas(Loja, $"SELECT CODPRO, QTD, VALTOT FROM ETITECOL WHERE IDCOLETA = '{vIdColeta}' AND IDPROD = '{vIdProd}'").Rows.Cast<DataRow>());
+                DataRow vItem = Assert.Single(Sync.Linhas(Loja, "SELECT CODPRO, QTD, VALTOT FROM ETITECOL WHERE IDCOLETA = ? AND IDPROD = ?", vIdColeta.ToString(), vIdProd.ToString()));
                 Assert.Equal("HS100", vItem["CODPRO"]);
                 Assert.Equal(2.5m, Converte.CDecimal(vItem["QTD"]));
                 Assert.Equal(10.50m, Converte.CDecimal(vItem["VALTOT"]));
@@ -145,14 +133,14 @@ namespace Testes
                 Assert.True(xRetNumero == 0, xRetTexto);
                 Assert.NotNull(Converte.CGuid(Sync.Ler(vRet).Element("Id").Value));
                 string vId = vIdSessao.ToString().ToUpper();
-                DataRow vSessao = Assert.Single(Linhas(Servidor, $"SELECT EMPCOD, EMPDOC, NROCAIXA, KEYCAIXA, PDVABER, IDOPERA, TPLANC FROM PDVSESSAO WHERE IDSESSAO = '{vId}'").Rows.Cast<DataRow>());
+                DataRow vSessao = Assert.Single(Sync.Linhas(Servidor, "SELECT EMPCOD, EMPDOC, NROCAIXA, KEYCAIXA, PDVABER, IDOPERA, TPLANC FROM PDVSESSAO WHERE IDSESSAO = ?", vId));
                 Assert.Equal(8, Converte.CInt(vSessao["EMPCOD"]));
                 Assert.Equal(Sync.Dominio, vSessao["EMPDOC"]);
                 Assert.Equal(6, Converte.CInt(vSessao["NROCAIXA"]));
                 Assert.Equal(vChaveCaixa.ToString().ToUpper(), vSessao["KEYCAIXA"]);
                 Assert.Equal("10-06-2024T08:00:00", vSessao["PDVABER"]);
                 Assert.Equal(1, Converte.CInt(vSessao["TPLANC"]));
-                DataRow vValor = Assert.Single(Linhas(Servidor, $"SELECT IDPAG, IDOPERA, VLANC, IDRESP FROM PDVALORES WHERE IDSESSAO = '{vId}'").Rows.Cast<DataRow>());
+                DataRow vValor = Assert.Single(Sync.Linhas(Servidor, "SELECT IDPAG, IDOPERA, VLANC, IDRESP FROM PDVALORES WHERE IDSESSAO = ?", vId));
                 Assert.Equal(150m, Converte.CDecimal(vValor["VLANC"]));
                 Assert.Equal(1, Converte.CInt(vValor["IDPAG"]));
                 Assert.Equal(3, Converte.CInt(vValor["IDRESP"]));
@@ -160,8 +148,8 @@ namespace Testes
                 // A till that sends the same session again is answered and nothing is written twice.
                 vSync.V2.evSalvarRevisoesCaixa(vParametros, vSync.Senha, out xRetNumero, out xRetTexto);
                 Assert.True(xRetNumero == 0, xRetTexto);
-                Assert.Single(Linhas(Servidor, $"SELECT IDSESSAO FROM PDVSESSAO WHERE IDSESSAO = '{vId}'").Rows.Cast<DataRow>());
-                Assert.Single(Linhas(Servidor, $"SELECT IDVALOR FROM PDVALORES WHERE IDSESSAO = '{vId}'").Rows.Cast<DataRow>());
+                Assert.Single(Sync.Linhas(Servidor, "SELECT IDSESSAO FROM PDVSESSAO WHERE IDSESSAO = ?", vId));
+                Assert.Single(Sync.Linhas(Servidor, "SELECT IDVALOR FROM PDVALORES WHERE IDSESSAO = ?", vId));
             }
         }
     }

@@ -24,37 +24,22 @@ namespace Testes
         public SyncVendasTestes()
         {
             // The domain's company (shared by the sync tests) and store 7's payment methods.
-            Executar(clDatabase.StringConexao,
-                $"INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) SELECT '7', '{Sync.Dominio}', 'LOJA HV', 1 WHERE NOT EXISTS (SELECT 1 FROM EMPRESA WHERE ALLTRIM(EMCGC) = '{Sync.Dominio}')",
-                @"DELETE FROM \LOJA0007\FORPAG WHERE CODIGO IN ('1', '2')",
-                @"INSERT INTO \LOJA0007\FORPAG (CODIGO, DESCRICAO) VALUES ('1', 'DINHEIRO')",
-                @"INSERT INTO \LOJA0007\FORPAG (CODIGO, DESCRICAO) VALUES ('2', 'CARTAO')");
-            Executar(Caixa, "DELETE FROM CXFECVEN", "DELETE FROM CXVENDA");
+            Sync.Executar(clDatabase.StringConexao, "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) SELECT '7', ?, 'LOJA HV', 1 WHERE NOT EXISTS (SELECT 1 FROM EMPRESA WHERE ALLTRIM(EMCGC) = ?)",
+                Sync.Dominio, Sync.Dominio);
+            Sync.Executar(clDatabase.StringConexao, @"DELETE FROM \LOJA0007\FORPAG WHERE CODIGO IN ('1', '2')");
+            Sync.Executar(clDatabase.StringConexao, @"INSERT INTO \LOJA0007\FORPAG (CODIGO, DESCRICAO) VALUES ('1', 'DINHEIRO')");
+            Sync.Executar(clDatabase.StringConexao, @"INSERT INTO \LOJA0007\FORPAG (CODIGO, DESCRICAO) VALUES ('2', 'CARTAO')");
+            Sync.Executar(Caixa, "DELETE FROM CXFECVEN");
+            Sync.Executar(Caixa, "DELETE FROM CXVENDA");
         }
 
         public void Dispose()
         {
-            Executar(Caixa, "DELETE FROM CXFECVEN", "DELETE FROM CXVENDA");
-            Executar(clDatabase.StringConexaoDatabases, $"DELETE FROM MOVRECEP WHERE MOVCHA = '{Chave}'", "DELETE FROM COTEFTRAN WHERE ALLTRIM(EMPRESA) = '7'");
+            Sync.Executar(Caixa, "DELETE FROM CXFECVEN");
+            Sync.Executar(Caixa, "DELETE FROM CXVENDA");
+            Sync.Executar(clDatabase.StringConexaoDatabases, "DELETE FROM MOVRECEP WHERE MOVCHA = ?", Chave.ToString());
+            Sync.Executar(clDatabase.StringConexaoDatabases, "DELETE FROM COTEFTRAN WHERE ALLTRIM(EMPRESA) = '7'");
             Servico.Dispose();
-        }
-
-        static void Executar(string xConexao, params string[] xSqls)
-        {
-            ConexaoOle vConn = new ConexaoOle { StringConexao = xConexao };
-            foreach (string xSql in xSqls)
-            {
-                vConn.ExecutaSqlOledb(xSql);
-                Assert.True(vConn.RetNumero == 0, vConn.RetTexto);
-            }
-        }
-
-        static DataRow[] Ler(string xConexao, string xSql, params object[] xParametros)
-        {
-            ConexaoOle vConn = new ConexaoOle { StringConexao = xConexao };
-            DataTable vDt = vConn.OleDataTable(xSql, xParametros);
-            Assert.True(vDt != null, vConn.RetTexto);
-            return vDt.Rows.Cast<DataRow>().ToArray();
         }
 
         /// <summary>An NFC-e (model 65) as the till sends it: two items, paid 20.00 by code 1 and 8.00 by code xIdPag2.</summary>
@@ -76,7 +61,7 @@ namespace Testes
                 new XElement("TpLanc", 1), new XElement("TpArqXml", 1), new XElement("ArqXml", xArqXml)), Servico.Senha, out xRetNumero, out xRetTexto);
 
         static DataRow Recepcao(Guid xId) =>
-            Assert.Single(Ler(clDatabase.StringConexaoDatabases, "SELECT INDSTATUS, MOTREVIS FROM MOVRECEP WHERE IDRECEP = ?", xId.ToString()));
+            Assert.Single(Sync.Linhas(clDatabase.StringConexaoDatabases, "SELECT INDSTATUS, MOTREVIS FROM MOVRECEP WHERE IDRECEP = ?", xId.ToString()));
 
         [Fact]
         public void EnvArqIntegracao_VendaGravadaNoCaixa_PagamentoDesconhecidoVaiARevisar()
@@ -86,12 +71,12 @@ namespace Testes
 
             Assert.Equal(0, xRetNumero);
             Assert.NotNull(Converte.CGuid(Sync.Ler(vRet).Element("Id").Value));
-            DataRow[] vPagamentos = Ler(Caixa, "SELECT FORPAG, VALTOT, NUMCUP, IDSAT FROM CXFECVEN WHERE IDVENDA = ? ORDER BY VALTOT", vId.ToString());
+            DataRow[] vPagamentos = Sync.Linhas(Caixa, "SELECT FORPAG, VALTOT, NUMCUP, IDSAT FROM CXFECVEN WHERE IDVENDA = ? ORDER BY VALTOT", vId.ToString());
             Assert.Equal(new[] { "CARTAO 8.00", "DINHEIRO 20.00" }, vPagamentos.Select(x => $"{x["FORPAG"]} {x["VALTOT"]}"));
             Assert.All(vPagamentos, x => Assert.Equal(1234, Converte.CInt(x["NUMCUP"])));
             Assert.Equal("35240612345678000199650010000012341000012345", vPagamentos[0]["IDSAT"].ToString().Trim());
             Assert.Equal(new[] { "HV001 2.000 21.00", "HV002 1.000 7.00" },
-                Ler(Caixa, "SELECT CODPRO, QTD, VALTOT FROM CXVENDA WHERE NUMCUP = 1234 ORDER BY CODPRO").Select(x => $"{x["CODPRO"].ToString().Trim()} {x["QTD"]} {x["VALTOT"]}"));
+                Sync.Linhas(Caixa, "SELECT CODPRO, QTD, VALTOT FROM CXVENDA WHERE NUMCUP = 1234 ORDER BY CODPRO").Select(x => $"{x["CODPRO"].ToString().Trim()} {x["QTD"]} {x["VALTOT"]}"));
             Assert.Equal(1, Converte.CInt(Recepcao(vId)["INDSTATUS"]));
 
             // Payment code 99 is not in store 7's FORPAG: nothing written, the reception is left to review.
@@ -99,7 +84,7 @@ namespace Testes
             Assert.Null(Enviar(vIdErro, Venda(1235, Guid.NewGuid(), 99), out xRetNumero, out xRetTexto));
             Assert.Equal(1, xRetNumero);
             Assert.StartsWith("RetornaFechamento: Consultando em dados/LOJA0007/FORPAG.DBF:", xRetTexto);
-            Assert.Empty(Ler(Caixa, "SELECT 1 FROM CXFECVEN WHERE IDVENDA = ?", vIdErro.ToString()));
+            Assert.Empty(Sync.Linhas(Caixa, "SELECT 1 FROM CXFECVEN WHERE IDVENDA = ?", vIdErro.ToString()));
             DataRow vRecepcao = Recepcao(vIdErro);
             Assert.Equal(2, Converte.CInt(vRecepcao["INDSTATUS"]));
             Assert.Equal(xRetTexto, vRecepcao["MOTREVIS"].ToString().Trim());
@@ -114,7 +99,7 @@ namespace Testes
 
             Assert.Equal(0, xRetNumero);
             Assert.NotNull(vRet);
-            Assert.Equal(2, Ler(Caixa, "SELECT 1 FROM CXFECVEN WHERE IDVENDA = ? AND NUMCUP = 2001", vId.ToString()).Length);
+            Assert.Equal(2, Sync.Linhas(Caixa, "SELECT 1 FROM CXFECVEN WHERE IDVENDA = ? AND NUMCUP = 2001", vId.ToString()).Length);
         }
 
         [Fact]
@@ -134,7 +119,7 @@ namespace Testes
                 Assert.True(xRetNumero == 0, xRetTexto);
             }
 
-            DataRow vLinha = Assert.Single(Ler(clDatabase.StringConexaoDatabases, "SELECT * FROM COTEFTRAN WHERE IDTEF = ?", vIdTef.ToString()));
+            DataRow vLinha = Assert.Single(Sync.Linhas(clDatabase.StringConexaoDatabases, "SELECT * FROM COTEFTRAN WHERE IDTEF = ?", vIdTef.ToString()));
             Assert.Equal(vIdFaturaPag.ToString(), vLinha["IDPAG"].ToString().Trim());
             Assert.Equal(Sync.Dominio, vLinha["DOCUMENTO"].ToString().Trim());
             Assert.Equal(8m, Converte.CDecimal(vLinha["VALTOT"]));
