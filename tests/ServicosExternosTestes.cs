@@ -116,7 +116,7 @@ namespace Testes
         {
             clProsuperWeb.ExecutarReplicacao(XElement.Parse("<movimento><venda id=\"77\" idVendedor=\"9\" mov_idOperador=\"5\"/></movimento>"), "77");
 
-            XElement xRecebido = XElement.Load(Servidor.Recebidos("recepcao", "*.conteudo.xml").Single());
+            XElement xRecebido = Servidor.Recebidos("recepcao", "*.conteudo.xml").Select(XElement.Load).Single(x => (string)x.Element("venda")?.Attribute("id") == "77");
             Assert.Equal("77", (string)xRecebido.Element("venda").Attribute("id"));
             Assert.Equal("1", (string)xRecebido.Element("venda").Attribute("idVendedor"));
         }

@@ -35,51 +35,42 @@ namespace Testes
         [Fact]
         public void MovStatus_AutorizadaSalvaEEnviaCupom_CanceladaMarcaVenda()
         {
-            string vConfig = Funcoes.CurrentDirectory + "config.xml", vEntregue = File.ReadAllText(vConfig);
             using (var vSync = new Sync())
             {
-                try
-                {
-                    Guid vIdVenda = Guid.NewGuid();
-                    string vChave = "35240612345678000199650010000012341000012345";
-                    XElement vVenda = new XElement("NFe", new XElement("infNFe", new XAttribute("Id", "NFe" + vChave),
-                        new XElement("ide", new XAttribute("idSessao", Guid.NewGuid()), new XAttribute("idOperador", "3"),
-                            new XElement("mod", "65"), new XElement("serie", "1"), new XElement("nNF", "1234"), new XElement("dhEmi", "2024-06-10T10:20:30"))));
-                    vSync.V2.envArqIntegracao(Sync.Parametros(new XElement("IdLoja", 8), new XElement("IdCaixa", 6), new XElement("Chave", Guid.NewGuid()),
-                        new XElement("Id", vIdVenda), new XElement("TpLanc", 1), new XElement("TpArqXml", 1), new XElement("ArqXml", vVenda)), vSync.Senha, out int xRetNumero, out string xRetTexto);
-                    Assert.True(xRetNumero == 0, xRetTexto);
+                Guid vIdVenda = Guid.NewGuid();
+                string vChave = "35240612345678000199650010000012341000012345";
+                XElement vVenda = new XElement("NFe", new XElement("infNFe", new XAttribute("Id", "NFe" + vChave),
+                    new XElement("ide", new XAttribute("idSessao", Guid.NewGuid()), new XAttribute("idOperador", "3"),
+                        new XElement("mod", "65"), new XElement("serie", "1"), new XElement("nNF", "1234"), new XElement("dhEmi", "2024-06-10T10:20:30"))));
+                vSync.V2.envArqIntegracao(Sync.Parametros(new XElement("IdLoja", 8), new XElement("IdCaixa", 6), new XElement("Chave", Guid.NewGuid()),
+                    new XElement("Id", vIdVenda), new XElement("TpLanc", 1), new XElement("TpArqXml", 1), new XElement("ArqXml", vVenda)), vSync.Senha, out int xRetNumero, out string xRetTexto);
+                Assert.True(xRetNumero == 0, xRetTexto);
 
-                    // With xIntegracao 1 the authorized document also goes to the fiscal repository.
-                    File.WriteAllText(vConfig, vEntregue.Replace("<xIntegracao>0</xIntegracao>", "<xIntegracao>1</xIntegracao>"));
-                    XElement vNfeProc = new XElement("nfeProc", new XElement("NFe", new XElement("infNFe", new XAttribute("Id", "NFe" + vChave), new XElement("ide", new XElement("nNF", "1234")))),
-                        new XElement("protNFe", new XElement("infProt", new XElement("chNFe", vChave), new XElement("cStat", "100"))));
-                    byte[] vRet = vSync.V2.evSalvarMovStatus(Sync.Parametros(new XElement("IdLoja", 8), new XElement("IdCaixa", 6), new XElement("ArqXml", Status(vIdVenda, 2032, vNfeProc))),
-                        vSync.Senha, out xRetNumero, out xRetTexto);
+                // The shipped config.xml has xIntegracao 1: the authorized document also goes to the fiscal repository.
+                XElement vNfeProc = new XElement("nfeProc", new XElement("NFe", new XElement("infNFe", new XAttribute("Id", "NFe" + vChave), new XElement("ide", new XElement("nNF", "1234")))),
+                    new XElement("protNFe", new XElement("infProt", new XElement("chNFe", vChave), new XElement("cStat", "100"))));
+                byte[] vRet = vSync.V2.evSalvarMovStatus(Sync.Parametros(new XElement("IdLoja", 8), new XElement("IdCaixa", 6), new XElement("ArqXml", Status(vIdVenda, 2032, vNfeProc))),
+                    vSync.Senha, out xRetNumero, out xRetTexto);
 
-                    Assert.True(xRetNumero == 0, xRetTexto);
-                    Assert.NotNull(Converte.CGuid(Sync.Ler(vRet).Element("Id").Value));
-                    string vMes = new DateTime(2024, 6, 1).ToString("MMM").ToUpper();
-                    Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), File.ReadAllText($@"C:\Zenlenex\Lojas\08\caixa006\Cupons\2024\{vMes}\NFe{vChave}.xml"));
-                    JObject vFiscal = Externo.Recebidos("fiscal", "*.json").Select(x => JObject.Parse(File.ReadAllText(x))).Single(x => (string)x["chave"] == "NFE" + vChave);
-                    Assert.Equal(Sync.Dominio, (string)vFiscal["documento"]);
-                    Assert.Equal("6", (string)vFiscal["caixa"]);
-                    Assert.Equal(3001, (int)vFiscal["tpdoc"]);
-                    Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), Encoding.UTF8.GetString(Convert.FromBase64String((string)vFiscal["arquivo"])));
-                    DataRow vLinha = Assert.Single(Sync.Linhas(Caixa, "SELECT IDSAT, CANCEL, NUMCUP FROM CXFECVEN WHERE IDVENDA = ?", vIdVenda.ToString()));
-                    Assert.Equal(vChave, vLinha["IDSAT"]);
-                    Assert.Equal(0, Converte.CInt(vLinha["CANCEL"]));
+                Assert.True(xRetNumero == 0, xRetTexto);
+                Assert.NotNull(Converte.CGuid(Sync.Ler(vRet).Element("Id").Value));
+                string vMes = new DateTime(2024, 6, 1).ToString("MMM").ToUpper();
+                Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), File.ReadAllText($@"C:\Zenlenex\Lojas\08\caixa006\Cupons\2024\{vMes}\NFe{vChave}.xml"));
+                JObject vFiscal = Externo.Recebidos("fiscal", "*.json").Select(x => JObject.Parse(File.ReadAllText(x))).Single(x => (string)x["chave"] == "NFE" + vChave);
+                Assert.Equal(Sync.Dominio, (string)vFiscal["documento"]);
+                Assert.Equal("6", (string)vFiscal["caixa"]);
+                Assert.Equal(3001, (int)vFiscal["tpdoc"]);
+                Assert.Equal(vNfeProc.ToString(SaveOptions.DisableFormatting), Encoding.UTF8.GetString(Convert.FromBase64String((string)vFiscal["arquivo"])));
+                DataRow vLinha = Assert.Single(Sync.Linhas(Caixa, "SELECT IDSAT, CANCEL, NUMCUP FROM CXFECVEN WHERE IDVENDA = ?", vIdVenda.ToString()));
+                Assert.Equal(vChave, vLinha["IDSAT"]);
+                Assert.Equal(0, Converte.CInt(vLinha["CANCEL"]));
 
-                    vRet = vSync.V2.evSalvarMovStatus(Sync.Parametros(new XElement("IdLoja", 8), new XElement("IdCaixa", 6), new XElement("ArqXml", Status(vIdVenda, 2033, null))),
-                        vSync.Senha, out xRetNumero, out xRetTexto);
+                vRet = vSync.V2.evSalvarMovStatus(Sync.Parametros(new XElement("IdLoja", 8), new XElement("IdCaixa", 6), new XElement("ArqXml", Status(vIdVenda, 2033, null))),
+                    vSync.Senha, out xRetNumero, out xRetTexto);
 
-                    Assert.True(xRetNumero == 0, xRetTexto);
-                    Assert.NotNull(vRet);
-                    Assert.Equal(1, Converte.CInt(Sync.Linhas(Caixa, "SELECT CANCEL FROM CXFECVEN WHERE IDVENDA = ?", vIdVenda.ToString())[0]["CANCEL"]));
-                }
-                finally
-                {
-                    File.WriteAllText(vConfig, vEntregue);
-                }
+                Assert.True(xRetNumero == 0, xRetTexto);
+                Assert.NotNull(vRet);
+                Assert.Equal(1, Converte.CInt(Sync.Linhas(Caixa, "SELECT CANCEL FROM CXFECVEN WHERE IDVENDA = ?", vIdVenda.ToString())[0]["CANCEL"]));
             }
         }
 
