@@ -30,6 +30,9 @@ namespace Testes
             clDatabase vDb = new clDatabase();
             vDb.Registro_VerificaXml();
             Assert.True(vDb.RetNumero == 0, vDb.RetTexto);
+            // The domain's company: every sync call checks its password against it.
+            Executar(clDatabase.StringConexao, "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) SELECT '7', ?, 'LOJA HV', 1 WHERE NOT EXISTS (SELECT 1 FROM EMPRESA WHERE ALLTRIM(EMCGC) = ?)",
+                Dominio, Dominio);
             ServicoTestes.PrepararDbfs(Funcoes.CurrentDirectory);
         }
 

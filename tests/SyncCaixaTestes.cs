@@ -25,8 +25,6 @@ namespace Testes
         public SyncCaixaTestes(ServidorExterno xServidor)
         {
             Externo = xServidor;
-            if (Sync.Linhas(Servidor, "SELECT EMCODIGO FROM EMPRESA WHERE EMCODIGO = '8'").Length == 0)
-                Sync.Executar(Servidor, "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) VALUES ('8', ?, 'LOJA HS', '1')", Sync.Dominio);
         }
 
         static XElement Status(Guid xIdMov, int xTpStatus, XElement xArqXml) =>

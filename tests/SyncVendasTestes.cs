@@ -23,9 +23,7 @@ namespace Testes
 
         public SyncVendasTestes()
         {
-            // The domain's company (shared by the sync tests) and store 7's payment methods.
-            Sync.Executar(clDatabase.StringConexao, "INSERT INTO EMPRESA (EMCODIGO, EMCGC, EMNOME, EMCRT) SELECT '7', ?, 'LOJA HV', 1 WHERE NOT EXISTS (SELECT 1 FROM EMPRESA WHERE ALLTRIM(EMCGC) = ?)",
-                Sync.Dominio, Sync.Dominio);
+            // Store 7's payment methods.
             Sync.Executar(clDatabase.StringConexao, @"DELETE FROM \LOJA0007\FORPAG WHERE CODIGO IN ('1', '2')");
             Sync.Executar(clDatabase.StringConexao, @"INSERT INTO \LOJA0007\FORPAG (CODIGO, DESCRICAO) VALUES ('1', 'DINHEIRO')");
             Sync.Executar(clDatabase.StringConexao, @"INSERT INTO \LOJA0007\FORPAG (CODIGO, DESCRICAO) VALUES ('2', 'CARTAO')");
