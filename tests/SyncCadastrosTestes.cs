@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using CalreDor;
@@ -72,7 +73,8 @@ namespace Testes
         [Fact]
         public void RetProdutoEstoqueERetEmpresa_DaLojaDoDominio()
         {
-            using (Sync vSync = Preparar("DELETE FROM ESTOQ009 WHERE TQCODIGO LIKE 'HC%'", "DELETE FROM ESCODBAR WHERE CBCODIGO LIKE 'HC%'", Produto, CodigoBarras))
+            using (Sync vSync = Preparar("DELETE FROM ESTOQ009 WHERE TQCODIGO LIKE 'HC%'", "DELETE FROM ESCODBAR WHERE CBCODIGO LIKE 'HC%'", Produto, CodigoBarras,
+                @"DELETE FROM \LOJA0009\PROSAURU WHERE SRID = 9101", @"INSERT INTO \LOJA0009\PROSAURU (SRID, SRCODBAR, SRDATA, SRHORA, SRSTATUS) VALUES (9101, '7899101000011', DATE(2024,5,1), '10:00:00', 1)"))
             {
                 byte[] vRet = vSync.V2.retProdutoEstoque(Parametros(new XElement("IdLoja", 9), new XElement("CodProduto", "7899101000011")), Senha, out int xRetNumero, out string xRetTexto);
 
@@ -83,6 +85,20 @@ namespace Testes
                 Assert.Equal("14", (string)vEstoque.Attribute("qSaldo"));
                 Assert.Equal("21.9", (string)vEstoque.Attribute("pVenda"));
                 Assert.Equal("LOJA HC", (string)vEstoque.Attribute("fant"));
+
+                // With xVersaoProsuper 1 in config.xml the stock-only query answers: store and balance.
+                string vConfig = Funcoes.CurrentDirectory + "config.xml", vEntregue = File.ReadAllText(vConfig);
+                File.WriteAllText(vConfig, vEntregue.Replace("<xVersaoProsuper>4<", "<xVersaoProsuper>1<"));
+                try
+                {
+                    vRet = vSync.V2.retProdutoEstoque(Parametros(new XElement("IdLoja", 9), new XElement("CodProduto", "7899101000011")), Senha, out xRetNumero, out xRetTexto);
+                }
+                finally
+                {
+                    File.WriteAllText(vConfig, vEntregue);
+                }
+                Assert.True(xRetNumero == 0, xRetTexto);
+                Assert.Equal("14", (string)Assert.Single(Sync.Ler(vRet).Elements("EstoqueLoja")).Attribute("qSaldo"));
 
                 vRet = vSync.V2.retEmpresa(Parametros(), Senha, out xRetNumero, out xRetTexto);
 

@@ -132,10 +132,13 @@ namespace CalreDor.Classes
                 vDataTable.Columns["idLoja"].ColumnName = "idLoja";
                 vDataTable.Columns["fant"].ColumnName = "fant";
                 vDataTable.Columns["qSaldo"].ColumnName = "qSaldo";
-                vDataTable.Columns["pVenda"].ColumnName = "pVenda";
-                vDataTable.Columns["pCusto"].ColumnName = "pCusto";
-                vDataTable.Columns["pDescr"].ColumnName = "pDescr";
-                vDataTable.Columns["xCodigo"].ColumnName = "xCodigo";
+                if (clDatabase.VersaoProsuper > 1)
+                {
+                    vDataTable.Columns["pVenda"].ColumnName = "pVenda";
+                    vDataTable.Columns["pCusto"].ColumnName = "pCusto";
+                    vDataTable.Columns["pDescr"].ColumnName = "pDescr";
+                    vDataTable.Columns["xCodigo"].ColumnName = "xCodigo";
+                }
                 return vDataTable;
             }
             catch (Exception ex)
