@@ -458,7 +458,7 @@ namespace CalreDor.Classes
                 sbXML.AppendLine("<tparq>1</tparq>");
                 // numcupom and nrocomanda both carry the order number.
                 sbXML.AppendLine("<numcupom>" + xIdPedido.ToString() + "</numcupom>");
-                sbXML.AppendLine("<xoperador>" + xUsuario + "</xoperador>");
+                sbXML.AppendLine("<xoperador>" + System.Security.SecurityElement.Escape(xUsuario) + "</xoperador>");
                 // Local time with milliseconds. The pattern is fixed, and the T is copied
                 // literally.
                 sbXML.AppendLine("<dhemi>" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff") + "</dhemi>");
@@ -470,8 +470,8 @@ namespace CalreDor.Classes
                 }
                 else
                 {
-                    sbXML.AppendLine("<doc>" + Converte.CString(dtPedido.Rows[0]["ped_docCliente"]) + "</doc>");
-                    sbXML.AppendLine("<xnome>" + Converte.CString(dtPedido.Rows[0]["ped_xNomeCliente"]) + "</xnome>");
+                    sbXML.AppendLine("<doc>" + System.Security.SecurityElement.Escape(Converte.CString(dtPedido.Rows[0]["ped_docCliente"])) + "</doc>");
+                    sbXML.AppendLine("<xnome>" + System.Security.SecurityElement.Escape(Converte.CString(dtPedido.Rows[0]["ped_xNomeCliente"])) + "</xnome>");
                     sbXML.AppendLine("<tel/>");
                 }
                 sbXML.AppendLine("<indstatus>0</indstatus>");
@@ -852,8 +852,8 @@ namespace CalreDor.Classes
                 sql.AppendLine("PE.PEDATPED AS sys_dInsert, ");
                 sql.AppendLine("PE.PEDATFAT AS sys_dUpdate, ");
                 sql.AppendLine("PE.PEVALORAC AS ped_vProd, ");
-                sql.AppendLine(string.Format(@"(SELECT SUM(ITQTDPED) AS qtd FROM ITENSVEN WHERE CAST(ITPEDIDO AS NUMERIC) = {0} AND ITQTDPED > 0) AS ped_qCom, ", xPedido));
-                sql.AppendLine(string.Format(@"(SELECT COUNT(ITPEDIDO) AS ped FROM ITENSVEN WHERE CAST(ITPEDIDO AS NUMERIC) = {0} AND ITQTDPED > 0) AS ped_qtdItens ", xPedido));
+                sql.AppendLine("(SELECT SUM(ITQTDPED) AS qtd FROM ITENSVEN WHERE ITPEDIDO = PE.PENUMERO AND ITQTDPED > 0) AS ped_qCom, ");
+                sql.AppendLine("(SELECT COUNT(ITPEDIDO) AS ped FROM ITENSVEN WHERE ITPEDIDO = PE.PENUMERO AND ITQTDPED > 0) AS ped_qtdItens ");
                 sql.AppendLine("FROM DADOSVEN AS PE ");
                 sql.AppendLine("INNER JOIN CCCLIENT AS CL ");
                 sql.AppendLine("ON CAST(PE.PECLIENT AS NUMERIC) = CAST(CL.CLCODIGO AS NUMERIC) ");
