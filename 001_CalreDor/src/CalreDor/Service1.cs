@@ -311,6 +311,8 @@ namespace CalreDor
                     Log.SalvarLogDia("SyncPDV", "Executando processo de importação.");
 
                     System.Diagnostics.Process proc = System.Diagnostics.Process.Start(pStart);
+                    proc.BeginOutputReadLine();
+                    proc.BeginErrorReadLine();
 
                     do
                     {
