@@ -230,10 +230,10 @@ namespace CalreDor
                 xSql.AppendLine("FROM CCCLIENT ");
                 xSql.AppendLine("WHERE ");
 
-                // The length is checked on the raw text, before SomenteDigitos. So only an
-                // unformatted 14-character document selects CLCGC, and any other length is
+                // The length is checked on the digits only, after SomenteDigitos. So a
+                // 14-digit document selects CLCGC, and any other length is
                 // compared against CLCPF.
-                if (xDoc.Length == 14)
+                if (SomenteDigitos(xDoc).Length == 14)
                 {
                     xSql.AppendLine("CAST(CLCGC AS NUMERIC) = " + SomenteDigitos(xDoc));
                 }
@@ -510,7 +510,7 @@ namespace CalreDor
                 {
                     System.IO.DirectoryInfo diretorios = new System.IO.DirectoryInfo(_path);
 
-                    foreach (System.IO.FileSystemInfo xDirectory in diretorios.GetFileSystemInfos("*caixa*"))
+                    foreach (System.IO.FileSystemInfo xDirectory in diretorios.GetFileSystemInfos("*caixa*").Where(x => !x.FullName.Contains(".rar") && !x.FullName.Contains(".zip")))
                     {
                         string xStringConn = xDirectory.FullName;
 
