@@ -509,12 +509,11 @@ namespace CalreDor
 
                 // Retira espaço em branco do final dos textos
                 var User = d.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
-                // Row.Field<string> turns DBNull into null, so a null in any text column makes
-                // TrimEnd throw. The catch then returns null for the whole table, with the message
-                // in RetTexto.
+                // Row.Field<string> turns DBNull into null, and a null in a text column is kept
+                // as null instead of being trimmed.
                 foreach (DataRow row in d.Rows)
                     foreach (DataColumn colName in User)
-                        row.SetField<string>(colName, row.Field<string>(colName).TrimEnd());
+                        row.SetField<string>(colName, row.Field<string>(colName)?.TrimEnd());
 
 
 
