@@ -63,7 +63,7 @@ namespace CalreDor
                 {
                     x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") ");
 
-                    x.AppendLine("AND SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9");
+                    x.AppendLine("AND (SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
                 }
 
                 DataTable tabela = bd.OleDataTable(x.ToString());
@@ -209,7 +209,7 @@ namespace CalreDor
                 else if (xTpSync == 2)
                 {
                     x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
-                    x.AppendLine("SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9");
+                    x.AppendLine("(SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
                 }
 
                 DataTable tabela = bd.OleDataTable(x.ToString());
@@ -329,7 +329,7 @@ namespace CalreDor
                 else if (xTpSync == 2)
                 {
                     x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") ");
-                    x.AppendLine("AND SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9 ");
+                    x.AppendLine("AND (SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9) ");
                 }
 
                 DataTable tabela = bd.OleDataTable(x.ToString());
@@ -403,7 +403,7 @@ namespace CalreDor
                 else if (xTpSync == 2)
                 {
                     x.AppendLine("WHERE CTOT(TRANSFORM(SRDATA) +\" \"+ SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
-                    x.AppendLine("SRSTATUS = 2 OR SRSTATUS = 9 ");
+                    x.AppendLine("(SRSTATUS = 2 OR SRSTATUS = 9) ");
                 }
 
                 DataTable tabela = bd.OleDataTable(x.ToString());
@@ -478,7 +478,7 @@ namespace CalreDor
                 else if (xTpSync == 2)
                 {
                     x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
-                    x.AppendLine("SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9");
+                    x.AppendLine("(SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
                 }
 
                 DataTable tabela = bd.OleDataTable(x.ToString());
