@@ -567,7 +567,7 @@ namespace CalreDor
                 IdCliente = Converte.CInt(xmlParent.Element("xIdCliente")?.Value);
                 Posto = Converte.CInt(xmlParent.Element("xPosto")?.Value);
                 xLog = Converte.CBool(xmlParent.Element("xLog")?.Value);
-                AppPedidos = Converte.CBool(xmlParent.Element("xAppPedidos")?.Value);
+                AppPedidos = Converte.CInt(xmlParent.Element("xTratarPedidos")?.Value) != 0;
                 PuxarPedido = Converte.CInt(xmlParent.Element("xPuxarPedido")?.Value);
                 Integracao = Converte.CInt(xmlParent.Element("xIntegracao")?.Value);
                 // The raw xCredenciais element is kept as it is, with no parsing of its children
