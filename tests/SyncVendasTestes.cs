@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -76,6 +77,20 @@ namespace Testes
             Assert.Equal(new[] { "HV001 2.000 21.00", "HV002 1.000 7.00" },
                 Sync.Linhas(Caixa, "SELECT CODPRO, QTD, VALTOT FROM CXVENDA WHERE NUMCUP = 1234 ORDER BY CODPRO").Select(x => $"{x["CODPRO"].ToString().Trim()} {x["QTD"]} {x["VALTOT"]}"));
             Assert.Equal(1, Converte.CInt(Recepcao(vId)["INDSTATUS"]));
+
+            // A service running under the Brazilian culture writes the same payment rows.
+            Guid vIdBr = Guid.NewGuid();
+            CultureInfo vCultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                Assert.NotNull(Enviar(vIdBr, Venda(1236, Guid.NewGuid()), out xRetNumero, out xRetTexto));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = vCultura;
+            }
+            Assert.Equal(2, Sync.Linhas(Caixa, "SELECT 1 FROM CXFECVEN WHERE IDVENDA = ?", vIdBr.ToString()).Length);
 
             // Payment code 99 is not in store 7's FORPAG: nothing written, the reception is left to review.
             Guid vIdErro = Guid.NewGuid();
