@@ -227,6 +227,7 @@ namespace CalreDor
                     oleDb.ExecutaSqlOledb(sql.ToString());
                     if (oleDb.RetNumero == (int)Erro.Sim)
                     {
+                        oleDb.FecharConexaoOledb();
                         throw new Exception(oleDb.RetTexto);
                     }
                     oleDb.FecharConexaoOledb();
@@ -259,6 +260,7 @@ namespace CalreDor
                     oleDb.ExecutaSqlOledb(sql.ToString());
                     if (oleDb.RetNumero == (int)Erro.Sim)
                     {
+                        oleDb.FecharConexaoOledb();
                         throw new Exception(oleDb.RetTexto);
                     }
 
@@ -322,7 +324,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                RetNumero = 0;
+                RetNumero = (int)Erro.Sim;
                 RetTexto = ex.Message;
             }
         }
@@ -372,7 +374,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                RetNumero = 0;
+                RetNumero = (int)Erro.Sim;
                 RetTexto = ex.Message;
             }
         }
@@ -497,7 +499,7 @@ namespace CalreDor
                     sql.AppendLine(Converte.ToInt(xIdOperador).ToString() + ", ");
                     sql.AppendLine(Converte.ToInt(xTpLanc).ToString() + ", ");
                     sql.AppendLine("CAST(STRTRAN('" + xValorLanc.ToString() + "', ',','.') AS NUMERIC), ");
-                    sql.AppendLine(xIdResp + ", ");
+                    sql.AppendLine(Converte.ToInt(xIdResp).ToString() + ", ");
                     sql.AppendLine("'" + Converte.ToDate(xDtInsert, false).ToString("dd-MM-yyyyTHH:mm:ss") + "', ");
                     sql.AppendLine("' ') ");
 
@@ -610,7 +612,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                RetNumero = 0;
+                RetNumero = (int)Erro.Sim;
                 RetTexto = ex.Message;
             }
         }
@@ -656,7 +658,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                RetNumero = 0;
+                RetNumero = (int)Erro.Sim;
                 RetTexto = ex.Message;
             }
         }
