@@ -21,7 +21,7 @@ namespace CalreDor
         /// <summary>
         /// Adds one MOVRECEP row in the Databases folder, always with INDSTATUS 0 and an empty
         /// MOTREVIS. RetNumero is set to 1 only when opening the connection or running the insert
-        /// reports a failure. An exception leaves RetNumero at 0 and puts the message in RetTexto.
+        /// reports a failure. An exception sets RetNumero to 1 and puts the message in RetTexto.
         /// </summary>
         public void Inserir_MovRevisao(string xChave, Guid? xId, int xTpLanc, int xTpArqXml, string xArqXml)
         {
@@ -55,7 +55,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                this.RetNumero = 0;
+                this.RetNumero = 1;
                 this.RetTexto = ex.Message;
                 return;
             }
