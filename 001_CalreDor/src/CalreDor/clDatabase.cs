@@ -351,8 +351,8 @@ namespace CalreDor
                 }
                 xSql.AppendLine("TRIM(E.EMCRT) AS loj_crt ");
                 // The LEFT JOIN keeps the company row when state and city have no DTB_2008 match.
-                // The municipality columns then come back null, and trimming a null string throws
-                // into the catch below.
+                // The municipality columns then come back null and stay null through the trim
+                // below.
                 xSql.AppendLine("FROM EMPRESA AS E LEFT JOIN DTB_2008 AS D ");
                 xSql.AppendLine("ON E.EMESTADO = D.SIGLA_UF AND E.EMCIDADE = D.NOME_MUN");
                 // xIdEmpresa is an int, so only its digits reach the SQL text.
@@ -385,7 +385,7 @@ namespace CalreDor
                 {
                     foreach (var xColumn in xColumns)
                     {
-                        xDr.SetField(xColumn, xDr.Field<string>(xColumn).TrimEnd());
+                        xDr.SetField(xColumn, xDr.Field<string>(xColumn)?.TrimEnd());
                     }
                 }
                 return xRow;
@@ -463,7 +463,7 @@ namespace CalreDor
                     // value is kept.
                     if (item.LojCod == 924 && xAutoAtendimento) valor = "-1";
 
-                    xConvert.AppendLine($"<row loj_idConfig=\"{item.LojIdConfig}\" loj_cod=\"{item.LojCod}\" loj_descConfig=\"{item.LojDescConfig}\" loj_vConfig=\"{valor}\" loj_x005F_xGrupoConfig=\"{item.LojX005FXGrupoConfig}\" loj_x005F_xWidth=\"{item.LojX005FXWidth}\" loj_x005F_xVmin=\"{item.LojX005FXVmin}\" loj_x005F_xVmax=\"{item.LojX005FXVmax}\" loj_x005F_xAcresc=\"{item.LojX005FXAcresc}\" loj_x005F_xTpControle=\"{item.LojX005FXTpControle}\" loj_x005F_xTpTxtZenlenex=\"{item.LojX005FXTpTxtZenlenex}\" loj_x005F_xItemDropZenlenex=\"{item.LojX005FXItemDropZenlenex}\" loj_x005F_xOrdem=\"{item.LojX005FXOrdem}\" />");
+                    xConvert.AppendLine($"<row loj_idConfig=\"{item.LojIdConfig}\" loj_cod=\"{item.LojCod}\" loj_descConfig=\"{System.Security.SecurityElement.Escape(item.LojDescConfig)}\" loj_vConfig=\"{System.Security.SecurityElement.Escape(valor)}\" loj_x005F_xGrupoConfig=\"{System.Security.SecurityElement.Escape(item.LojX005FXGrupoConfig)}\" loj_x005F_xWidth=\"{item.LojX005FXWidth}\" loj_x005F_xVmin=\"{item.LojX005FXVmin}\" loj_x005F_xVmax=\"{item.LojX005FXVmax}\" loj_x005F_xAcresc=\"{item.LojX005FXAcresc}\" loj_x005F_xTpControle=\"{item.LojX005FXTpControle}\" loj_x005F_xTpTxtZenlenex=\"{item.LojX005FXTpTxtZenlenex}\" loj_x005F_xItemDropZenlenex=\"{item.LojX005FXItemDropZenlenex}\" loj_x005F_xOrdem=\"{item.LojX005FXOrdem}\" />");
                 }
                 xConvert.AppendLine("</tbLojaConfigs>");
                 return xConvert.ToString();
