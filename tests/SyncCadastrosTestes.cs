@@ -38,8 +38,8 @@ namespace Testes
             return vSync;
         }
 
-        const string Produto = "INSERT INTO ESTOQ009 (TQID, TQIDTB, TQCODIGO, TQDESCRI, TQGRADE, TQSALDO, TQPREVEN, TQPRECUS, TQATIVO, TQCARGA, TQSTATUS, TQIPV, TQDATALT, TQHORALT) " +
-            "VALUES (9101, 9101, 'HC01', 'CAFE HC', '500G', 14, 21.9, 15, 'S', 'S', '1', '0', DATE(2024,5,1), '10:00:00')";
+        const string Produto = "INSERT INTO ESTOQ009 (TQID, TQIDTB, TQCODIGO, TQDESCRI, TQGRADE, TQSALDO, TQPREVEN, TQPRECUS, TQATIVO, TQCARGA, TQSTATUS, TQIPV, TQUFORIG, TQDATALT, TQHORALT) " +
+            "VALUES (9101, 9101, 'HC01', 'CAFE HC', '500G', 14, 21.9, 15, 'S', 'S', '1', '0', 'PR', DATE(2024,5,1), '10:00:00')";
         const string CodigoBarras = "INSERT INTO ESCODBAR (CBID, CBCODBAR, CBCODIGO, CBDESCRI, CBGRADE) VALUES (9101, '7899101000011', 'HC01', 'CAFE HC', '500G')";
 
         [Fact]
@@ -54,6 +54,7 @@ namespace Testes
                 XElement vCarga = Sync.Ler(vRet);
                 XElement vDados = Assert.Single(vCarga.Element("tbProdutoDados").Elements(), r => (string)r.Attribute("pro_idProduto") == "9101");
                 Assert.Equal("CAFE HC 500G", (string)vDados.Attribute("pro_descProduto"));
+                Assert.Equal("PR", (string)vDados.Attribute("pro_combCUFOrig"));
                 Assert.Equal("7899101000011", (string)Assert.Single(vCarga.Element("tbProdutoCodigos").Elements(), r => (string)r.Attribute("pro_idProduto") == "9101").Attribute("pro_codProduto"));
                 Assert.Equal(21.9m, Converte.CDecimal((string)Assert.Single(vCarga.Element("tbProdutoPrecos").Elements(), r => (string)r.Attribute("pro_idProduto") == "9101").Attribute("pro_vPreco")));
                 XElement vLoja = Assert.Single(vCarga.Element("tbLojaDados").Elements());

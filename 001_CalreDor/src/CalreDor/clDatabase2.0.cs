@@ -151,7 +151,7 @@ namespace CalreDor
                 vSpProdutoDados.AppendLine("E.TQCODIF AS pro_CODIF, ");
                 vSpProdutoDados.AppendLine("CAST(E.TQMISBIO AS NUMERIC(6,3)) AS pro_combPBio, ");
                 vSpProdutoDados.AppendLine("E.TQINDIMP AS pro_combIndImport, "); 
-                vSpProdutoDados.AppendLine("IIF(NOT EMPTY(E.TQUFORIG), '35', E.TQUFORIG) AS pro_combCUFOrig, ");
+                vSpProdutoDados.AppendLine("IIF(EMPTY(E.TQUFORIG), '35', E.TQUFORIG) AS pro_combCUFOrig, ");
                 vSpProdutoDados.AppendLine("CAST(E.TQPERORI AS NUMERIC(6,3)) AS pro_combPOrig, ");
                 vSpProdutoDados.AppendLine("CAST(E.TQALIADR AS NUMERIC(6,3)) AS pro_combAdRem ");
 
@@ -390,11 +390,13 @@ namespace CalreDor
                 // Paging runs after deduplication and trimming, so the offset counts deduplicated
                 // rows. xPagina goes straight to Skip, so it is a row offset and not a page
                 // number. For example, xPagina 200 with xRegistroPagina 100 returns rows 201 to
-                // 300. A page size of zero returns every row. An offset at or past the end leaves
-                // an empty sequence, CopyToDataTable throws on that, and the caller gets null with
-                // RetNumero 1.
+                // 300. A page size of zero returns every row. An offset at or past the end returns
+                // an empty table with the same columns.
                 if (xRegistroPagina != 0)
-                    dt = dt.AsEnumerable().Skip(xPagina).Take(xRegistroPagina).CopyToDataTable();
+                {
+                    var vPagina = dt.AsEnumerable().Skip(xPagina).Take(xRegistroPagina).ToList();
+                    dt = vPagina.Count > 0 ? vPagina.CopyToDataTable() : dt.Clone();
+                }
 
 
                 return dt;
