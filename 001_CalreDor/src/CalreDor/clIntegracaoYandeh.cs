@@ -146,7 +146,7 @@ namespace CalreDor
 
                 //Classe desenvolvida para que se comunique com a API
                 //é preciso passar a Authorization do cliente nessa classe para que ela possa mandar no header das requisições
-                clIntegracao oIntegracao = new clIntegracao() { Authorization_Cliente = xAuthorization, Authorization_Cytanex = "YOUR_PARTNER_AUTHORIZATION_HML" };
+                clIntegracao oIntegracao = new clIntegracao() { Authorization_Cliente = xAuthorization, Authorization_Cytanex = AuthorizationCytanex };
 
                 foreach (XElement xmlproduto in xProdutos.Elements())
                 {
