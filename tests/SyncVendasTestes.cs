@@ -139,6 +139,14 @@ namespace Testes
             Assert.Equal("000000009876", vLinha["NRNSU"].ToString().Trim());
             Assert.Equal("APROVADA", vLinha["DESCSTA"].ToString().Trim());
             Assert.False(new clDatabase().Registro_ConsultaTransacaoTef(vIdTef));
+
+            // A file whose first transaction is not a sale (type 2) still writes the sale after it.
+            Guid vIdTef2 = Guid.NewGuid();
+            XElement vLinhaVenda = new XElement(vTef.Element("row"));
+            vLinhaVenda.Element("fat_idFaturaTef").Value = vIdTef2.ToString();
+            Assert.NotNull(Enviar(Guid.NewGuid(), new XElement("tbFaturasTef", new XElement("row", new XElement("fat_idFaturaTef", Guid.NewGuid()), new XElement("fat_tpTransacao", 2)), vLinhaVenda),
+                out xRetNumero, out xRetTexto));
+            Assert.Single(Sync.Linhas(clDatabase.StringConexaoDatabases, "SELECT 1 FROM COTEFTRAN WHERE IDTEF = ?", vIdTef2.ToString()));
         }
 
         [Fact]

@@ -53,10 +53,10 @@ namespace CalreDor
                     throw new Exception("DBF: " + vArq.RetTexto);
                 }
 
-                // Each pass reparses the XML and runs the whole import again, inserts included.
-                // The loop ends only when the read-back of the sale returns 2, or when an
-                // exception reaches the catch. Any other read-back result logs a retry line and
-                // starts the next pass.
+                // The XML is parsed and the whole import runs once, inserts included. The pass
+                // ends with the read-back of the sale: 2 returns the key, an exception reaches
+                // the catch, and any other read-back result logs a retry line and returns null
+                // with RetNumero still 0.
                 while (true)
                 {
                     XmlDocument vDoc = new XmlDocument();
@@ -273,6 +273,7 @@ namespace CalreDor
                     }
                     
                     Log.SalvarLogDia("SyncAudit", string.Format("Empresa: {0} Caixa: {1} IdVenda: {2} tentando enviar as informações novamente. Erro: {3}", xIdLoja.ToString("000"), xIdCaixa, xIdVenda, vDatabase.RetTexto));
+                    return null;
                 }
             }
             catch (Exception ex)
@@ -692,8 +693,9 @@ namespace CalreDor
                         // The CFe is taken from the inner XML of mov_arqXml, and the Id of its
                         // infCFe names the saved file.
                         string vArqXml = item["mov_arqXml"].InnerXml.ToString();
-                        vDoc.LoadXml(vArqXml);
-                        string vNro = vDoc.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value.ToString();
+                        XmlDocument vDocCFe = new XmlDocument();
+                        vDocCFe.LoadXml(vArqXml);
+                        string vNro = vDocCFe.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value.ToString();
 
                         clDatabase vDatabase = new clDatabase();
                         vDatabase.Consulta_NroCaixa(xIdLoja, vIdMov, out int vNroDoCaixa);
@@ -754,8 +756,9 @@ namespace CalreDor
                         }
 
                         string vArqXml = item["mov_arqXml"].InnerXml.ToString();
-                        vDoc.LoadXml(vArqXml);
-                        string vNro = vDoc.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value.ToString();
+                        XmlDocument vDocCFe = new XmlDocument();
+                        vDocCFe.LoadXml(vArqXml);
+                        string vNro = vDocCFe.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value.ToString();
                         clArquivo vArq = new clArquivo();
                         vArq.Salvar_XMLSat(xIdLoja, vNroDoCaixa, vArqXml, vNro);
                         if (vArq.RetNumero == 1)
@@ -1501,16 +1504,15 @@ namespace CalreDor
             {
                 XElement vRaiz = XElement.Parse(xArqXml);
 
-                // The loop stops at the first element whose fat_tpTransacao is not 1 and the call
-                // reports success, so later elements are never processed. An empty fat_arqRetorno
-                // does the same.
+                // An element whose fat_tpTransacao is not 1, or whose fat_arqRetorno is empty, is
+                // skipped.
                 foreach (XElement vElem in vRaiz.Elements())
                 {
                     int? tpTrans = Converte.ToInt(vElem.Element("fat_tpTransacao")?.Value);
 
                     if (tpTrans != 1)
                     {
-                        return Guid.NewGuid();
+                        continue;
                     }
 
                     Guid? vFatId = Converte.ToGuid(vElem.Element("fat_idFaturaTef")?.Value);
@@ -1520,7 +1522,7 @@ namespace CalreDor
 
                     if (string.IsNullOrEmpty(vArqRetorno))
                     {
-                        return Guid.NewGuid();
+                        continue;
                     }
 
                     DataTable dtTefArqRetorno = null;
