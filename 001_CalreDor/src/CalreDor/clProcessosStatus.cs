@@ -158,7 +158,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                RetNumero = 0;
+                RetNumero = 1;
                 RetTexto = ex.Message;
             }
         }
