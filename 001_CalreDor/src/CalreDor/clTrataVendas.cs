@@ -385,10 +385,10 @@ namespace CalreDor
                                 }
 
                                 xPedidos.Registro_UpdateStatusItemPedido(xNrPedido, xProd["cProd"].InnerText, xMod);
-                                if (xDatabase.RetNumero == 1)
+                                if (xPedidos.RetNumero == 1)
                                 {
                                     this.RetNumero = 1;
-                                    this.RetTexto = xDatabase.RetTexto;
+                                    this.RetTexto = xPedidos.RetTexto;
                                     return null;
                                 }
                             }
