@@ -56,9 +56,9 @@ namespace Cytanex.PDV.Yandeh
 
             person.transaction_tax = 0.00;
 
-            // The helper returns text, so credit_limit is emitted as a JSON string holding the
-            // serialized object, not as a nested object.
-            person.credit_limit = Registro_RetornaJsonCreditLimit();
+            // The helper returns text, which is parsed back so credit_limit is emitted as a
+            // nested object.
+            person.credit_limit = JObject.Parse(Registro_RetornaJsonCreditLimit());
 
 
 
