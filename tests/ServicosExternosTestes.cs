@@ -106,8 +106,8 @@ namespace Testes
                 vYandeh.Registro_EnviarProdutos_API("token-loja-ht", "2099-12-29T00:00:00");
                 Assert.True(vYandeh.RetNumero == 0, vYandeh.RetTexto);
                 xProduto = JObject.Parse(Servidor.Recebido("yandeh", vYandeh.RetTexto));
-                Assert.Equal(19.5m, (decimal)JObject.Parse((string)xProduto["price_info"])["price"]);
-                Assert.Equal(42.5m, (decimal)JObject.Parse((string)xProduto["inventory"])["quantity"]);
+                Assert.Equal(19.5m, (decimal)xProduto["price_info"]["price"]);
+                Assert.Equal(42.5m, (decimal)xProduto["inventory"]["quantity"]);
             }
         }
 

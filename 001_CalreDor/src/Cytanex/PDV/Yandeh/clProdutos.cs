@@ -45,11 +45,11 @@ namespace Cytanex.PDV.Yandeh
             // Always a one-item array holding the element's whole text; it is never split into
             // several categories.
             oProduto.categories = new JArray((object)xParametros.Element("categories")?.Value);
-            // The helpers return ToString() of their JObject, so price_info and inventory hold
-            // JSON text as string values, not nested objects.
-            oProduto.price_info = Registro_RetornaJsonPriceInfo(xParametros);
+            // The helpers return ToString() of their JObject, so the text is parsed back and
+            // price_info and inventory hold nested objects.
+            oProduto.price_info = JObject.Parse((string)Registro_RetornaJsonPriceInfo(xParametros));
             oProduto.visibility = xParametros.Element("visibility")?.Value;
-            oProduto.inventory = Registro_RetornaJsonInvetory(xParametros);
+            oProduto.inventory = JObject.Parse((string)Registro_RetornaJsonInvetory(xParametros));
             // The sale window and status are the same for every product and are never read from
             // the XML.
             oProduto.sale_start_timestamp = "2019-04-15 13:30:26";
