@@ -25,7 +25,7 @@ namespace Cytanex.PDV.Yandeh
 			token.sales_addition = Converte.CDecimal(xParametros.Element("sales_addition")?.Value.Replace(".", ","), 2);
 			token.sales_discount = Converte.CDecimal(xParametros.Element("sales_discount")?.Value.Replace(".", ","), 2);
 			token.gross_total = Converte.CDecimal(xParametros.Element("gross_total")?.Value.Replace(".", ","), 2);
-			token.net_total = Converte.CDecimal(xParametros.Element("net_total")?.Value, 2);
+			token.net_total = Converte.CDecimal(xParametros.Element("net_total")?.Value.Replace(".", ","), 2);
 			token.cancellation_flag = xParametros.Element("cancellation_flag")?.Value;
 			token.items = Registro_RetornaJsonItems(xParametros.Element("items"));
 			token.icms = Converte.CDecimal(xParametros.Element("icms")?.Value.Replace(".", ","), 2);
@@ -33,7 +33,7 @@ namespace Cytanex.PDV.Yandeh
 			token.freight_price = Converte.CDecimal(xParametros.Element("freight_price")?.Value.Replace(".", ","), 2);
 			token.insurance_price = Converte.CDecimal(xParametros.Element("insurance_price")?.Value.Replace(".", ","), 2);
 			token.other_expenses = Converte.CDecimal(xParametros.Element("other_expenses")?.Value.Replace(".", ","), 2);
-			token.payment = Registro_RetornaJsonPayments(Converte.CDecimal(xParametros.Element("net_total")?.Value, 2));
+			token.payment = Registro_RetornaJsonPayments(Converte.CDecimal(xParametros.Element("net_total")?.Value.Replace(".", ","), 2));
 			return token.ToString();
 		}
 
@@ -59,6 +59,7 @@ namespace Cytanex.PDV.Yandeh
 			tokenInstallments.installment_number = 1;
 			tokenInstallments.amount = xValorTotal;
 			tokenInstallments.payment_term = 1;
+			arrayInstallments.Add(tokenInstallments);
 			return arrayInstallments;
 		}
 
