@@ -43,6 +43,7 @@ namespace Cytanex.PDV.WPF.Controls {
                 this.TxtSenha.Password          = login.CadSenha;
                 this.TxtConfirmaSenha.Password  = login.CadSenha;
 
+                this.txtLembrete.Text           = login.CadLembrete;
                 this.cbGrupoPermissao.Text      = string.IsNullOrEmpty(grupo?.CadDescGrupo) ? grupoSemPermissao.CadDescGrupo : grupo.CadDescGrupo;
             }
         }
@@ -65,7 +66,7 @@ namespace Cytanex.PDV.WPF.Controls {
                     proximoId = Usuarios.IdUsuarios.Where(x => x == maiorId).OrderBy(x => x).FirstOrDefault();
 
                 } else {
-                    proximoId = Usuarios.IdUsuarios.Where(x => x < xId).OrderBy(x => x).FirstOrDefault();
+                    proximoId = Usuarios.IdUsuarios.Where(x => x < xId).OrderByDescending(x => x).FirstOrDefault();
                 }
             }
 
@@ -78,6 +79,7 @@ namespace Cytanex.PDV.WPF.Controls {
                 this.TxtSenha.Password          = login.CadSenha;
                 this.TxtConfirmaSenha.Password  = login.CadSenha;
 
+                this.txtLembrete.Text           = login.CadLembrete;
                 this.cbGrupoPermissao.Text      = string.IsNullOrEmpty(grupo?.CadDescGrupo) ? "Selecione" : grupo.CadDescGrupo;
             }
         }
