@@ -61,9 +61,14 @@ namespace Cytanex.PDV.WPF.Controls
                 // LetraRaiz.
                 Process win32_process = Process.Start(CalreDor.clDatabase.LetraRaiz.ToString() + @":\Windows\Microsoft.NET\Framework\v4.0.30319\INSTALLUTIL.exe", strParametros);
 
-                // This waits for the installer to finish but never reads its exit code, so the
-                // success message appears even if the install failed.
+                // This waits for the installer to finish and reports an error when its exit code
+                // is not zero.
                 win32_process.WaitForExit();
+                if (win32_process.ExitCode != 0)
+                {
+                    MessageBox.Show("Erro ao instalar o serviço. Código de saída: " + win32_process.ExitCode, "Cytanex - Prosuper Sync", MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 MessageBox.Show("Serviço instalado com sucesso !", "Cytanex - Prosuper Sync", MessageBoxButton.OK, MessageBoxImage.Information);
             }
             catch (Exception exc)
@@ -116,6 +121,11 @@ namespace Cytanex.PDV.WPF.Controls
                 string strParametros = " /u \"" + Zenlenex_Framework.Util.Funcoes.CurrentDirectory + "CalreDor.exe\"";
                 Process win32_process = Process.Start(CalreDor.clDatabase.LetraRaiz + @":\Windows\Microsoft.NET\Framework\v4.0.30319\INSTALLUTIL.exe", strParametros);
                 win32_process.WaitForExit();
+                if (win32_process.ExitCode != 0)
+                {
+                    MessageBox.Show("Erro ao desinstalar o serviço. Código de saída: " + win32_process.ExitCode, "Cytanex - Prosuper Sync", MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
 
                 System.Windows.MessageBox.Show("Serviço desinstalado com sucesso !", "Cytanex - Prosuper Sync", MessageBoxButton.OK, MessageBoxImage.Information);
             }
