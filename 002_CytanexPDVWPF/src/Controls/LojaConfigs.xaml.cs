@@ -288,7 +288,7 @@ namespace Cytanex.PDV.WPF.Controls
                         if (vElementoControl is TextBox)
                             xValor = (vElementoControl as TextBox).Text;
                         else if (vElementoControl is ComboBox)
-                            xValor = Converte.CString(((vElementoControl as ComboBox)?.SelectedItem as ComboBoxItem).Tag);
+                            xValor = Converte.CString(((vElementoControl as ComboBox).SelectedItem as ComboBoxItem)?.Tag ?? (vElementoControl as ComboBox).Text);
                         else
                             continue;
 
@@ -328,7 +328,10 @@ namespace Cytanex.PDV.WPF.Controls
             {
                 Registro_Salvar();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Prosuper Sync", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
     }
 }
