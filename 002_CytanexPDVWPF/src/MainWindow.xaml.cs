@@ -161,18 +161,32 @@ namespace Cytanex.PDV.WPF
 
         /// <summary>
         /// Opens each configured URL with the shell's default handler. An empty or invalid URL
-        /// makes Process.Start throw, and nothing here catches it.
+        /// makes Process.Start throw; the error is shown in a message box.
         /// </summary>
         private static void Registro_Testar()
         {
             if (clDatabase.SyncService)
             {
-                Process.Start(clDatabase.UrlSync);
+                try
+                {
+                    Process.Start(clDatabase.UrlSync);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
 
             if (clDatabase.SyncPedido)
             {
-                Process.Start(clDatabase.UrlTerminal);
+                try
+                {
+                    Process.Start(clDatabase.UrlTerminal);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
