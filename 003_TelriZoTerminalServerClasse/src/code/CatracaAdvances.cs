@@ -38,9 +38,18 @@ namespace TelriZo.TerminalServer.Classe.code
                     foreach (var file in files)
                     {
                         Log.SalvarLogDia("-CatracaAdvances", "Arquivo encontrado: " + Path.GetFileName(file));
-                        // A file that is not valid XML throws here and aborts the whole pass; the
-                        // other files are retried on the next cycle.
-                        var xml = XElement.Parse(File.ReadAllText(file));
+                        // A file that is not valid XML is logged and skipped; the other files of
+                        // the pass are still processed.
+                        XElement xml;
+                        try
+                        {
+                            xml = XElement.Parse(File.ReadAllText(file));
+                        }
+                        catch (Exception exXml)
+                        {
+                            Log.SalvarLogDia("-CatracaAdvances", "Erro ao ler o XML: " + exXml.Message);
+                            continue;
+                        }
                         var tpOperacao = xml.Element("ROWDATA")?.Element("ROW")?.Attribute("EVENTO")?.Value;
                         if (tpOperacao == null)
                         {
@@ -184,7 +193,8 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 // The {0} placeholder is filled later with the file type. Example: prefix "AB",
                 // tab "AB42" gives "{0}_00042.xml", so consumption writes "C_00042.xml".
-                var pathsave = Path.Combine(Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances, "{0}_" + Converte.ToInt(comandaOriginal.Replace(Configuracoes.CfgTerminal.CfgPrefixo, "")).ToString("00000") + ".xml");
+                var nroComanda = string.IsNullOrEmpty(Configuracoes.CfgTerminal.CfgPrefixo) ? comandaOriginal : comandaOriginal.Replace(Configuracoes.CfgTerminal.CfgPrefixo, "");
+                var pathsave = Path.Combine(Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances, "{0}_" + Converte.ToInt(nroComanda).ToString("00000") + ".xml");
 
                 // An existing file of the same type is left untouched, which makes repeated calls
                 // for the same tab no-ops.
@@ -200,7 +210,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 xml.Element("ROWDATA").Element("ROW").Attribute("EVENTO").Value = tpIntegracao;
                 // Padded to six digits, while the file name uses five; tab 42 with prefix "AB"
                 // becomes "AB000042".
-                xml.Element("ROWDATA").Element("ROW").Attribute("ID_COMANDA").Value = Configuracoes.CfgTerminal.CfgPrefixo + Converte.ToInt(comandaOriginal.Replace(Configuracoes.CfgTerminal.CfgPrefixo, "")).ToString("000000");
+                xml.Element("ROWDATA").Element("ROW").Attribute("ID_COMANDA").Value = Configuracoes.CfgTerminal.CfgPrefixo + Converte.ToInt(nroComanda).ToString("000000");
                 xml.Save(string.Format(pathsave, tpArq));
             }
             catch (Exception ex)
