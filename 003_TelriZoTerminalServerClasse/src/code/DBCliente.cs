@@ -2,6 +2,7 @@ using Zenlenex_Framework.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -23,11 +24,10 @@ namespace TelriZo.TerminalServer.Classe.code
         /// <returns>Retorna null caso não encontre</returns>
         public static DataTable Registro_RetornaUsuarios(int xCodigo = 0, string xUsuario = "", string xSenha = "", string xNome = "")
         {
-            // The backend is chosen by substring: any connection string containing "LOCALDB" or
-            // "SQL" in any case goes to the SQL Server path, everything else goes to OLE DB. An
-            // OLE DB string that happens to contain "SQL" (for example in a provider name) is
-            // therefore routed to DBSQL.
-            if (Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("LOCALDB") || Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("SQL"))
+            // The backend is chosen by substring: a connection string without a Provider keyword
+            // that contains "LOCALDB" or "SQL" in any case goes to the SQL Server path, everything
+            // else goes to OLE DB.
+            if (UsaSqlServer())
             {
                 return DBSQL.Registro_RetornaUsuarios(xCodigo, xUsuario, xSenha, xNome);
             }
@@ -49,7 +49,7 @@ namespace TelriZo.TerminalServer.Classe.code
         /// <returns></returns>
         public static DataTable Registro_RetornaCliente(String xDoc = "", String xNome = "", String xEndereco = "", String xTelefone = "")
         {
-            if (Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("LOCALDB") || Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("SQL"))
+            if (UsaSqlServer())
             {
                 return DBSQL.Registro_RetornaCliente(xDoc, xNome, xEndereco, xTelefone);
             }
@@ -67,7 +67,7 @@ namespace TelriZo.TerminalServer.Classe.code
         /// </summary>
         public static DataTable Registro_RetornaProduto(String xCodigo = "", String xDescricao = "", String xCategoria = "", String xSubcategoria = "", int xIdTabPreco = 0)
         {
-            if (Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("LOCALDB") || Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("SQL"))
+            if (UsaSqlServer())
             {
                 return DBSQL.Registro_RetornaProduto(xCodigo, xDescricao, xCategoria, xSubcategoria, xIdTabPreco);
             }
@@ -89,7 +89,7 @@ namespace TelriZo.TerminalServer.Classe.code
         /// <returns></returns>
         public static DataTable Registro_RetornaCategoria(String xCategoria = "")
         {
-            if (Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("LOCALDB") || Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("SQL"))
+            if (UsaSqlServer())
             {
                 return DBSQL.Registro_RetornaCategoria(xCategoria);
             }
@@ -109,7 +109,7 @@ namespace TelriZo.TerminalServer.Classe.code
         /// <returns></returns>
         public static DataTable Registro_RetornaSubcategoria(String xCategoria = "", String xSubcategoria = "")
         {
-            if (Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("LOCALDB") || Configuracoes.CfgTerminal.StringConexaoCliente.ToUpper().Contains("SQL"))
+            if (UsaSqlServer())
             {
                 return DBSQL.Registro_RetornaSubcategoria(xCategoria, xSubcategoria);
             }
@@ -129,6 +129,20 @@ namespace TelriZo.TerminalServer.Classe.code
             // Only single quotes are doubled: O'Neil becomes O''Neil. The value must be placed
             // inside a quoted literal in the configured SQL for this to hold; null stays null.
             return xValor == null ? null : xValor.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Indica se a string de conexao do cliente deve usar o SQL Server
+        /// </summary>
+        private static bool UsaSqlServer()
+        {
+            string _str = Configuracoes.CfgTerminal.StringConexaoCliente;
+            try
+            {
+                if (new DbConnectionStringBuilder { ConnectionString = _str }.ContainsKey("Provider")) { return false; }
+            }
+            catch (ArgumentException) { }
+            return _str.ToUpper().Contains("LOCALDB") || _str.ToUpper().Contains("SQL");
         }
 
         /// <summary>
