@@ -34,10 +34,9 @@ namespace TelriZo.TerminalServer.Classe.code
                 (xTexto.Length > CfgTerminal.CfgPrefixo.Length) &&
                 (xTexto.Substring(0, CfgTerminal.CfgPrefixo.Length).ToUpper().Equals(CfgTerminal.CfgPrefixo.ToUpper())))
             {
-                // Removes the prefix in uppercase only, so a lowercase prefix that was scanned
-                // stays in the text and the number conversion gets it. Example: "C12" with prefix
-                // "C" becomes "012".
-                string xComanda = xTexto.Replace(CfgTerminal.CfgPrefixo.ToUpper(), string.Empty).ToUlong().ToString("000").ToUpper();
+                // Removes the prefix by its length, in whatever case it was scanned. Example: "C12"
+                // with prefix "C" becomes "012".
+                string xComanda = xTexto.Substring(CfgTerminal.CfgPrefixo.Length).ToUlong().ToString("000").ToUpper();
 
                 if (xComanda.ToUlong() <= 0)
                 {
@@ -379,10 +378,10 @@ namespace TelriZo.TerminalServer.Classe.code
             }
 
             // The last group has no following row to close it, so its footer is printed here. The
-            // footer goes to xSetor, which still holds the last row's sector.
+            // footer goes to xSetorOld, which holds the sector of the open group.
             if (xImprimeFinalPed)
             {
-                xImp = Registro_ImprimirFinalPedido(xSetor, DateTime.Now.ToString("dd/MM/yyyy HH:mm"), xRodapeSetor, xTpBeepSetor, out xRetTexto, out xRetNumero);
+                xImp = Registro_ImprimirFinalPedido(xSetorOld, DateTime.Now.ToString("dd/MM/yyyy HH:mm"), xRodapeSetor, xTpBeepSetor, out xRetTexto, out xRetNumero);
                 xImprimeFinalPed = false;
             }
 
