@@ -789,6 +789,8 @@ namespace TelriZo.TerminalServer.Classe.code
                         xRetTexto = rPedido.RetTexto;
                         return "";
                     }
+                    rPedido.NroComanda = rPedido.NroComanda ?? "";
+                    rPedido.InfAdic = rPedido.InfAdic ?? "";
 
                     string cStatus = "ABERTO";
                     switch (rPedido.IndStatus)
@@ -961,7 +963,7 @@ namespace TelriZo.TerminalServer.Classe.code
                     }
 
                     cImpressao.Append(@"<cond>");
-                    string cCliente = "Cliente: " + (rPedido.DocCliente.Length > 0 ? Zenlenex_Framework.Util.Funcoes.FormataDocumento(rPedido.DocCliente) + " - " : "") + (string.IsNullOrEmpty(rPedido.NomeCliente) ? "Consumidor" : rPedido.NomeCliente);
+                    string cCliente = "Cliente: " + (!string.IsNullOrEmpty(rPedido.DocCliente) ? Zenlenex_Framework.Util.Funcoes.FormataDocumento(rPedido.DocCliente) + " - " : "") + (string.IsNullOrEmpty(rPedido.NomeCliente) ? "Consumidor" : rPedido.NomeCliente);
                     cImpressao.Append(@"<n>");
                     cImpressao.AppendLine(Alinhamento.AlinhamentoMultiLinhasNovo(Alinhamento.Orientacao.Esquerda, cCliente, xQtdColunas, " "));
                     cImpressao.Append(@"</n>");
@@ -972,7 +974,7 @@ namespace TelriZo.TerminalServer.Classe.code
                         && rPedido.Xlgr.Length > 0
                         && rPedido.Nro.Length > 0)
                     {
-                        cEndereco = "Endereco: " + rPedido.Xlgr + ", " + rPedido.nro + (rPedido.xCpl.Length > 0 ? " - " + rPedido.xCpl : "") + (rPedido.Cep.Length > 0 ? " (CEP: " + Converte.CInt(rPedido.Cep).ToString("00000-000") + ")" : "") + (rPedido.xBairro.Length > 0 ? " - " + rPedido.xBairro : "") + (rPedido.xMun.Length > 0 ? " - " + rPedido.xMun : "") + (rPedido.Uf.Length > 0 ? " - " + rPedido.Uf : "");
+                        cEndereco = "Endereco: " + rPedido.Xlgr + ", " + rPedido.nro + (!string.IsNullOrEmpty(rPedido.xCpl) ? " - " + rPedido.xCpl : "") + (!string.IsNullOrEmpty(rPedido.Cep) ? " (CEP: " + Converte.CInt(rPedido.Cep).ToString("00000-000") + ")" : "") + (!string.IsNullOrEmpty(rPedido.xBairro) ? " - " + rPedido.xBairro : "") + (!string.IsNullOrEmpty(rPedido.xMun) ? " - " + rPedido.xMun : "") + (!string.IsNullOrEmpty(rPedido.Uf) ? " - " + rPedido.Uf : "");
                     }
                     if (cEndereco.Length > 0)
                     {
@@ -1401,10 +1403,11 @@ namespace TelriZo.TerminalServer.Classe.code
                         case 41:
                             #region CouvetResumo
                             cSQL.AppendLine(" SELECT ");
-                            cSQL.AppendLine("       ISNULL(pdi.ped_codVendedor, 'Total') AS ped_codVendedor ");
+                            cSQL.AppendLine("       ISNULL(pd.ped_codVendedor, 'Total') AS ped_codVendedor ");
                             cSQL.AppendLine(" \t, AVG(CAST(ISNULL(pd.ped_nroClientes, 1) AS decimal(14,2))) AS ped_nroClientes ");
                             cSQL.AppendLine(" \t, SUM(pd.ped_vCouvert) AS ped_vCouvert ");
                             cSQL.AppendLine(" \t, SUM(ISNULL(pd.ped_nroClientes, 1) * pd.ped_vCouvert) AS ped_vTCouvert ");
+                            cSQL.AppendLine(" FROM (SELECT DISTINCT pdi.ped_codVendedor, pd.ped_idPedido, pd.ped_nroClientes, pd.ped_vCouvert ");
                             cSQL.AppendLine(" FROM [dbo].[tbPedidoItens] pdi ");
                             cSQL.AppendLine(" INNER JOIN [dbo].[tbPedidoDados] pd ON pd.ped_idPedido = pdi.ped_idPedido ");
 
@@ -1413,7 +1416,8 @@ namespace TelriZo.TerminalServer.Classe.code
                                 cSQL.AppendLine(" WHERE " + xWhere.Substring(4));
                             }
 
-                            cSQL.AppendLine(" GROUP BY pdi.ped_codVendedor ");
+                            cSQL.AppendLine(" ) pd ");
+                            cSQL.AppendLine(" GROUP BY pd.ped_codVendedor ");
                             cSQL.AppendLine(" WITH ROLLUP ");
 
                             #endregion
