@@ -515,13 +515,13 @@ namespace TelriZo.TerminalServer.Classe.code
                 }
                 comandoSql += xWhere;
 
-                if (xOrderby.Length > 0)
-                {
-                    comandoSql += " ORDER BY " + xOrderby;
-                }
                 if (Group.Length > 0)
                 {
                     comandoSql += " GROUP BY " + Group;
+                }
+                if (xOrderby.Length > 0)
+                {
+                    comandoSql += " ORDER BY " + xOrderby;
                 }
 
                 //faz a consulta no banco de dados
@@ -795,6 +795,12 @@ namespace TelriZo.TerminalServer.Classe.code
                         return iDpedidoRet;
                     }
 
+                    if (kiss.Length == 0)
+                    {
+                        this.RetNumero = 1;
+                        this.RetTexto = "O Produto informado não é valido.";
+                        return 0;
+                    }
                     xCodigo = kiss[0];
                 }
 
