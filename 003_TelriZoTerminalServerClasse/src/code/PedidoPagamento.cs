@@ -177,7 +177,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 this.VPag = Converte.CDecimal(tb.ped_vPag,2);                
                 this.IndStatus = Converte.CInt(tb.ped_indStatus);
                 this.DInsert = Converte.CDate(tb.sys_dInsert);
-                this.DUpdate = Converte.CDate(tb.sys_dInsert);
+                this.DUpdate = Converte.CDate(tb.sys_dUpdate);
                 this.UInsert = Converte.CString(tb.sys_uInsert, 120);
                 this.UUpdate = Converte.CString(tb.sys_uUpdate, 120);
             }
