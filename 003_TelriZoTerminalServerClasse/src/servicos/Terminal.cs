@@ -237,7 +237,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                     xNovoPedido = false;
                 else
                     xNovoPedido = true;
-                return xIdPedido;
+                return pedido.IdPedido;
             }
             catch (Exception err)
             { xRetNumero = 1; xRetTexto = "LocalizarPedidoComanda: " + err.Message; xNovoPedido = false; return 0; }
@@ -358,10 +358,10 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 pedido.IdPedido = xIdPedido;
                 pedido.Registro_LocalizarID();
                 if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; return 0; }
+                { xRetNumero = 1; xRetTexto = pedido.RetTexto; return 0; }
 
                 if (pedido.IndStatus > 0)
-                { xRetTexto = "O Pedido não pode ser Alterado."; return 0; }
+                { xRetNumero = 1; xRetTexto = "O Pedido não pode ser Alterado."; return 0; }
 
                 pedido = new PedidoDados();
                 pedido.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
@@ -393,10 +393,10 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 pedido.IdPedido = xIdPedido;
                 pedido.Registro_LocalizarID();
                 if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; return 0; }
+                { xRetNumero = 1; xRetTexto = pedido.RetTexto; return 0; }
 
                 if (pedido.IndStatus > 0)
-                { xRetTexto = "O Pedido não pode ser Alterado."; return pedido.IdPedido; }
+                { xRetNumero = 1; xRetTexto = "O Pedido não pode ser Alterado."; return pedido.IdPedido; }
 
                 pedido = new PedidoDados();
                 pedido.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
@@ -638,13 +638,13 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 pedido.IdPedido = xIdPedido;
                 pedido.Registro_LocalizarID();
                 if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; return false; }
+                { xRetNumero = 1; xRetTexto = pedido.RetTexto; return false; }
 
                 if (xDoc.ValidaDocumento() && pedido.DocCliente.ToNumericString() != xDoc.ToNumericString())
                     xLocalizarCliente = true;
 
                 if (pedido.IndStatus > 0)
-                { xRetTexto = "O Pedido não pode ser Alterado."; return false; }
+                { xRetNumero = 1; xRetTexto = "O Pedido não pode ser Alterado."; return false; }
 
                 pedido = new PedidoDados();
                 pedido.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
@@ -786,10 +786,10 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 pedido.IdPedido = xIdPedido;
                 pedido.Registro_LocalizarID();
                 if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; return false; }
+                { xRetNumero = 1; xRetTexto = pedido.RetTexto; return false; }
 
                 if (pedido.IndStatus > 0)
-                { xRetTexto = "O Pedido não pode ser Alterado."; return false; }
+                { xRetNumero = 1; xRetTexto = "O Pedido não pode ser Alterado."; return false; }
 
                 pedido = new PedidoDados();
                 pedido.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
@@ -1150,10 +1150,10 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 pedido.IdPedido = xIdPedido;
                 pedido.Registro_LocalizarID();
                 if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; return 0; }
+                { xRetNumero = 1; xRetTexto = pedido.RetTexto; return 0; }
 
                 if (pedido.IndStatus > 0)
-                { xRetTexto = "O Pedido não pode ser Alterado."; return pedido.IdPedido; }
+                { xRetNumero = 1; xRetTexto = "O Pedido não pode ser Alterado."; return pedido.IdPedido; }
 
                 pedido = new PedidoDados();
                 pedido.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
@@ -1348,12 +1348,12 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 pagamento.UUpdate = (xXmlParametros.Element("Usuario")?.Value).CString();
                 pagamento.XNome = (xXmlParametros.Element("XNome")?.Value).CString();
                 pagamento.VPag = xXmlParametros.Element("VPag").CDecimalElement(2);
-                pagamento.Registro_Procedure(Convert.ToChar((xXmlParametros.Element("IndAcao")?.Value).CString()));
-
                 string strImpressora = (xXmlParametros.Element("DadosImpressora")?.Value).CString();
 
                 if (strImpressora.Length == 0)
                 { xRetNumero = 1; xRetTexto = "Caminho da Impressora não Informado"; return null; }
+
+                pagamento.Registro_Procedure(Convert.ToChar((xXmlParametros.Element("IndAcao")?.Value).CString()));
 
                 XElement xRetorno = new XElement("evPedidoPagamento");
                 xRetorno.Add(new XElement("PedidoPagamento", new XAttribute("ped_idPagamento", pagamento.IdPagamento)));
@@ -1821,14 +1821,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 itens.CodProduto = xCodProduto;
                 itens.IdPedido = xIdPedido;
                 itens.Registro_LocalizarUltimoProdutoCep(Converte.CStringNumeros(pedido.Cep));
-                if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; xRetNumero = 1; return null; }
+                if (itens.RetNumero == 1)
+                { xRetTexto = itens.RetTexto; xRetNumero = 1; return null; }
 
                 drNovo["ped_vUltimoProduto"] = Converte.CDecimal(itens.VunCom, 2);
 
                 itens.Registro_LocalizarProdutoPedido();
-                if (pedido.RetNumero == 1)
-                { xRetTexto = pedido.RetTexto; xRetNumero = 1; return null; }
+                if (itens.RetNumero == 1)
+                { xRetTexto = itens.RetTexto; xRetNumero = 1; return null; }
 
                 drNovo["ped_vProduto"] = Converte.CDecimal(itens.VunCom, 2);
                 dt.Rows.Add(drNovo);
