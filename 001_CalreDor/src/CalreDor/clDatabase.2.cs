@@ -595,7 +595,7 @@ namespace CalreDor
                 var User = d.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
                 foreach (DataRow row in d.Rows)
                     foreach (DataColumn colName in User)
-                        row.SetField<string>(colName, row.Field<string>(colName).TrimEnd());
+                        row.SetField<string>(colName, row.Field<string>(colName)?.TrimEnd());
 
 
                 return d;

@@ -251,7 +251,7 @@ namespace CalreDor
                     {
                         // FoxPro character fields come back padded with spaces to their width.
                         // Only the end is trimmed, so leading characters stay as stored.
-                        row.SetField(column, row.Field<string>(column).TrimEnd());
+                        row.SetField(column, row.Field<string>(column)?.TrimEnd());
                     }
                 }
 
@@ -430,7 +430,7 @@ namespace CalreDor
                 {
                     foreach (var column in colunasStrings)
                     {
-                        row.SetField(column, row.Field<string>(column).TrimEnd());
+                        row.SetField(column, row.Field<string>(column)?.TrimEnd());
                     }
                 }
 
@@ -585,7 +585,7 @@ namespace CalreDor
                 {
                     foreach (var column in colunasStrings)
                     {
-                        row.SetField(column, row.Field<string>(column).TrimEnd());
+                        row.SetField(column, row.Field<string>(column)?.TrimEnd());
                     }
                 }
 

@@ -83,10 +83,8 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringCol)
                     {
-                        // Field<string> yields null for a DBNull value, and TrimEnd on null
-                        // throws. The catch then reports the whole read as failed and returns
-                        // null, so every text column selected here has to come back non-null.
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        // Field<string> yields null for a DBNull value, which stays null.
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -247,7 +245,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringCol)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -342,7 +340,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringCol)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -442,7 +440,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringCol)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -510,7 +508,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringCol)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 

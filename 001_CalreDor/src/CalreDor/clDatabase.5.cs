@@ -699,9 +699,7 @@ namespace CalreDor
                     {
                         foreach (DataColumn column in stringColumns)
                         {
-                            // No per-cell catch here: one NULL string cell throws, the outer catch
-                            // runs, and the whole method returns null.
-                            row.SetField<String>(column, row.Field<String>(column).TrimEnd());
+                            row.SetField<String>(column, row.Field<String>(column)?.TrimEnd());
                         }
                     }
 

@@ -55,15 +55,14 @@ namespace CalreDor
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
-                // Only text columns are trimmed. If a text field is DBNull, Field<string> yields
-                // null and TrimEnd throws, so the call ends in the catch and returns null.
+                // Only text columns are trimmed. A DBNull text field stays null.
                 DataColumn[] stringColumns = rs.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
 
                 foreach (DataRow row in rs.Rows)
                 {
                     foreach (DataColumn col in stringColumns)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -137,7 +136,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringColumns)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -220,7 +219,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringColumns)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -313,7 +312,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringColumns)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 
@@ -385,7 +384,7 @@ namespace CalreDor
                 {
                     foreach (DataColumn col in stringColumns)
                     {
-                        row.SetField(col, row.Field<string>(col).TrimEnd());
+                        row.SetField(col, row.Field<string>(col)?.TrimEnd());
                     }
                 }
 

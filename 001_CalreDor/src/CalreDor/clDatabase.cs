@@ -152,14 +152,13 @@ namespace CalreDor
                 xRow.Columns["cad_lembrete"].ColumnName = "cad_lembrete";
 
                 // FoxPro character fields come back padded with spaces, so trailing blanks are
-                // trimmed in every string column. A DBNull value here makes TrimEnd throw, and the
-                // whole table is returned as null.
+                // trimmed in every string column. A DBNull value stays null.
                 var xColumns = xRow.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
                 foreach (DataRow xDr in xRow.Rows)
                 {
                     foreach (var xColumn in xColumns)
                     {
-                        xDr.SetField(xColumn, xDr.Field<string>(xColumn).TrimEnd());
+                        xDr.SetField(xColumn, xDr.Field<string>(xColumn)?.TrimEnd());
                     }
                 }
                 return xRow;
