@@ -35,7 +35,7 @@ namespace Zenlenex_Framework.Controles
 
 namespace Zenlenex_Framework.Util.API
 {
-    /// <summary>Placeholder: the namespace is only named in a using line (001 clDatabase.6.cs).</summary>
+    /// <summary>Placeholder: the namespace is only named in a using line (001 clDatabase.PagamentosConfiguracao.cs).</summary>
     internal static class Namespace { }
 }
 
