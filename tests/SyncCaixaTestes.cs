@@ -11,7 +11,7 @@ using Zenlenex_Framework.Util;
 namespace Testes
 {
     /// <summary>
-    /// S4-S6: what a till (store 8, till 6) sends to the sync service V2 besides its sales:
+    /// What a till (store 8, till 6) sends to the sync service V2 besides its sales:
     /// movement status, collections and cash sessions, on the PostgreSQL stand-in.
     /// </summary>
     [Collection("Configuracoes")]

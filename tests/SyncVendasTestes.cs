@@ -11,7 +11,7 @@ using Zenlenex_Framework.Util;
 namespace Testes
 {
     /// <summary>
-    /// S3 and S11: sales and TEF files a till (store 7, till 5) uploads to the sync service, and
+    /// Sales and TEF files a till (store 7, till 5) uploads to the sync service, and
     /// the receipt-number and movement queries after an upload. The rows land in the till's
     /// folder (Lojas\07\caixa005), MOVRECEP and COTEFTRAN in the Databases folder.
     /// </summary>
