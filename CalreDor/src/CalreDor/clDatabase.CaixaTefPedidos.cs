@@ -23,11 +23,9 @@ namespace CalreDor
         {
             get
             {
-                string stringConexao = null;
                 // Tables are opened shared (Exclusive=NO), so other programs can keep them open
                 // during these writes.
-                stringConexao = "Provider=VFPOLEDB.1;Data Source=" + LetraRaiz + ":\\Zenlenex\\Databases;Exclusive=NO;Collating Sequence=machine;";
-                return stringConexao;
+                return "Provider=VFPOLEDB.1;Data Source=" + LetraRaiz + ":\\Zenlenex\\Databases;Exclusive=NO;Collating Sequence=machine;";
             }
         }
 
@@ -151,21 +149,21 @@ namespace CalreDor
                 }
                 // Inicio Obter Contador Pedido FAIPEDAPP
                 DataTable dtPedido = oleDb.OleDataTable("SELECT BONUMERO FROM BORDAPP");
-                if (oleDb.RetNumero == 1)
+                if (oleDb.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = "Erro ao consultar BORDAPP : " + oleDb.RetTexto;
                     return;
                 }
                 if (dtPedido == null)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = "Erro ao consultar BORDAPP : " + oleDb.RetTexto;
                     return;
                 }
                 if (dtPedido.Rows.Count == 0)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = "BORDAPP sem contador : " + oleDb.RetTexto;
                     return;
                 }
@@ -298,9 +296,9 @@ namespace CalreDor
                 ConexaoOle oleDb1 = new ConexaoOle();
                 oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                     return;
                 }
@@ -314,9 +312,9 @@ namespace CalreDor
                 // STRTRAN. A null xGuid is written as ''.
                 sql.AppendLine("('" + xCodOpe + "', " + xNumcai + ", CAST(STRTRAN('" + xValAbe + "', ',','.') AS NUMERIC), CTOD(" + TextoSql(xDatAbe) + "), " + TextoSql(xHorAbe) + ", CTOD(''), \"\", 0.00, 0.00, " + xCodCon + ", \"S\", 0.00, 0.00, 0.00, 0.00, 0.00, 0.00, 0.00, \"\", \"\", '" + xGuid + "')");
                 oleDb1.ExecutaSqlOledb(sql.ToString());
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                 }
                 // FIM ABERTURA DE CAIXA CXABEFEC                
@@ -353,9 +351,9 @@ namespace CalreDor
                 ConexaoOle oleDb1 = new ConexaoOle();
                 oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                     return;
                 }
@@ -365,9 +363,9 @@ namespace CalreDor
                 // matching row changes nothing.
                 sql.AppendLine("UPDATE CXABEFEC SET DATFEC = CTOD(" + TextoSql(xDatFec) + "), HORFEC = " + TextoSql(xHorFec) + ", ABERTO = 'N' WHERE GUID = '" + xGuid + "' ");
                 oleDb1.ExecutaSqlOledb(sql.ToString());
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                 }
                 // FIM FECHAMENTO DE CAIXA
@@ -400,9 +398,9 @@ namespace CalreDor
                     ConexaoOle oleDb1 = new ConexaoOle();
                     oleDb1.StringConexao = String.Format("Provider=VFPOLEDB.1;Data Source={0};Exclusive=NO;Collating Sequence=machine;", CaminhoServidor);
                     oleDb1.AbreConexaoOledb();
-                    if (oleDb1.RetNumero == 1)
+                    if (oleDb1.RetNumero == (int)Erro.Sim)
                     {
-                        RetNumero = 1;
+                        RetNumero = (int)Erro.Sim;
                         RetTexto = oleDb1.RetTexto;
                         return;
                     }
@@ -436,9 +434,9 @@ namespace CalreDor
                     sql.AppendLine("' ') ");
 
                     oleDb1.ExecutaSqlOledb(sql.ToString());
-                    if (oleDb1.RetNumero == 1)
+                    if (oleDb1.RetNumero == (int)Erro.Sim)
                     {
-                        RetNumero = 1;
+                        RetNumero = (int)Erro.Sim;
                         RetTexto = oleDb1.RetTexto;
                     }
                 }
@@ -473,9 +471,9 @@ namespace CalreDor
                     ConexaoOle oleDb1 = new ConexaoOle();
                     oleDb1.StringConexao = "Provider=VFPOLEDB.1;Data Source=" + CaminhoServidor + ";Exclusive=NO;Collating Sequence=machine;";
                     oleDb1.AbreConexaoOledb();
-                    if (oleDb1.RetNumero == 1)
+                    if (oleDb1.RetNumero == (int)Erro.Sim)
                     {
-                        RetNumero = 1;
+                        RetNumero = (int)Erro.Sim;
                         RetTexto = oleDb1.RetTexto;
                         return;
                     }
@@ -504,16 +502,16 @@ namespace CalreDor
                     sql.AppendLine("' ') ");
 
                     oleDb1.ExecutaSqlOledb(sql.ToString());
-                    if (oleDb1.RetNumero == 1)
+                    if (oleDb1.RetNumero == (int)Erro.Sim)
                     {
-                        RetNumero = 1;
+                        RetNumero = (int)Erro.Sim;
                         RetTexto = oleDb1.RetTexto;
                     }
                 }
             }
             catch (Exception ex)
             {
-                RetNumero = 1;
+                RetNumero = (int)Erro.Sim;
                 RetTexto = ex.Message;
             }
         }
@@ -532,9 +530,9 @@ namespace CalreDor
                 ConexaoOle oleDb1 = new ConexaoOle();
                 oleDb1.StringConexao = "Provider=VFPOLEDB.1;Data Source=" + CaminhoServidor + ";Exclusive=NO;Collating Sequence=machine;";
                 oleDb1.AbreConexaoOledb();
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                     return 9;//PORQUE EU MANDO O 9 ?? PARA DEIXAR CLARO O SIGNIFICADO DE ERRO, JÁ QUE 0 ELE DEVOLVERÁ COMO FALSO
                 }
@@ -546,9 +544,9 @@ namespace CalreDor
                 // searches for ''.
                 sql1.AppendLine("SELECT 1 FROM " + xTabela + " WHERE " + xCampo + "= '" + xId.ToString().ToUpper() + "'");
                 DataTable dtExiste = oleDb1.OleDataTable(sql1.ToString());
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                     return 9;//PORQUE EU MANDO O 9 ?? PARA DEIXAR CLARO O SIGNIFICADO DE ERRO, JÁ QUE 0 ELE DEVOLVERÁ COMO FALSO
                 }
@@ -587,9 +585,9 @@ namespace CalreDor
                 ConexaoOle oleDb1 = new ConexaoOle();
                 oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                     return;
                 }
@@ -602,9 +600,9 @@ namespace CalreDor
                 // like the other decimal columns.
                 sql.AppendLine("('" + xCodOpe + "', " + xNumCai + ", " + xCodAbe + ", CAST(STRTRAN('" + xValor + "', ',','.') AS NUMERIC), 'SA', CTOD(" + TextoSql(xData) + "), " + TextoSql(xHora) + ", \"\", \"\", " + TextoSql(xDescricao) + ", \"\")");
                 oleDb1.ExecutaSqlOledb(sql.ToString());
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                 }
 
@@ -635,9 +633,9 @@ namespace CalreDor
                 ConexaoOle oleDb1 = new ConexaoOle();
                 oleDb1.StringConexao = StringConexaoDatabases;
                 oleDb1.AbreConexaoOledb();
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                     return;
                 }
@@ -648,9 +646,9 @@ namespace CalreDor
                 // 'SU' marks a top-up. Everything else matches Inserir_Sangria.
                 sql.AppendLine("('" + xCodOpe + "', " + xNumCai + ", " + xCodAbe + ", CAST(STRTRAN('" + xValor + "', ',','.') AS NUMERIC), 'SU', CTOD(" + TextoSql(xData) + "), " + TextoSql(xHora) + ", \"\", \"\", " + TextoSql(xDescricao) + ", \"\")");
                 oleDb1.ExecutaSqlOledb(sql.ToString());
-                if (oleDb1.RetNumero == 1)
+                if (oleDb1.RetNumero == (int)Erro.Sim)
                 {
-                    RetNumero = 1;
+                    RetNumero = (int)Erro.Sim;
                     RetTexto = oleDb1.RetTexto;
                 }
 

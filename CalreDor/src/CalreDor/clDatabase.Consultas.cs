@@ -439,10 +439,10 @@ namespace CalreDor
                     // failure in any folder stops the whole scan with RetNumero 1.
                     foreach (System.IO.FileSystemInfo xDirectory in lista)
                     {
-                        string xStringConn = xDirectory.FullName;
+                        string xPastaCaixa = xDirectory.FullName;
 
                         ConexaoOle xConn = new ConexaoOle();
-                        xConn.StringConexao = $"Provider=VFPOLEDB.1;Data Source={xStringConn};Exclusive=NO;Collating Sequence=machine;";
+                        xConn.StringConexao = $"Provider=VFPOLEDB.1;Data Source={xPastaCaixa};Exclusive=NO;Collating Sequence=machine;";
                         xConn.AbreConexaoOledb();
 
                         if (xConn.RetNumero == 1)
@@ -476,7 +476,7 @@ namespace CalreDor
                             RetTexto = $"Venda encontrada";
                             // The register number comes from the last two characters of the folder
                             // name. For example, "caixa005" gives "05", which is 5.
-                            xNumCaixa = xStringConn.Substring(xStringConn.Length - 2, 2).CInt();
+                            xNumCaixa = xPastaCaixa.Substring(xPastaCaixa.Length - 2, 2).CInt();
 
                             return;
                         }
@@ -512,10 +512,10 @@ namespace CalreDor
 
                     foreach (System.IO.FileSystemInfo xDirectory in diretorios.GetFileSystemInfos("*caixa*").Where(x => !x.FullName.Contains(".rar") && !x.FullName.Contains(".zip")))
                     {
-                        string xStringConn = xDirectory.FullName;
+                        string xPastaCaixa = xDirectory.FullName;
 
                         ConexaoOle xConn = new ConexaoOle();
-                        xConn.StringConexao = $"Provider=VFPOLEDB.1;Data Source={xStringConn};Exclusive=NO;Collating Sequence=machine;";
+                        xConn.StringConexao = $"Provider=VFPOLEDB.1;Data Source={xPastaCaixa};Exclusive=NO;Collating Sequence=machine;";
                         xConn.AbreConexaoOledb();
 
                         if (xConn.RetNumero == 1)
@@ -582,10 +582,10 @@ namespace CalreDor
             {
                 // The data source is the register folder itself, so CXFECVEN is named without a
                 // path.
-                var _sns = $@"Provider=VFPOLEDB.1;Data Source={LetraRaiz}:\Zenlenex\Lojas\{(xIdLoja < 100 ? xIdLoja.ToString("00") : xIdLoja.ToString("000"))}\{"caixa" + xIdCaixa.ToString("000")};Exclusive=NO;Collating Sequence=machine;";
+                var xStringConexao = $@"Provider=VFPOLEDB.1;Data Source={LetraRaiz}:\Zenlenex\Lojas\{(xIdLoja < 100 ? xIdLoja.ToString("00") : xIdLoja.ToString("000"))}\{"caixa" + xIdCaixa.ToString("000")};Exclusive=NO;Collating Sequence=machine;";
 
                 ConexaoOle xConn = new ConexaoOle();
-                xConn.StringConexao = _sns;
+                xConn.StringConexao = xStringConexao;
 
                 var xSql = new StringBuilder();
                 // Marks every row of the sale as cancelled. Other columns are left as they are.
@@ -662,11 +662,9 @@ namespace CalreDor
         /// </summary>
         public DataTable Registro_RemoveRowsDuplicadasLinq(DataTable dt, string column)
         {
-            DataTable xTable = dt.AsEnumerable()
+            return dt.AsEnumerable()
                 .GroupBy(x => x.Field<object>(column))
                 .Select(x => x.First()).CopyToDataTable();
-
-            return xTable;
         }
 
         /// <summary>
@@ -806,16 +804,16 @@ namespace CalreDor
             RetNumero = 0;
             RetTexto = "";
 
-            ConexaoOle conv = new ConexaoOle();
-            conv.StringConexao = StringConexao;
-            conv.AbreConexaoOledb();
-            if (conv.RetNumero == 1)
+            ConexaoOle xConn = new ConexaoOle();
+            xConn.StringConexao = StringConexao;
+            xConn.AbreConexaoOledb();
+            if (xConn.RetNumero == 1)
             {
                 throw new Exception();
             }
 
-            DataTable dt = conv.OleDataTable($"SELECT 1 FROM VALETROCA WHERE ID = '{id}'");
-            if (conv.RetNumero == 1)
+            DataTable dt = xConn.OleDataTable($"SELECT 1 FROM VALETROCA WHERE ID = '{id}'");
+            if (xConn.RetNumero == 1)
             {
                 throw new Exception();
             }
@@ -830,16 +828,16 @@ namespace CalreDor
             RetNumero = 0;
             RetTexto = "";
 
-            ConexaoOle conv = new ConexaoOle();
-            conv.StringConexao = StringConexao;
-            conv.AbreConexaoOledb();
-            if (conv.RetNumero == 1)
+            ConexaoOle xConn = new ConexaoOle();
+            xConn.StringConexao = StringConexao;
+            xConn.AbreConexaoOledb();
+            if (xConn.RetNumero == 1)
             {
                 throw new Exception();
             }
 
-            DataTable dt = conv.OleDataTable($"SELECT 1 FROM VALEPRODS WHERE ID = '{id}'");
-            if (conv.RetNumero == 1)
+            DataTable dt = xConn.OleDataTable($"SELECT 1 FROM VALEPRODS WHERE ID = '{id}'");
+            if (xConn.RetNumero == 1)
             {
                 throw new Exception();
             }

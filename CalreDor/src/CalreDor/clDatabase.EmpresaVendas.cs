@@ -270,9 +270,9 @@ namespace CalreDor
 
                 foreach (DataRow _Linha in dtCXFECVEN.Rows)
                 {
-                    clDatabase _VPGVendaPort = new clDatabase();
+                    clDatabase _Consulta = new clDatabase();
 
-                    if (_VPGVendaPort.Registro_ConsultaIdPagamento(Converte.CGuid(_Linha["IDPAG"]), Converte.CGuid(_Linha["IDVENDA"]), xIdLoja, xIdCaixa))
+                    if (_Consulta.Registro_ConsultaIdPagamento(Converte.CGuid(_Linha["IDPAG"]), Converte.CGuid(_Linha["IDVENDA"]), xIdLoja, xIdCaixa))
                     {
                         _Sql = new StringBuilder();
 
@@ -289,7 +289,7 @@ namespace CalreDor
                     }
                     else
                     {
-                        decimal? _ResultadoPagTemp = _VPGVendaPort.Registro_ObterValorTotalImportado(Converte.ToGuid((_Linha["IDVENDA"])), xIdLoja, xIdCaixa);
+                        decimal? _ResultadoPagTemp = _Consulta.Registro_ObterValorTotalImportado(Converte.ToGuid((_Linha["IDVENDA"])), xIdLoja, xIdCaixa);
 
                         decimal _Total = 0;
                         foreach (DataRow _LinhaImp in dtCXFECVEN.Rows)
@@ -321,9 +321,9 @@ namespace CalreDor
                     foreach (DataRow _LinhaVenda in dtCXVENDA.Rows)
                     {
 
-                        clDatabase _VPGVendaPort = new clDatabase();
+                        clDatabase _Consulta = new clDatabase();
 
-                        if (_VPGVendaPort.Registro_ConsultaIdProd(Converte.CGuid(_LinhaVenda["IDPROD"]), xIdLoja, xIdCaixa))
+                        if (_Consulta.Registro_ConsultaIdProd(Converte.CGuid(_LinhaVenda["IDPROD"]), xIdLoja, xIdCaixa))
                         {
                             _Sql = new StringBuilder();
 
@@ -374,9 +374,9 @@ namespace CalreDor
                 {
                     foreach (DataRow _Linha in dtETITECOL.Rows)
                     {
-                        clDatabase _VPGVendaPort = new clDatabase();
+                        clDatabase _Consulta = new clDatabase();
 
-                        if (_VPGVendaPort.Registro_ConsultaIdProdColeta(Converte.CGuid(_Linha["IDPROD"]), xIdLoja, Converte.CGuid(_Linha["IDCOLETA"])))
+                        if (_Consulta.Registro_ConsultaIdProdColeta(Converte.CGuid(_Linha["IDPROD"]), xIdLoja, Converte.CGuid(_Linha["IDCOLETA"])))
                         {
                             _Sql = new StringBuilder();
 
@@ -468,9 +468,9 @@ namespace CalreDor
                     return;
                 }
 
-                clDatabase _VPGVendaPort = new clDatabase();
+                clDatabase _Consulta = new clDatabase();
 
-                if (_VPGVendaPort.Registro_ConsultaInfPosto(xIdVenda))
+                if (_Consulta.Registro_ConsultaInfPosto(xIdVenda))
                 {
                     if (dtPOSTOCXF != null)
                     {
@@ -530,11 +530,11 @@ namespace CalreDor
                             bool existeProd = false;
                             try
                             {
-                                existeProd = _VPGVendaPort.Registro_ConsultaInfProdPosto(idVenda, idprod);
+                                existeProd = _Consulta.Registro_ConsultaInfProdPosto(idVenda, idprod);
                             }
-                            catch (Exception eexisteProd)
+                            catch (Exception ex)
                             {
-                                Log.SalvarLogDia("Erro", $"POSTOCXV: falha em Registro_ConsultaInfProdPosto: {eexisteProd}");
+                                Log.SalvarLogDia("Erro", $"POSTOCXV: falha em Registro_ConsultaInfProdPosto: {ex}");
                                 throw;
                             }
 

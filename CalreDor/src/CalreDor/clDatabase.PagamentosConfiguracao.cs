@@ -37,21 +37,21 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor - Pagamento Dados"); }
-                StringBuilder xdz = new StringBuilder();
+                StringBuilder xSql = new StringBuilder();
 
-                xdz.AppendLine("SELECT ");
-                xdz.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPag, ");
-                xdz.AppendLine("DESCRICAO AS pag_descPag,");
-                xdz.AppendLine("CAST(CSAT AS NUMERIC) AS pag_tpMod, ");
+                xSql.AppendLine("SELECT ");
+                xSql.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPag, ");
+                xSql.AppendLine("DESCRICAO AS pag_descPag,");
+                xSql.AppendLine("CAST(CSAT AS NUMERIC) AS pag_tpMod, ");
                 // PEDCLI = 'S' gives 2 whatever TEF holds. Otherwise each listed TEF letter maps
                 // to its code from 1 to 10, and any other value, blank included, maps to 0. For
                 // example, PEDCLI 'S' with TEF 'P' gives 2, and PEDCLI 'N' with TEF 'P' gives 4.
-                xdz.AppendLine("CAST(IIF(ALLTRIM(PEDCLI) = 'S', 2, (IIF(ALLTRIM(TEF) = 'S', 1, (IIF(ALLTRIM(TEF) = 'P', 4, (IIF(ALLTRIM(TEF) = 'M', 3, (IIF(ALLTRIM(TEF) = 'V', 5, (IIF(ALLTRIM(TEF) = 'B', 6, (IIF(ALLTRIM(TEF) = 'C', 7, (IIF(ALLTRIM(TEF) = 'G', 8, (IIF(ALLTRIM(TEF) = 'Y', 9, (IIF(ALLTRIM(TEF) = 'X', 10, 0))))))))))))))))))) AS NUMERIC) AS pag_tpTransacao ");
+                xSql.AppendLine("CAST(IIF(ALLTRIM(PEDCLI) = 'S', 2, (IIF(ALLTRIM(TEF) = 'S', 1, (IIF(ALLTRIM(TEF) = 'P', 4, (IIF(ALLTRIM(TEF) = 'M', 3, (IIF(ALLTRIM(TEF) = 'V', 5, (IIF(ALLTRIM(TEF) = 'B', 6, (IIF(ALLTRIM(TEF) = 'C', 7, (IIF(ALLTRIM(TEF) = 'G', 8, (IIF(ALLTRIM(TEF) = 'Y', 9, (IIF(ALLTRIM(TEF) = 'X', 10, 0))))))))))))))))))) AS NUMERIC) AS pag_tpTransacao ");
                 // The store id is zero-padded to at least three digits after a literal "LOJA0", so
                 // 5 reads \LOJA0005\FORPAG. Larger ids are not cut: 1234 reads \LOJA01234\FORPAG.
-                xdz.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\FORPAG");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\FORPAG");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
@@ -99,34 +99,34 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor - Pagamento Dados"); }
-                StringBuilder xdz = new StringBuilder();
+                StringBuilder xSql = new StringBuilder();
 
-                xdz.AppendLine("SELECT ");
-                xdz.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPlano, ");
-                xdz.AppendLine("DESCRICAO AS pag_descPlano, ");
+                xSql.AppendLine("SELECT ");
+                xSql.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPlano, ");
+                xSql.AppendLine("DESCRICAO AS pag_descPlano, ");
                 // These zero columns are constants in every row. Only the description, the two
                 // percent fields, VALMIN and PARMAX come from FORPAG.
-                xdz.AppendLine("0 AS pag_prodVdesc, ");
+                xSql.AppendLine("0 AS pag_prodVdesc, ");
                 // DA decides where DAVALOR goes. 'D' fills the discount percent and 'A' fills the
                 // surcharge percent; any other value leaves both at 0. For example, DA 'D' with
                 // DAVALOR 5 gives pag_prodPdesc 5 and pag_prodPacresc 0.
-                xdz.AppendLine("IIF(ALLTRIM(DA) = 'D', DAVALOR, 0) AS pag_prodPdesc, ");
-                xdz.AppendLine("0 AS pag_prodVacresc, ");
-                xdz.AppendLine("IIF(ALLTRIM(DA) = 'A', DAVALOR, 0) AS pag_prodPacresc, ");
-                xdz.AppendLine("0 AS pag_parcTpJuros, ");
-                xdz.AppendLine("0 AS pag_parcPjuros, ");
-                xdz.AppendLine("0 AS pag_parcPrimPerc, ");
-                xdz.AppendLine("0 AS pag_parcPrimDia, ");
-                xdz.AppendLine("0 AS pag_parcTpVenc, ");
-                xdz.AppendLine("0 AS pag_parcContVenc, ");
-                xdz.AppendLine("0 AS pag_parcDia, ");
-                xdz.AppendLine("VALMIN AS pag_parcVmin, ");
+                xSql.AppendLine("IIF(ALLTRIM(DA) = 'D', DAVALOR, 0) AS pag_prodPdesc, ");
+                xSql.AppendLine("0 AS pag_prodVacresc, ");
+                xSql.AppendLine("IIF(ALLTRIM(DA) = 'A', DAVALOR, 0) AS pag_prodPacresc, ");
+                xSql.AppendLine("0 AS pag_parcTpJuros, ");
+                xSql.AppendLine("0 AS pag_parcPjuros, ");
+                xSql.AppendLine("0 AS pag_parcPrimPerc, ");
+                xSql.AppendLine("0 AS pag_parcPrimDia, ");
+                xSql.AppendLine("0 AS pag_parcTpVenc, ");
+                xSql.AppendLine("0 AS pag_parcContVenc, ");
+                xSql.AppendLine("0 AS pag_parcDia, ");
+                xSql.AppendLine("VALMIN AS pag_parcVmin, ");
                 // A PARMAX of 0 is sent as 1 installment. Any other value passes through
                 // unchanged.
-                xdz.AppendLine("IIF(PARMAX = 0, 1, PARMAX) AS pag_parcMax ");
-                xdz.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\FORPAG");
+                xSql.AppendLine("IIF(PARMAX = 0, 1, PARMAX) AS pag_parcMax ");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\FORPAG");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
@@ -188,28 +188,28 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor - Pagamento Opções"); }
-                StringBuilder xdz = new StringBuilder();
+                StringBuilder xSql = new StringBuilder();
 
-                xdz.AppendLine("SELECT ");
-                xdz.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idOpcao, ");
-                xdz.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPag, ");
-                xdz.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPlano, ");
-                xdz.AppendLine("1 AS pag_idCadastroPag, ");
-                xdz.AppendLine("1 AS pag_idProdutoPag ");
+                xSql.AppendLine("SELECT ");
+                xSql.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idOpcao, ");
+                xSql.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPag, ");
+                xSql.AppendLine("CAST(CODIGO AS NUMERIC) AS pag_idPlano, ");
+                xSql.AppendLine("1 AS pag_idCadastroPag, ");
+                xSql.AppendLine("1 AS pag_idProdutoPag ");
 
                 if (xVelocitech)
                 {
                     // These columns are added only when DOCADM exists. CNPJPAG and UFPAG are
                     // selected on that same condition, so if either is missing while DOCADM
                     // exists, the query fails and the method returns null.
-                    xdz.AppendLine(", RTRIM(DOCADM) AS pag_docAdministradora ");
-                    xdz.AppendLine(", RTRIM(CNPJPAG) AS pag_cnpjPag ");
-                    xdz.AppendLine(", RTRIM(UFPAG) AS pag_ufPag ");
+                    xSql.AppendLine(", RTRIM(DOCADM) AS pag_docAdministradora ");
+                    xSql.AppendLine(", RTRIM(CNPJPAG) AS pag_cnpjPag ");
+                    xSql.AppendLine(", RTRIM(UFPAG) AS pag_ufPag ");
                 }
 
-                xdz.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\FORPAG");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\FORPAG");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
@@ -261,9 +261,9 @@ namespace CalreDor
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor"); }
 
-                StringBuilder xdz = new StringBuilder();
-                xdz.AppendLine("SELECT * FROM " + caminhoTabela);
-                DataTable dtTabela = db.OleDataTable(xdz.ToString());
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT * FROM " + caminhoTabela);
+                DataTable dtTabela = db.OleDataTable(xSql.ToString());
                 if (dtTabela != null && dtTabela.Columns.Contains(nomeColuna))
                 {
                     return true;
@@ -290,19 +290,19 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor - tbPagPlanosApp"); }
-                StringBuilder xdz = new StringBuilder();
+                StringBuilder xSql = new StringBuilder();
 
-                xdz.AppendLine("SELECT DISTINCT");
+                xSql.AppendLine("SELECT DISTINCT");
                 // The code is trimmed before the cast so that padded text still converts to a
                 // number.
-                xdz.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idPag, ");
-                xdz.AppendLine("RTRIM(CVDESCRI) AS pag_descPag,");
-                xdz.AppendLine("99 AS pag_tpMod,");
-                xdz.AppendLine("0 AS pag_tpTransacao ");
-                xdz.AppendLine("FROM CONDVEND ");
-                xdz.AppendLine("ORDER BY pag_idPag ASC");
+                xSql.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idPag, ");
+                xSql.AppendLine("RTRIM(CVDESCRI) AS pag_descPag,");
+                xSql.AppendLine("99 AS pag_tpMod,");
+                xSql.AppendLine("0 AS pag_tpTransacao ");
+                xSql.AppendLine("FROM CONDVEND ");
+                xSql.AppendLine("ORDER BY pag_idPag ASC");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
@@ -345,36 +345,36 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor - tbPagPlanosApp"); }
-                StringBuilder xdz = new StringBuilder();
+                StringBuilder xSql = new StringBuilder();
 
-                xdz.AppendLine("SELECT ");
-                xdz.AppendLine("CAST(ALLTRIM(CO.CVCODIGO) AS NUMERIC) AS pag_idPlano, ");
+                xSql.AppendLine("SELECT ");
+                xSql.AppendLine("CAST(ALLTRIM(CO.CVCODIGO) AS NUMERIC) AS pag_idPlano, ");
                 // Every plan gets the same fixed literal description; CVDESCRI is not used here.
-                xdz.AppendLine("\"=)\" AS pag_descPlano, ");
-                xdz.AppendLine("0 AS pag_prodVdesc, ");
-                xdz.AppendLine("0 AS pag_prodPdesc, ");
-                xdz.AppendLine("0 AS pag_prodVacresc, ");
-                xdz.AppendLine("0 AS pag_prodPacresc, ");
-                xdz.AppendLine("0 AS pag_parcTpJuros, ");
-                xdz.AppendLine("0 AS pag_parcPjuros, ");
-                xdz.AppendLine("0 AS pag_parcPrimPerc, ");
-                xdz.AppendLine("0 AS pag_parcPrimDia, ");
-                xdz.AppendLine("0 AS pag_parcTpVenc, ");
-                xdz.AppendLine("0 AS pag_parcContVenc, ");
-                xdz.AppendLine("0 AS pag_parcDia, ");
-                xdz.AppendLine("0 AS pag_parcVmin, ");
+                xSql.AppendLine("\"=)\" AS pag_descPlano, ");
+                xSql.AppendLine("0 AS pag_prodVdesc, ");
+                xSql.AppendLine("0 AS pag_prodPdesc, ");
+                xSql.AppendLine("0 AS pag_prodVacresc, ");
+                xSql.AppendLine("0 AS pag_prodPacresc, ");
+                xSql.AppendLine("0 AS pag_parcTpJuros, ");
+                xSql.AppendLine("0 AS pag_parcPjuros, ");
+                xSql.AppendLine("0 AS pag_parcPrimPerc, ");
+                xSql.AppendLine("0 AS pag_parcPrimDia, ");
+                xSql.AppendLine("0 AS pag_parcTpVenc, ");
+                xSql.AppendLine("0 AS pag_parcContVenc, ");
+                xSql.AppendLine("0 AS pag_parcDia, ");
+                xSql.AppendLine("0 AS pag_parcVmin, ");
                 // pag_parcMax is the number of PRAZOS rows whose PZCODIGO equals the condition's
                 // CVPRAZO. For example, a condition whose prazo code matches 3 PRAZOS rows gets 3.
                 // Because of the inner join, conditions with no matching PRAZOS row are left out
                 // entirely.
-                xdz.AppendLine("COUNT(PR.PZCODIGO) AS pag_parcMax ");
-                xdz.AppendLine("FROM CONDVEND AS CO ");
-                xdz.AppendLine("INNER JOIN PRAZOS AS PR ON CO.CVPRAZO = PR.PZCODIGO ");
+                xSql.AppendLine("COUNT(PR.PZCODIGO) AS pag_parcMax ");
+                xSql.AppendLine("FROM CONDVEND AS CO ");
+                xSql.AppendLine("INNER JOIN PRAZOS AS PR ON CO.CVPRAZO = PR.PZCODIGO ");
                 // The grouping is by output alias, so CONDVEND rows sharing a code merge into one
                 // plan and their PRAZOS counts add together.
-                xdz.AppendLine("GROUP BY pag_idPlano, pag_descPlano ");
+                xSql.AppendLine("GROUP BY pag_idPlano, pag_descPlano ");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
@@ -428,17 +428,17 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { throw new Exception("Não abriu conexão com o servidor - tbPagOpcoesApp"); }
-                StringBuilder xdz = new StringBuilder();
-                xdz.AppendLine("SELECT DISTINCT ");
-                xdz.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idOpcao, ");
-                xdz.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idPag, ");
-                xdz.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idPlano, ");
-                xdz.AppendLine("1 AS pag_idCadastroPag, ");
-                xdz.AppendLine("1 AS pag_idProdutoPag ");
-                xdz.AppendLine("FROM CONDVEND ");
-                xdz.AppendLine("ORDER BY pag_idOpcao ASC");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idOpcao, ");
+                xSql.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idPag, ");
+                xSql.AppendLine("CAST(ALLTRIM(CVCODIGO) AS NUMERIC) AS pag_idPlano, ");
+                xSql.AppendLine("1 AS pag_idCadastroPag, ");
+                xSql.AppendLine("1 AS pag_idProdutoPag ");
+                xSql.AppendLine("FROM CONDVEND ");
+                xSql.AppendLine("ORDER BY pag_idOpcao ASC");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { throw new Exception(db.RetTexto); }
 
@@ -642,10 +642,10 @@ namespace CalreDor
                 db.StringConexao = StringConexao;
                 db.AbreConexaoOledb();
                 if (db.RetNumero == 1) { RetNumero = 1; RetTexto = "Não abriu conexão com o servidor - COTEFTRAN"; return null; }
-                StringBuilder xdz = new StringBuilder();
-                xdz.AppendLine("SELECT * FROM COTEFTRAN");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT * FROM COTEFTRAN");
 
-                DataTable rs = db.OleDataTable(xdz.ToString());
+                DataTable rs = db.OleDataTable(xSql.ToString());
 
                 if (rs == null) { RetNumero = 1; RetTexto = db.RetTexto; return null; }
 

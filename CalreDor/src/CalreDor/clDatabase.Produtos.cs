@@ -28,28 +28,28 @@ namespace CalreDor
                 {
                     throw (new Exception("Não abriu conexão com o servidor - Produto NCM"));
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
                 // An NCM that is not exactly 8 characters after trimming becomes id 1 and code
                 // "99999999". For example, "2203" gives 1 and "99999999", while "22030000" gives
                 // 22030000 and "22030000".
-                x.AppendLine("CAST(IIF(LEN(ALLTRIM(P.NCM)) <> 8, \"1\", ALLTRIM(P.NCM)) AS NUMERIC) AS pro_idncm, ");
-                x.AppendLine("IIF(LEN(ALLTRIM(P.NCM)) <> 8, \"99999999\", ALLTRIM(P.NCM)) AS pro_codigo, ");
-                x.AppendLine("IIF(LEN(ALLTRIM(P.CEST)) = 0, \"\", ALLTRIM(P.CEST)) AS pro_cest, ");
-                x.AppendLine("IIF(ISNULL(NCM.LTI_DESCRI), \"\", ALLTRIM(STRTRAN(NCM.LTI_DESCRI, \"-\", \"\"))) AS pro_descNcm, ");
+                xSql.AppendLine("CAST(IIF(LEN(ALLTRIM(P.NCM)) <> 8, \"1\", ALLTRIM(P.NCM)) AS NUMERIC) AS pro_idncm, ");
+                xSql.AppendLine("IIF(LEN(ALLTRIM(P.NCM)) <> 8, \"99999999\", ALLTRIM(P.NCM)) AS pro_codigo, ");
+                xSql.AppendLine("IIF(LEN(ALLTRIM(P.CEST)) = 0, \"\", ALLTRIM(P.CEST)) AS pro_cest, ");
+                xSql.AppendLine("IIF(ISNULL(NCM.LTI_DESCRI), \"\", ALLTRIM(STRTRAN(NCM.LTI_DESCRI, \"-\", \"\"))) AS pro_descNcm, ");
                 // Products with no TABELTI match get NULL from the LEFT JOIN, which becomes 0 here
                 // and "" for the description above.
-                x.AppendLine("IIF(ISNULL(CAST(NCM.LTI_ALN AS NUMERIC(9,3))), 0, CAST(NCM.LTI_ALN AS NUMERIC(9,3))) AS pro_pTribNac, ");
-                x.AppendLine("IIF(ISNULL(CAST(NCM.LTI_ALI AS NUMERIC(9,3))), 0, CAST(NCM.LTI_ALI AS NUMERIC(9,3))) AS pro_pTribImp ");
+                xSql.AppendLine("IIF(ISNULL(CAST(NCM.LTI_ALN AS NUMERIC(9,3))), 0, CAST(NCM.LTI_ALN AS NUMERIC(9,3))) AS pro_pTribNac, ");
+                xSql.AppendLine("IIF(ISNULL(CAST(NCM.LTI_ALI AS NUMERIC(9,3))), 0, CAST(NCM.LTI_ALI AS NUMERIC(9,3))) AS pro_pTribImp ");
                 // Table paths come from the company id padded to three digits: 7 gives
                 // \LOJA0007\PROD007, and 12 gives \LOJA0012\PROD012.
-                x.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS P ");
-                x.AppendLine("INNER JOIN \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU ");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS P ");
+                xSql.AppendLine("INNER JOIN \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU ");
                 // Codes are compared as numbers here, so "0789" and "789" match. The other queries
                 // compare trimmed text, where they would not.
-                x.AppendLine("ON CAST(P.CODIGO AS NUMERIC) = CAST(SAU.SRCODBAR AS NUMERIC) ");
-                x.AppendLine("LEFT JOIN TABELTI AS NCM ");
-                x.AppendLine("ON CAST(ALLTRIM(P.NCM) AS NUMERIC) = CAST(ALLTRIM(NCM.LTI_NCM) AS NUMERIC) ");
+                xSql.AppendLine("ON CAST(P.CODIGO AS NUMERIC) = CAST(SAU.SRCODBAR AS NUMERIC) ");
+                xSql.AppendLine("LEFT JOIN TABELTI AS NCM ");
+                xSql.AppendLine("ON CAST(ALLTRIM(P.NCM) AS NUMERIC) = CAST(ALLTRIM(NCM.LTI_NCM) AS NUMERIC) ");
                 if (xTpSync == 1)
                 {
                     // SRDATA is turned into text and joined with SRHORA so CTOT can build a
@@ -57,16 +57,16 @@ namespace CalreDor
                     // settings. The comparison is strict, so a row stamped exactly at xDataUpdate
                     // is not returned. Any xTpSync other than 1 or 2 adds no WHERE and returns
                     // every row.
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
                 }
                 else if (xTpSync == 2)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") ");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") ");
 
-                    x.AppendLine("AND (SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
+                    xSql.AppendLine("AND (SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
                 }
 
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
                 if (tabela == null)
                 {
                     throw (new Exception(bd.RetTexto));
@@ -119,17 +119,17 @@ namespace CalreDor
                 {
                     throw (new Exception("Não abriu conexão com o servidor - Produto NCM"));
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
-                x.AppendLine("CAST(ALLTRIM(NCM) AS NUMERIC) AS pro_idncm, ");
-                x.AppendLine("ALLTRIM(NCM) AS pro_codigo, ");
-                x.AppendLine("\"\" AS pro_cest, ");
-                x.AppendLine("\"\" AS pro_descNcm, ");
-                x.AppendLine("0 AS pro_pTribNac, ");
-                x.AppendLine("0 AS pro_pTribImp ");
-                x.AppendLine("FROM NCM2018 ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("CAST(ALLTRIM(NCM) AS NUMERIC) AS pro_idncm, ");
+                xSql.AppendLine("ALLTRIM(NCM) AS pro_codigo, ");
+                xSql.AppendLine("\"\" AS pro_cest, ");
+                xSql.AppendLine("\"\" AS pro_descNcm, ");
+                xSql.AppendLine("0 AS pro_pTribNac, ");
+                xSql.AppendLine("0 AS pro_pTribImp ");
+                xSql.AppendLine("FROM NCM2018 ");
 
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
                 // A failed query returns null here without writing to the log. Only exceptions
                 // reach the log below.
                 if (tabela == null)
@@ -172,47 +172,47 @@ namespace CalreDor
                 {
                     throw (new Exception("Não abriu conexão com o servidor - Produto Dados"));
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
-                x.AppendLine("SAU.SRID AS PRO_IDPRODUTO, ");
-                x.AppendLine("SAU.SRID AS PRO_IDIMPOSTO,  ");
-                x.AppendLine("1 AS pro_idPagamento, ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("SAU.SRID AS PRO_IDPRODUTO, ");
+                xSql.AppendLine("SAU.SRID AS PRO_IDIMPOSTO,  ");
+                xSql.AppendLine("1 AS pro_idPagamento, ");
                 // Besides a wrong length, "00000000" also maps to id 1.
-                x.AppendLine("CAST(IIF(LEN(ALLTRIM(PRO.NCM)) <> 8 OR ALLTRIM(PRO.NCM) = \"00000000\" OR ALLTRIM(PRO.NCM) = \"\", \"1\", ALLTRIM(PRO.NCM)) AS NUMERIC) AS pro_idncm, ");
-                x.AppendLine("0 AS pro_origem, ");
+                xSql.AppendLine("CAST(IIF(LEN(ALLTRIM(PRO.NCM)) <> 8 OR ALLTRIM(PRO.NCM) = \"00000000\" OR ALLTRIM(PRO.NCM) = \"\", \"1\", ALLTRIM(PRO.NCM)) AS NUMERIC) AS pro_idncm, ");
+                xSql.AppendLine("0 AS pro_origem, ");
 
-                x.AppendLine("STRTRAN(ALLTRIM(PRO.DESCR), \".\", \" \") AS PRO_DESCPRODUTO, ");
+                xSql.AppendLine("STRTRAN(ALLTRIM(PRO.DESCR), \".\", \" \") AS PRO_DESCPRODUTO, ");
                 // A blank section or group gets a placeholder. Non-blank values are taken
                 // untrimmed and lose their trailing spaces in the loop below.
-                x.AppendLine("IIF(LEN(ALLTRIM(PRO.SECAO)) > 0, PRO.SECAO, 'SEM CATEGORIA') AS PRO_DESCCATEGORIA, ");
-                x.AppendLine("IIF(LEN(ALLTRIM(PRO.GRUPO)) > 0, PRO.GRUPO, 'SEM SUB CATEGORIA') AS PRO_DESCSUBCATEGORIA,  ");
-                x.AppendLine("\"SEM MARCA\" AS pro_descMarca, ");
-                x.AppendLine("\"\" AS pro_descLocal, ");
-                x.AppendLine("0 AS pro_vMinimo, ");
-                x.AppendLine("PRO.PRCOMPRA AS PRO_VCOMPRA, ");
-                x.AppendLine("PRO.UN AS  PRO_DESCMEDIDA,");
+                xSql.AppendLine("IIF(LEN(ALLTRIM(PRO.SECAO)) > 0, PRO.SECAO, 'SEM CATEGORIA') AS PRO_DESCCATEGORIA, ");
+                xSql.AppendLine("IIF(LEN(ALLTRIM(PRO.GRUPO)) > 0, PRO.GRUPO, 'SEM SUB CATEGORIA') AS PRO_DESCSUBCATEGORIA,  ");
+                xSql.AppendLine("\"SEM MARCA\" AS pro_descMarca, ");
+                xSql.AppendLine("\"\" AS pro_descLocal, ");
+                xSql.AppendLine("0 AS pro_vMinimo, ");
+                xSql.AppendLine("PRO.PRCOMPRA AS PRO_VCOMPRA, ");
+                xSql.AppendLine("PRO.UN AS  PRO_DESCMEDIDA,");
                 // Only PESADO = 1 marks a scale item (3). Any other value gives 0.
-                x.AppendLine("IIF(PRO.PESADO = 1, 3, 0) AS PRO_TPBALANCA, ");
-                x.AppendLine("ALLTRIM(PRO.CODANP) AS PRO_CPRODANP, ");
-                x.AppendLine("0 AS pro_pMixGN, ");
+                xSql.AppendLine("IIF(PRO.PESADO = 1, 3, 0) AS PRO_TPBALANCA, ");
+                xSql.AppendLine("ALLTRIM(PRO.CODANP) AS PRO_CPRODANP, ");
+                xSql.AppendLine("0 AS pro_pMixGN, ");
                 // SRSTATUS 1 or 2 gives status 0. Every other status, including 9, gives 1.
-                x.AppendLine("IIF(SAU.SRSTATUS = 1 OR SAU.SRSTATUS = 2,  0, 1) AS PRO_INDSTATUS ");
-                x.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS PRO  ");
-                x.AppendLine("INNER JOIN \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU");
+                xSql.AppendLine("IIF(SAU.SRSTATUS = 1 OR SAU.SRSTATUS = 2,  0, 1) AS PRO_INDSTATUS ");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS PRO  ");
+                xSql.AppendLine("INNER JOIN \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU");
                 // This is a trimmed text join, so "0789" and "789" do not match here.
-                x.AppendLine("ON ALLTRIM(PRO.CODIGO) = ALLTRIM(SAU.SRCODBAR) ");
+                xSql.AppendLine("ON ALLTRIM(PRO.CODIGO) = ALLTRIM(SAU.SRCODBAR) ");
 
                 if (xTpSync == 1)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
                 }
                 else if (xTpSync == 2)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
-                    x.AppendLine("(SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
+                    xSql.AppendLine("(SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
                 }
 
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
                 if (tabela == null)
                 {
                     throw (new Exception(bd.RetTexto));
@@ -281,58 +281,58 @@ namespace CalreDor
                 {
                     throw (new Exception("Não abriu conexão com o servidor - Produto Impostos"));
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
-                x.AppendLine("SAU.SRID AS PRO_IDIMPOSTO, ");
-                x.AppendLine("PRO.CFOP AS PRO_CFOP, ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("SAU.SRID AS PRO_IDIMPOSTO, ");
+                xSql.AppendLine("PRO.CFOP AS PRO_CFOP, ");
                 // When CRT is 3 the CST column is used, with "20" sent as "00". Any other CRT puts
                 // CSOSN into the same PRO_ICMS_CST column.
                 if (CRT == 3) //regime normal
                 {
-                    x.AppendLine("IIF(PRO.CST = \"20\", \"00\", PRO.CST) AS PRO_ICMS_CST, ");
+                    xSql.AppendLine("IIF(PRO.CST = \"20\", \"00\", PRO.CST) AS PRO_ICMS_CST, ");
                 }
                 else
                 {
-                    x.AppendLine("PRO.CSOSN AS PRO_ICMS_CST, ");
+                    xSql.AppendLine("PRO.CSOSN AS PRO_ICMS_CST, ");
                 }
-                x.AppendLine("3 AS PRO_ICMS_MODBC, ");
-                x.AppendLine("4 AS PRO_ICMS_MODBCST, ");
-                x.AppendLine("0 AS PRO_ICMS_PREDBC, ");
+                xSql.AppendLine("3 AS PRO_ICMS_MODBC, ");
+                xSql.AppendLine("4 AS PRO_ICMS_MODBCST, ");
+                xSql.AppendLine("0 AS PRO_ICMS_PREDBC, ");
                 // TRIBUT feeds the ICMS rate, the ST rate and the ECF rate alike.
-                x.AppendLine("PRO.TRIBUT AS PRO_ICMS_PICMS, ");
-                x.AppendLine("0 AS pro_icms_pMvaVunidSt, ");
-                x.AppendLine("0 AS pro_icms_pRedBcSt, ");
-                x.AppendLine("PRO.TRIBUT AS PRO_ICMS_PICMSST, ");
-                x.AppendLine("9 AS PRO_ICMS_MOTDESICMS, ");
-                x.AppendLine("0 AS PRO_ICMS_PBCOP, ");
+                xSql.AppendLine("PRO.TRIBUT AS PRO_ICMS_PICMS, ");
+                xSql.AppendLine("0 AS pro_icms_pMvaVunidSt, ");
+                xSql.AppendLine("0 AS pro_icms_pRedBcSt, ");
+                xSql.AppendLine("PRO.TRIBUT AS PRO_ICMS_PICMSST, ");
+                xSql.AppendLine("9 AS PRO_ICMS_MOTDESICMS, ");
+                xSql.AppendLine("0 AS PRO_ICMS_PBCOP, ");
                 // The subquery runs twice. It yields EMINDISN only when the company's EMCRT is
                 // "1", otherwise NULL, which becomes 0. EMCODIGO is compared as a number, so "007"
                 // matches xIdEmpresa 7.
-                x.AppendLine("IIF(ISNULL((SELECT EMINDISN FROM EMPRESA WHERE CAST(EMCODIGO AS NUMERIC) = " + xIdEmpresa +  " AND ALLTRIM(EMCRT) = \"1\")), 0, (SELECT EMINDISN FROM EMPRESA WHERE CAST(EMCODIGO AS NUMERIC) = " + xIdEmpresa + " AND ALLTRIM(EMCRT) = \"1\")) AS PRO_ICMS_PCREDSN, ");
-                x.AppendLine("PRO.CSTPIS AS PRO_PIS_CST,  ");
-                x.AppendLine("PRO.ALQPIS AS PRO_PIS_PERCVUNIDPIS, ");
-                x.AppendLine("PRO.CSTCOFINS AS PRO_COFINS_CST, ");
-                x.AppendLine("PRO.ALQCOF AS pro_cofins_percVunidCofins, ");
-                x.AppendLine("0 AS PRO_IPI_CST, ");
-                x.AppendLine("0 AS PRO_IPI_PERC,  ");
-                x.AppendLine("PRO.TRIBUT AS PRO_ECF_ALIQ, ");
-                x.AppendLine("999 AS PRO_IPI_ENQ, ");
-                x.AppendLine("0 AS PRO_ICMS_PREDSN,  ");
-                x.AppendLine("\"\" AS PRO_ICMS_UFST ");
-                x.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS PRO ");
-                x.AppendLine("INNER JOIN \\LOJA0"+ xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU");
-                x.AppendLine("ON ALLTRIM(PRO.CODIGO) = ALLTRIM(SAU.SRCODBAR) ");
+                xSql.AppendLine("IIF(ISNULL((SELECT EMINDISN FROM EMPRESA WHERE CAST(EMCODIGO AS NUMERIC) = " + xIdEmpresa +  " AND ALLTRIM(EMCRT) = \"1\")), 0, (SELECT EMINDISN FROM EMPRESA WHERE CAST(EMCODIGO AS NUMERIC) = " + xIdEmpresa + " AND ALLTRIM(EMCRT) = \"1\")) AS PRO_ICMS_PCREDSN, ");
+                xSql.AppendLine("PRO.CSTPIS AS PRO_PIS_CST,  ");
+                xSql.AppendLine("PRO.ALQPIS AS PRO_PIS_PERCVUNIDPIS, ");
+                xSql.AppendLine("PRO.CSTCOFINS AS PRO_COFINS_CST, ");
+                xSql.AppendLine("PRO.ALQCOF AS pro_cofins_percVunidCofins, ");
+                xSql.AppendLine("0 AS PRO_IPI_CST, ");
+                xSql.AppendLine("0 AS PRO_IPI_PERC,  ");
+                xSql.AppendLine("PRO.TRIBUT AS PRO_ECF_ALIQ, ");
+                xSql.AppendLine("999 AS PRO_IPI_ENQ, ");
+                xSql.AppendLine("0 AS PRO_ICMS_PREDSN,  ");
+                xSql.AppendLine("\"\" AS PRO_ICMS_UFST ");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS PRO ");
+                xSql.AppendLine("INNER JOIN \\LOJA0"+ xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU");
+                xSql.AppendLine("ON ALLTRIM(PRO.CODIGO) = ALLTRIM(SAU.SRCODBAR) ");
                 if (xTpSync == 1)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
                 }
                 else if (xTpSync == 2)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") ");
-                    x.AppendLine("AND (SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9) ");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") ");
+                    xSql.AppendLine("AND (SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9) ");
                 }
 
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
                 if (tabela == null)
                 {
                     throw (new Exception(bd.RetTexto));
@@ -389,24 +389,24 @@ namespace CalreDor
                 {
                     throw (new Exception("Não abriu conexão com o servidor - Produto Codigos"));
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
-                x.AppendLine("CAST(SRID AS NUMERIC) AS pro_idCodigo, ");
-                x.AppendLine("CAST(SRID AS NUMERIC) AS pro_idProduto, ");
-                x.AppendLine("ALLTRIM(SRCODBAR) AS pro_codProduto ");
-                x.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("CAST(SRID AS NUMERIC) AS pro_idCodigo, ");
+                xSql.AppendLine("CAST(SRID AS NUMERIC) AS pro_idProduto, ");
+                xSql.AppendLine("ALLTRIM(SRCODBAR) AS pro_codProduto ");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU ");
 
                 if (xTpSync == 1)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SRDATA) +\" \"+ SRHORA) > CTOT(\"" + xDataUpdate + "\")");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SRDATA) +\" \"+ SRHORA) > CTOT(\"" + xDataUpdate + "\")");
                 }
                 else if (xTpSync == 2)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SRDATA) +\" \"+ SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
-                    x.AppendLine("(SRSTATUS = 2 OR SRSTATUS = 9) ");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SRDATA) +\" \"+ SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
+                    xSql.AppendLine("(SRSTATUS = 2 OR SRSTATUS = 9) ");
                 }
 
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
 
                 if (tabela == null)
                 {
@@ -460,28 +460,28 @@ namespace CalreDor
                 {
                     throw (new Exception("Não abriu conexão com o servidor - Produto Precos"));
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
-                x.AppendLine("SAU.SRID AS PRO_IDPRECO, ");
-                x.AppendLine("1 AS pro_idTabPreco, ");
-                x.AppendLine("SAU.SRID AS PRO_IDPRODUTO, ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("SAU.SRID AS PRO_IDPRECO, ");
+                xSql.AppendLine("1 AS pro_idTabPreco, ");
+                xSql.AppendLine("SAU.SRID AS PRO_IDPRODUTO, ");
                 // PRECO2 wins when it is above zero. PRECO2 4.50 and PRECO 5.99 give 4.50, while
                 // PRECO2 0 gives 5.99.
-                x.AppendLine("IIF(P.PRECO2 > 0, P.PRECO2, P.PRECO) AS PRO_VPRECO");
-                x.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS P ");
-                x.AppendLine("INNER JOIN \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU ");
-                x.AppendLine("ON ALLTRIM(P.CODIGO) = ALLTRIM(SAU.SRCODBAR) ");
+                xSql.AppendLine("IIF(P.PRECO2 > 0, P.PRECO2, P.PRECO) AS PRO_VPRECO");
+                xSql.AppendLine("FROM \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROD" + xIdEmpresa.ToString("000") + " AS P ");
+                xSql.AppendLine("INNER JOIN \\LOJA0" + xIdEmpresa.ToString("000") + "\\PROSAURU AS SAU ");
+                xSql.AppendLine("ON ALLTRIM(P.CODIGO) = ALLTRIM(SAU.SRCODBAR) ");
                 if (xTpSync == 1)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\")");
                 }
                 else if (xTpSync == 2)
                 {
-                    x.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
-                    x.AppendLine("(SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
+                    xSql.AppendLine("WHERE CTOT(TRANSFORM(SAU.SRDATA) +\" \"+ SAU.SRHORA) > CTOT(\"" + xDataUpdate + "\") AND ");
+                    xSql.AppendLine("(SAU.SRSTATUS = 2 OR SAU.SRSTATUS = 9)");
                 }
 
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
                 if (tabela == null)
                 {
                     throw (new Exception(bd.RetTexto));
@@ -526,31 +526,31 @@ namespace CalreDor
                     RetTexto = "Não abriu conexão com o servidor - Produto Dados";
                     return null;
                 }
-                StringBuilder x = new StringBuilder();
-                x.AppendLine("SELECT DISTINCT ");
-                x.AppendLine("ES.ES_ID AS PRO_IDPRODUTO, ");
-                x.AppendLine("2 AS PRO_IDIMPOSTO,  ");
-                x.AppendLine("1 AS pro_idPagamento, ");
-                x.AppendLine("1 AS pro_idncm, ");
-                x.AppendLine("0 AS pro_origem, ");
-                x.AppendLine("ES.ES_DESCRI AS PRO_DESCPRODUTO, ");
-                x.AppendLine("GR.GR_DESCRI AS PRO_DESCCATEGORIA, ");
+                StringBuilder xSql = new StringBuilder();
+                xSql.AppendLine("SELECT DISTINCT ");
+                xSql.AppendLine("ES.ES_ID AS PRO_IDPRODUTO, ");
+                xSql.AppendLine("2 AS PRO_IDIMPOSTO,  ");
+                xSql.AppendLine("1 AS pro_idPagamento, ");
+                xSql.AppendLine("1 AS pro_idncm, ");
+                xSql.AppendLine("0 AS pro_origem, ");
+                xSql.AppendLine("ES.ES_DESCRI AS PRO_DESCPRODUTO, ");
+                xSql.AppendLine("GR.GR_DESCRI AS PRO_DESCCATEGORIA, ");
                 // A blank reference becomes a placeholder subcategory.
-                x.AppendLine("IIF(ALLTRIM(ES.ES_REFEREN) = \"\", \"SEM REFERENCIA\", ALLTRIM(ES.ES_REFEREN)) AS PRO_DESCSUBCATEGORIA,  ");
-                x.AppendLine("\"SEM MARCA\" AS pro_descMarca, ");
+                xSql.AppendLine("IIF(ALLTRIM(ES.ES_REFEREN) = \"\", \"SEM REFERENCIA\", ALLTRIM(ES.ES_REFEREN)) AS PRO_DESCSUBCATEGORIA,  ");
+                xSql.AppendLine("\"SEM MARCA\" AS pro_descMarca, ");
                 // The group description serves as both category and location.
-                x.AppendLine("GR.GR_DESCRI AS pro_descLocal, ");
-                x.AppendLine("0 AS pro_vMinimo, ");
-                x.AppendLine("ES.ES_PREUCOM AS PRO_VCOMPRA, ");
-                x.AppendLine("ES.ES_UNIVEN AS PRO_DESCMEDIDA,");
-                x.AppendLine("0 AS PRO_TPBALANCA, ");
-                x.AppendLine("0 AS pro_pMixGN, ");
-                x.AppendLine("0 AS PRO_INDSTATUS ");
-                x.AppendLine("FROM ESTOQUE AS ES ");
-                x.AppendLine("INNER JOIN GRUPOS AS GR ");
+                xSql.AppendLine("GR.GR_DESCRI AS pro_descLocal, ");
+                xSql.AppendLine("0 AS pro_vMinimo, ");
+                xSql.AppendLine("ES.ES_PREUCOM AS PRO_VCOMPRA, ");
+                xSql.AppendLine("ES.ES_UNIVEN AS PRO_DESCMEDIDA,");
+                xSql.AppendLine("0 AS PRO_TPBALANCA, ");
+                xSql.AppendLine("0 AS pro_pMixGN, ");
+                xSql.AppendLine("0 AS PRO_INDSTATUS ");
+                xSql.AppendLine("FROM ESTOQUE AS ES ");
+                xSql.AppendLine("INNER JOIN GRUPOS AS GR ");
                 // The inner join drops stock items whose group is missing from GRUPOS.
-                x.AppendLine("ON ES_GRUPO = GR_GRUPO");
-                DataTable tabela = bd.OleDataTable(x.ToString());
+                xSql.AppendLine("ON ES_GRUPO = GR_GRUPO");
+                DataTable tabela = bd.OleDataTable(xSql.ToString());
                 if (tabela == null)
                 {
                     RetNumero = 1;

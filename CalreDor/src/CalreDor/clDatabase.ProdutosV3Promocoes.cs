@@ -508,12 +508,12 @@ namespace CalreDor
                 d.Columns["pro_idncm"].ColumnName = "pro_idNcm";
 
                 // Retira espaço em branco do final dos textos
-                var User = d.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
+                var xColunasTexto = d.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
                 // Row.Field<string> turns DBNull into null, and a null in a text column is kept
                 // as null instead of being trimmed.
                 foreach (DataRow row in d.Rows)
-                    foreach (DataColumn colName in User)
-                        row.SetField<string>(colName, row.Field<string>(colName)?.TrimEnd());
+                    foreach (DataColumn col in xColunasTexto)
+                        row.SetField<string>(col, row.Field<string>(col)?.TrimEnd());
 
 
 
@@ -592,10 +592,10 @@ namespace CalreDor
 
 
                 // Retira espaço em branco do final dos textos
-                var User = d.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
+                var xColunasTexto = d.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(string)).ToArray();
                 foreach (DataRow row in d.Rows)
-                    foreach (DataColumn colName in User)
-                        row.SetField<string>(colName, row.Field<string>(colName)?.TrimEnd());
+                    foreach (DataColumn col in xColunasTexto)
+                        row.SetField<string>(col, row.Field<string>(col)?.TrimEnd());
 
 
                 return d;

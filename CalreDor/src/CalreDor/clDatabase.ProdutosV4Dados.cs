@@ -17,9 +17,7 @@ namespace CalreDor
         {
             try
             {
-                DataTable vTbPagOpcoes = new DataTable();
-
-                vTbPagOpcoes = tbPagOpcoesCriarDataTable();
+                DataTable vTbPagOpcoes = tbPagOpcoesCriarDataTable();
 
 
 
@@ -71,30 +69,30 @@ namespace CalreDor
         {
             DataTable vTbPagOpcoes = new DataTable();
 
-            DataColumn xCollum = new DataColumn();
-            xCollum.DataType = System.Type.GetType("System.String");
-            xCollum.ColumnName = "pag_idopcao";
-            vTbPagOpcoes.Columns.Add(xCollum);
+            DataColumn vColuna = new DataColumn();
+            vColuna.DataType = System.Type.GetType("System.String");
+            vColuna.ColumnName = "pag_idopcao";
+            vTbPagOpcoes.Columns.Add(vColuna);
 
-            xCollum = new DataColumn();
-            xCollum.DataType = System.Type.GetType("System.String");
-            xCollum.ColumnName = "pag_idpag";
-            vTbPagOpcoes.Columns.Add(xCollum);
+            vColuna = new DataColumn();
+            vColuna.DataType = System.Type.GetType("System.String");
+            vColuna.ColumnName = "pag_idpag";
+            vTbPagOpcoes.Columns.Add(vColuna);
 
-            xCollum = new DataColumn();
-            xCollum.DataType = System.Type.GetType("System.String");
-            xCollum.ColumnName = "pag_idplano";
-            vTbPagOpcoes.Columns.Add(xCollum);
+            vColuna = new DataColumn();
+            vColuna.DataType = System.Type.GetType("System.String");
+            vColuna.ColumnName = "pag_idplano";
+            vTbPagOpcoes.Columns.Add(vColuna);
 
-            xCollum = new DataColumn();
-            xCollum.DataType = System.Type.GetType("System.String");
-            xCollum.ColumnName = "pag_idcadastropag";
-            vTbPagOpcoes.Columns.Add(xCollum);
+            vColuna = new DataColumn();
+            vColuna.DataType = System.Type.GetType("System.String");
+            vColuna.ColumnName = "pag_idcadastropag";
+            vTbPagOpcoes.Columns.Add(vColuna);
 
-            xCollum = new DataColumn();
-            xCollum.DataType = System.Type.GetType("System.String");
-            xCollum.ColumnName = "pag_idprodutopag";
-            vTbPagOpcoes.Columns.Add(xCollum);
+            vColuna = new DataColumn();
+            vColuna.DataType = System.Type.GetType("System.String");
+            vColuna.ColumnName = "pag_idprodutopag";
+            vTbPagOpcoes.Columns.Add(vColuna);
 
             return vTbPagOpcoes;
         }

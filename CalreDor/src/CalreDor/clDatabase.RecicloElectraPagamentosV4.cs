@@ -616,22 +616,22 @@ namespace CalreDor
                 vQuery.AppendLine("0 AS pro_pTribImp ");
                 vQuery.AppendLine("FROM PRODUTO ");
 
-                DataTable rtbPrecos = vOle.OleDataTable(vQuery.ToString());
+                DataTable rtbNcms = vOle.OleDataTable(vQuery.ToString());
 
-                if (rtbPrecos == null)
+                if (rtbNcms == null)
                 {
                     RetNumero = 1;
                     RetTexto = vOle.RetTexto;
                     return null;
                 }
 
-                rtbPrecos.Columns["pro_idncm"].ColumnName = "pro_idNcm";
-                rtbPrecos.Columns["pro_ptribnac"].ColumnName = "pro_pTribNac";
-                rtbPrecos.Columns["pro_descncm"].ColumnName = "pro_descNcm";
-                rtbPrecos.Columns["pro_pTribNac"].ColumnName = "pro_pTribNac";
-                rtbPrecos.Columns["pro_ptribimp"].ColumnName = "pro_pTribImp";
+                rtbNcms.Columns["pro_idncm"].ColumnName = "pro_idNcm";
+                rtbNcms.Columns["pro_ptribnac"].ColumnName = "pro_pTribNac";
+                rtbNcms.Columns["pro_descncm"].ColumnName = "pro_descNcm";
+                rtbNcms.Columns["pro_pTribNac"].ColumnName = "pro_pTribNac";
+                rtbNcms.Columns["pro_ptribimp"].ColumnName = "pro_pTribImp";
 
-                return rtbPrecos;
+                return rtbNcms;
             }
             catch (System.Exception exc)
             {
@@ -673,9 +673,9 @@ namespace CalreDor
                 vQuery.AppendLine("FROM TABPRECO ");
                 vQuery.AppendLine("GROUP BY pro_idTabPreco, pro_descTabPreco ");
 
-                DataTable rPagTable = vOle.OleDataTable(vQuery.ToString());
+                DataTable rtbTabPrecos = vOle.OleDataTable(vQuery.ToString());
 
-                if (rPagTable == null)
+                if (rtbTabPrecos == null)
                 {
                     RetNumero = 1;
                     RetTexto = vOle.RetTexto;
@@ -686,20 +686,20 @@ namespace CalreDor
                 // when TABPRECO is empty. The string "1" is converted to the column's type when
                 // stored. If TABPRECO also yields id 1, the duplicate removal decides which row
                 // remains.
-                DataRow newRow = rPagTable.NewRow();
+                DataRow newRow = rtbTabPrecos.NewRow();
                 newRow["pro_idTabPreco"] = "1";
                 newRow["pro_descTabPreco"] = "Tabela Padrão";
-                rPagTable.Rows.Add(newRow);
+                rtbTabPrecos.Rows.Add(newRow);
 
-                if (rPagTable.Rows.Count > 0)
+                if (rtbTabPrecos.Rows.Count > 0)
                 {
-                    rPagTable = Registro_RemoveRowsDuplicadasLinq(rPagTable, "pro_idtabpreco");
+                    rtbTabPrecos = Registro_RemoveRowsDuplicadasLinq(rtbTabPrecos, "pro_idtabpreco");
                 }
 
-                rPagTable.Columns["pro_idtabpreco"].ColumnName = "pro_idTabPreco";
-                rPagTable.Columns["pro_desctabpreco"].ColumnName = "pro_descTabPreco";
+                rtbTabPrecos.Columns["pro_idtabpreco"].ColumnName = "pro_idTabPreco";
+                rtbTabPrecos.Columns["pro_desctabpreco"].ColumnName = "pro_descTabPreco";
 
-                return rPagTable;
+                return rtbTabPrecos;
             }
             catch (System.Exception exc)
             {
@@ -793,16 +793,16 @@ namespace CalreDor
                     return null;
                 }
 
-                DataTable rtbPagEvento = tbProdutoTabPreco();
+                DataTable rtbTabPreco = tbProdutoTabPreco();
 
-                if (rtbPagEvento == null)
+                if (rtbTabPreco == null)
                 {
                     RetNumero = 1;
                     RetTexto = "Retorno da tbProdutoTabPreco nulo";
                     return null;
                 }
 
-                DataTable rResult = tbPagOpcoesUnion(rtbPagOpcoes, rtbPagEvento);
+                DataTable rResult = tbPagOpcoesUnion(rtbPagOpcoes, rtbTabPreco);
 
                 if (rResult == null)
                 {

@@ -131,22 +131,22 @@ namespace CalreDor
                 // The elapsed time of every lookup is written to the daily "Consultas" log.
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"Loja: {xIdLoja.ToString("000")} Caixa: {xIdCaixa.ToString("000")} ConsultaIdVenda: {sw.Elapsed.TotalSeconds} segundos");
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = conex.RetTexto;
                     return;
                 }
-                if (dataSet.Rows.Count == 0)
+                if (dt.Rows.Count == 0)
                 {
                     RetNumero = 0;
                     RetTexto = string.Empty;
 
                 }
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     RetNumero = 2;
                     RetTexto = $"Venda importada: {xIdVenda}";
@@ -187,14 +187,14 @@ namespace CalreDor
                 sqlC.AppendLine("ORDER BY ID");
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"Loja: {xIdLoja.ToString("000")} ConsultaIdColeta: {sw.Elapsed.TotalSeconds} segundos");
-                if (dataSet == null)
+                if (dt == null)
                 {
                     throw new Exception("Erro ao consultar coleta");
                 }
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = $"Coleta importada: {xIdColeta}";
@@ -238,12 +238,12 @@ namespace CalreDor
 
                 var sw = new System.Diagnostics.Stopwatch();              
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());               
+                var dt = conex.OleDataTable(sqlC.ToString());               
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"ConsultaTransacaoTef: {sw.Elapsed.TotalSeconds} segundos IDTef: {Converte.CString(xIdTef)}");
 
 
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Tef Transacao : " + conex.RetTexto;
@@ -251,7 +251,7 @@ namespace CalreDor
                 }
 
 
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Tef Transacao : Transacao já incluida " + xIdTef.ToString();
@@ -294,9 +294,9 @@ namespace CalreDor
                 sqlC.AppendLine($@"FROM FAPEDAPP ");
                 sqlC.AppendLine($@"WHERE ALLTRIM(PEID) = '{Converte.CString(xGuid)}'");
 
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
 
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Pedido App Existente : " + conex.RetTexto;
@@ -304,7 +304,7 @@ namespace CalreDor
                 }
 
 
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Pedido App Existente : Pedido já importado " + xGuid.ToString();
@@ -347,16 +347,16 @@ namespace CalreDor
                 sqlC.AppendLine("ORDER BY IDPROD");
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"Loja: {xIdLoja.ToString("000")} Caixa: {xIdCaixa.ToString("000")} ConsultaIdProd: {sw.Elapsed.TotalSeconds} segundos");
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = $"Consulta Itens Existente : {conex.RetTexto}. Loja: {xIdLoja} Caixa: {xIdCaixa}";
                     return false;
                 }
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Itens Existentes : Item já importado " + xIdProd.ToString();
@@ -398,16 +398,16 @@ namespace CalreDor
                 sqlC.AppendLine("ORDER BY IDPROD");
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"Loja: {xIdLoja.ToString("000")} ConsultaIdProd: {sw.Elapsed.TotalSeconds} segundos");
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = $"Consulta Itens Existente : {conex.RetTexto}. Loja: {xIdLoja}";
                     return false;
                 }
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Itens Existentes : Item já importado " + xIdProd.ToString();
@@ -450,16 +450,16 @@ namespace CalreDor
                 sqlC.AppendLine("ORDER BY IDVENDA");
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"Loja: {xIdLoja.ToString("000")} Caixa: {xIdCaixa.ToString("000")} ConsultaIdPagamento: {sw.Elapsed.TotalSeconds} segundos IDVenda: {xIdVenda.ToString()} IDPag: {xIdPag.ToString()}");
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Pagamento Existente : " + conex.RetTexto;
                     return false;
                 }
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta Pagamento Existente : Pagamento já importado " + xIdPag.ToString();
@@ -571,9 +571,9 @@ namespace CalreDor
                 sqlC.AppendLine($@"WHERE ALLTRIM(IDVENDA) = '{Converte.CString(xIdVenda)}'");
                 sqlC.AppendLine("ORDER BY IDVENDA");
 
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
 
-                if (dataSet == null)
+                if (dt == null)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta InfPosto : " + conex.RetTexto;
@@ -581,7 +581,7 @@ namespace CalreDor
                 }
 
 
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     this.RetNumero = 1;
                     this.RetTexto = "Consulta InfPosto : Venda já incluida " + xIdVenda.ToString();
@@ -693,16 +693,16 @@ namespace CalreDor
 
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
-                var dataSet = conex.OleDataTable(sqlC.ToString());
+                var dt = conex.OleDataTable(sqlC.ToString());
                 sw.Stop();
                 Log.SalvarLogDia("Consultas", $"Loja: {xIdLoja.ToString("000")} Caixa: {xIdCaixa.ToString("000")} ObterVendaExistePorId: {sw.Elapsed.TotalSeconds} segundos");
 
-                if (dataSet == null)
+                if (dt == null)
                 {
                     throw new Exception("Erro ao consultar venda");
                 }
 
-                if (dataSet.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
                     return true;
                 }

@@ -8,8 +8,8 @@ using Zenlenex_Framework.Util;
 namespace CalreDor
 {
     /// <summary>
-    /// Consultas do serviço de sincronização (ProsuperSyncV1/V2.SyncService) que nenhum outro
-    /// método do clDatabase fazia: a fila de recepção MOVRECEP (gravada por Inserir_MovRevisao),
+    /// Consultas do serviço de sincronização (ProsuperSyncV1/V2.SyncService): a fila de recepção
+    /// MOVRECEP (gravada por Inserir_MovRevisao),
     /// o número de cupom atual do caixa (CXFECVEN) e o caixa de uma chave de terminal (PDVSESSAO).
     /// Os valores vão como parâmetros posicionais (?) da ConexaoOle.
     /// Como no resto da classe, o resultado vem em RetNumero (0 sucesso, 1 erro) e RetTexto.

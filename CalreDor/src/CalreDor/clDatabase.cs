@@ -110,7 +110,6 @@ namespace CalreDor
         public DataTable tbCadastroLoginApp()
         {
             base.RetNumero = 0;
-            clDatabase xAuxCRM = new clDatabase();
             try
             {
                 ConexaoOle xOle = new ConexaoOle { StringConexao = StringConexao };
