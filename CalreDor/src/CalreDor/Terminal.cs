@@ -232,7 +232,7 @@ namespace CalreDor
                 // callee set a code before throwing, code 0 with empty text.
                 return new TelriZo.TerminalServer.Classe.servicos.Terminal().RetornarConfiguracoes(out xVersaoSync, out xMultiplicador, out xTelaPrincipal, out xInicialComanda, out xCaminhoImpressora, out xRetTexto, out xRetNumero);
             }
-            catch (Exception e) { string vMsgErro = e.Message; return false; }
+            catch (Exception) { return false; }
         }
 
         /// <summary>

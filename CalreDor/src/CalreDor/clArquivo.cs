@@ -327,20 +327,20 @@ namespace CalreDor
         {
             clDatabase objDatabase = new clDatabase();
 
-            DataTable dtProdutoNCMs = objDatabase.tbCadastroLoginApp();
+            DataTable dtCadastroLogins = objDatabase.tbCadastroLoginApp();
 
-            if (dtProdutoNCMs == null)
+            if (dtCadastroLogins == null)
                 return string.Empty;
 
-            dtProdutoNCMs.TableName = "row";
+            dtCadastroLogins.TableName = "row";
 
-            foreach (DataColumn dtcId in dtProdutoNCMs.Columns)
+            foreach (DataColumn dtcId in dtCadastroLogins.Columns)
             {
                 dtcId.ColumnMapping = MappingType.Attribute;
             }
 
             StringWriter strXML = new StringWriter();
-            dtProdutoNCMs.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
+            dtCadastroLogins.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
 
             return strXML.ToString()
                 .Replace("<DocumentElement>", "<tbCadastroLogins>")
@@ -362,20 +362,20 @@ namespace CalreDor
         {
             clDatabase objDatabase = new clDatabase();
 
-            DataTable dtProdutoNCMs = objDatabase.tbCadastroLoginPermissoesApp();
+            DataTable dtCadastroLoginPermissoes = objDatabase.tbCadastroLoginPermissoesApp();
 
-            if (dtProdutoNCMs == null)
+            if (dtCadastroLoginPermissoes == null)
                 return string.Empty;
 
-            dtProdutoNCMs.TableName = "row";
+            dtCadastroLoginPermissoes.TableName = "row";
 
-            foreach (DataColumn dtcId in dtProdutoNCMs.Columns)
+            foreach (DataColumn dtcId in dtCadastroLoginPermissoes.Columns)
             {
                 dtcId.ColumnMapping = MappingType.Attribute;
             }
 
             StringWriter strXML = new StringWriter();
-            dtProdutoNCMs.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
+            dtCadastroLoginPermissoes.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
 
             return strXML.ToString()
                 .Replace("<DocumentElement>", "<tbCadastroLoginPermissoes>")
@@ -392,23 +392,23 @@ namespace CalreDor
         {
             clDatabase objDatabase = new clDatabase();
 
-            DataTable dtProdutoNCMs = objDatabase.tbLojaDados(xIdEmpresa);
+            DataTable dtLojaDados = objDatabase.tbLojaDados(xIdEmpresa);
 
-            if (dtProdutoNCMs == null)
+            if (dtLojaDados == null)
                 return string.Empty;
 
-            if (dtProdutoNCMs.Rows.Count == 0)
+            if (dtLojaDados.Rows.Count == 0)
                 return string.Empty;
 
-            dtProdutoNCMs.TableName = "row";
+            dtLojaDados.TableName = "row";
 
-            foreach (DataColumn dtcId in dtProdutoNCMs.Columns)
+            foreach (DataColumn dtcId in dtLojaDados.Columns)
             {
                 dtcId.ColumnMapping = MappingType.Attribute;
             }
 
             StringWriter strXML = new StringWriter();
-            dtProdutoNCMs.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
+            dtLojaDados.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
 
             return strXML.ToString()
                 .Replace("<DocumentElement>", "<tbLojaDados>")
@@ -450,27 +450,27 @@ namespace CalreDor
         {
             clDatabase objDatabase = new clDatabase();
 
-            DataTable dtProdutoNCMs;
+            DataTable dtProdutoTabPrecos;
 
             if (clDatabase.VersaoProsuper < 4)
-                dtProdutoNCMs = objDatabase.tbProdutoTabPrecos();
+                dtProdutoTabPrecos = objDatabase.tbProdutoTabPrecos();
             else if (clDatabase.VersaoProsuper == 4 || clDatabase.VersaoProsuper == 5)
-                dtProdutoNCMs = objDatabase.tbProdutoTabPrecosProsuperV4();
+                dtProdutoTabPrecos = objDatabase.tbProdutoTabPrecosProsuperV4();
             else
-                dtProdutoNCMs = null;
+                dtProdutoTabPrecos = null;
 
-            if (dtProdutoNCMs == null)
+            if (dtProdutoTabPrecos == null)
                 return string.Empty;
 
-            dtProdutoNCMs.TableName = "row";
+            dtProdutoTabPrecos.TableName = "row";
 
-            foreach (DataColumn dtcId in dtProdutoNCMs.Columns)
+            foreach (DataColumn dtcId in dtProdutoTabPrecos.Columns)
             {
                 dtcId.ColumnMapping = MappingType.Attribute;
             }
 
             StringWriter strXML = new StringWriter();
-            dtProdutoNCMs.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
+            dtProdutoTabPrecos.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
 
             return strXML.ToString()
                 .Replace("<DocumentElement>", "<tbProdutoTabPrecos>")
@@ -483,20 +483,20 @@ namespace CalreDor
         {
             clDatabase objDatabase = new clDatabase();
 
-            DataTable dtProdutoNCMs = objDatabase.tbProdutoPagamentos();
+            DataTable dtProdutoPagamentos = objDatabase.tbProdutoPagamentos();
 
-            if (dtProdutoNCMs == null)
+            if (dtProdutoPagamentos == null)
                 return string.Empty;
 
-            dtProdutoNCMs.TableName = "row";
+            dtProdutoPagamentos.TableName = "row";
 
-            foreach (DataColumn dtcId in dtProdutoNCMs.Columns)
+            foreach (DataColumn dtcId in dtProdutoPagamentos.Columns)
             {
                 dtcId.ColumnMapping = MappingType.Attribute;
             }
 
             StringWriter strXML = new StringWriter();
-            dtProdutoNCMs.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
+            dtProdutoPagamentos.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
 
             return strXML.ToString()
                 .Replace("<DocumentElement>", "<tbProdutoPagamentos>")
@@ -1174,23 +1174,23 @@ namespace CalreDor
         {
             clDatabase objDatabase = new clDatabase();
 
-            DataTable dtProductRegras;
+            DataTable dtPromocaoRegras;
             //:Verifica se a versão é igual a v.4 ou v.5
             if (clDatabase.VersaoProsuper == 4 || clDatabase.VersaoProsuper == 5)
-                dtProductRegras = objDatabase.tbPromocaoRegras(xTpArquivo, xDataUpdate, xEmpresaId);
+                dtPromocaoRegras = objDatabase.tbPromocaoRegras(xTpArquivo, xDataUpdate, xEmpresaId);
             else
-                dtProductRegras = null;
+                dtPromocaoRegras = null;
 
-            if (dtProductRegras == null)
+            if (dtPromocaoRegras == null)
                 return string.Empty;
 
-            dtProductRegras.TableName = "row";
+            dtPromocaoRegras.TableName = "row";
 
-            foreach (DataColumn dtcId in dtProductRegras.Columns)
+            foreach (DataColumn dtcId in dtPromocaoRegras.Columns)
                 dtcId.ColumnMapping = MappingType.Attribute;
 
             StringWriter strXML = new StringWriter();
-            dtProductRegras.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
+            dtPromocaoRegras.WriteXml(strXML, XmlWriteMode.IgnoreSchema, true);
 
             return strXML.ToString()
                 .Replace("<DocumentElement>", "<tbPromocaoRegras>")
@@ -2544,14 +2544,14 @@ namespace CalreDor
             try
             {
                 //VERIFICA SE AS PASTAS EXISTEM SE NÃO EXISTIR CRIA
-                string ano = DateTime.Now.Year.ToString().Substring(0, 2);
-                // These names do not match what is read. The characters at index 5–6 of
+                string seculo = DateTime.Now.Year.ToString().Substring(0, 2);
+                // The characters at index 5–6 of
                 // xNomeArquivo become the year within the century, and those at index 7–8 become
                 // the month. With "20" taken from the current year, digits "2403" at that spot
                 // give year 2024, month 3. A name shorter than 9 characters throws
                 // ArgumentOutOfRangeException, which the outer catch reports with RetNumero 1.
-                string mes = xNomeArquivo.Substring(5, 2);
-                string dia = xNomeArquivo.Substring(7, 2);
+                string ano = xNomeArquivo.Substring(5, 2);
+                string mes = xNomeArquivo.Substring(7, 2);
 
                 DateTime Data;
                 try
@@ -2559,7 +2559,7 @@ namespace CalreDor
                     // The day is fixed at 1, because only the year and month pick the folder. Any
                     // year or month that DateTime rejects falls back to today's date instead of
                     // failing the save.
-                    Data = new DateTime(Converte.CInt(ano + mes), Converte.CInt(dia), 01);
+                    Data = new DateTime(Converte.CInt(seculo + ano), Converte.CInt(mes), 01);
                 }
                 catch (Exception)
                 {
@@ -2612,8 +2612,8 @@ namespace CalreDor
 
             string xDReferencia = Converte.CDate(DateTime.Now, false).ToString("yyyy-MM-ddTHH:mm:ss.fff");
 
-            int totalProdutos = 0;
-            int xTotalCadastros = 0;
+            int retCadastroDados = 0;
+            int retProdutos = 0;
 
             int loop = 0;
             bool ExisteCargaOk = false;
@@ -2700,10 +2700,10 @@ namespace CalreDor
                         Arquivo.Append(this.ProdutoPagamentos());
 
                         // The out flags of ProdutoNCM, ProdutoImpostos and ProdutosKit all land in
-                        // xTotalCadastros and overwrite each other. The full-load branch never
+                        // retProdutos and overwrite each other. The full-load branch never
                         // reads them.
-                        Arquivo.Append(this.ProdutoNCM(xTpSync, xDataUpdate, xEmpresaId, out xTotalCadastros));
-                        Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out xTotalCadastros));
+                        Arquivo.Append(this.ProdutoNCM(xTpSync, xDataUpdate, xEmpresaId, out retProdutos));
+                        Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out retProdutos));
 
                         // Product data, codes and prices share one page index and the 30,000 page
                         // size. Paging is applied only when VersaoProsuper is 5; the other
@@ -2717,11 +2717,11 @@ namespace CalreDor
                         Arquivo.Append(this.ProdutoPrecos(xTpSync, xDataUpdate, xEmpresaId, FilaProcessamento.UltimaPagina,
                             total_registros_pagina));
 
-                        Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out xTotalCadastros));
+                        Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out retProdutos));
                         Arquivo.Append(this.CadastroPagamentos());
-                        // totalProdutos receives CadastroDados' flag here, but only the partial
+                        // retCadastroDados receives CadastroDados' flag here, but only the partial
                         // branch reads it.
-                        Arquivo.Append(this.CadastroDados(xTpSync, xDataUpdate, out totalProdutos));
+                        Arquivo.Append(this.CadastroDados(xTpSync, xDataUpdate, out retCadastroDados));
                         Arquivo.Append(this.PagDados(xEmpresaId));
                         Arquivo.Append(this.PagPlanos(xEmpresaId));
                         Arquivo.Append(this.PagOpcoes(xEmpresaId));
@@ -2758,15 +2758,15 @@ namespace CalreDor
                         ExisteCargaOk = true;
                     }
 
-                    // Despite its name, totalProdutos holds CadastroDados' flag: 0 when customer
+                    // retCadastroDados holds CadastroDados' flag: 0 when customer
                     // rows came back, 1 when none did or the query gave null. The XML is kept in a
                     // local so the customer query runs only once.
-                    string strCadastroDados = this.CadastroDados(xTpSync, xDataUpdate, out totalProdutos);
+                    string strCadastroDados = this.CadastroDados(xTpSync, xDataUpdate, out retCadastroDados);
 
                     // Price tables, payment tables and customers go in together only when there
                     // are customer rows to send. A partial request with no customer changes
                     // carries none of them.
-                    if (totalProdutos == 0)
+                    if (retCadastroDados == 0)
                     {
                         Arquivo.Append(this.ProdutoTabPrecos());
                         Arquivo.Append(this.ProdutoPagamentos());
@@ -2784,12 +2784,12 @@ namespace CalreDor
                     // load.
                     if (this.TemProdutoAlterado(xTpSync, xDataUpdate, xEmpresaId))
                     {
-                        Arquivo.Append(this.ProdutoNCM(xTpSync, xDataUpdate, xEmpresaId, out xTotalCadastros));
-                        Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out xTotalCadastros));
+                        Arquivo.Append(this.ProdutoNCM(xTpSync, xDataUpdate, xEmpresaId, out retProdutos));
+                        Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out retProdutos));
                         Arquivo.Append(this.ProdutoDados(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
                         Arquivo.Append(this.ProdutoCodigos(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
                         Arquivo.Append(this.ProdutoPrecos(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
-                        Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out xTotalCadastros));
+                        Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out retProdutos));
                         Arquivo.Append(this.PromocaoDados(xTpSync, xDataUpdate, xEmpresaId));
                         Arquivo.Append(this.PromocaoRegras(xTpSync, xDataUpdate, xEmpresaId));
                         Arquivo.Append(this.PromocaoItens(xTpSync, xDataUpdate, xEmpresaId));

@@ -910,16 +910,13 @@ namespace CalreDor
             try
             {
                 decimal? valorDups = 0;
-                decimal? valorConta;
 
                 foreach (XElement x in xXmlDups.Element("dups").Elements())
                 {
                     valorDups = valorDups + Registro_RetornaValorConta(Registro_BuscarContaReceber(Registro_Converte_GuidNumDoc(x.Element("id")?.Value), xIdEmpresa));
                 }
 
-                valorConta = valorDups;
-
-                if (valorConta != xValor)
+                if (valorDups != xValor)
                 {
                     RetNumero = 1;
                     RetTexto = "Renegociação não disponível";
@@ -1201,7 +1198,7 @@ namespace CalreDor
                 TimeSpan diferenca = (DateTime.Now - xDtVenc);
                 int diasAtraso = diferenca.Days;
 
-                decimal valorMulta = 0;
+                decimal valorMora = 0;
 
                 if (diasAtraso <= 0)
                 {
@@ -1216,10 +1213,10 @@ namespace CalreDor
                 if (xMora > 0)
                 {
                     //Calcula a mora
-                    valorMulta = Converte.CDecimal((xValor * (xMora / 100) / 30) * diasAtraso, 3);
+                    valorMora = Converte.CDecimal((xValor * (xMora / 100) / 30) * diasAtraso, 3);
                 }
 
-                return Converte.ToDecimal(xValor + valorMulta, 2);
+                return Converte.ToDecimal(xValor + valorMora, 2);
             }
             catch (Exception)
             {

@@ -62,11 +62,11 @@ namespace CalreDor
                     XmlDocument vDoc = new XmlDocument();
                     vDoc.LoadXml(xArqXml);
 
-                    XmlNodeList vEmpresa = vDoc.GetElementsByTagName("infNFe");
+                    XmlNodeList vInfNFe = vDoc.GetElementsByTagName("infNFe");
                     XmlNodeList vElem = vDoc.GetElementsByTagName("ide");
 
-                    Guid? vIdSessao = Converte.CGuid(vElem[0].Attributes["idSessao"].Value.ToString());
-                    Int32 vIdOperador = Converte.CInt(vElem[0].Attributes["idOperador"].Value.ToString());
+                    Guid? vIdSessao = Converte.CGuid(vElem[0].Attributes["idSessao"].Value);
+                    Int32 vIdOperador = Converte.CInt(vElem[0].Attributes["idOperador"].Value);
                     Int32 vTipoNota = Converte.CInt(vElem[0]["mod"].InnerText);
                     string vSerie = Converte.CStringNumeros(vElem[0]["serie"].InnerText);
                     Int32 vNumero = Converte.CInt(vElem[0]["nNF"].InnerText);
@@ -76,31 +76,31 @@ namespace CalreDor
                     // yyyy-MM-ddTHH:mm:ss..., giving "HH:mm:ss" after the 'T'. A shorter value
                     // throws and fails the import.
                     string vHEmi = vElem[0]["dhEmi"].InnerText.Substring(11, 8);
-                    bool vObservacao = false;
+                    bool vCancelado = false;
 
-                    string vDocCliente = string.Empty;
-                    string vNome = string.Empty;
+                    string vIdCadastro = string.Empty;
+                    string vDocumento = string.Empty;
                     string vInformacaoComplementar = string.Empty;
                     decimal vValorTotal = 0;
-                    string vObservacaoCompleta = string.Empty;
+                    string vChaveReferenciada = string.Empty;
 
-                    vObservacaoCompleta = vEmpresa[0].Attributes["Id"].Value.ToString();
+                    vChaveReferenciada = vInfNFe[0].Attributes["Id"].Value;
                     // A 36-character Id counts as having no referenced key and is blanked. 36 is
                     // the length of a Guid in its hyphenated 8-4-4-4-12 form. Any other Id keeps
                     // its text with every "CFe" and "NFe" removed, and that text is passed on as
                     // the referenced key.
-                    if (!string.IsNullOrEmpty(vObservacaoCompleta) && vObservacaoCompleta.Length == 36)
+                    if (!string.IsNullOrEmpty(vChaveReferenciada) && vChaveReferenciada.Length == 36)
                     {
-                        vObservacaoCompleta = string.Empty;
+                        vChaveReferenciada = string.Empty;
                     }
                     else
                     {
-                        vObservacaoCompleta = vObservacaoCompleta.Replace("CFe", string.Empty).Replace("NFe", string.Empty);
+                        vChaveReferenciada = vChaveReferenciada.Replace("CFe", string.Empty).Replace("NFe", string.Empty);
                     }
 
                     // Models 65 and 59 must carry a referenced key. With a blank one, the sale is
                     // rejected through the catch, which logs both the message and the XML.
-                    if ((vTipoNota == 65 || vTipoNota == 59) && string.IsNullOrEmpty(vObservacaoCompleta))
+                    if ((vTipoNota == 65 || vTipoNota == 59) && string.IsNullOrEmpty(vChaveReferenciada))
                     {
                         throw new Exception($"Venda {xIdVenda} sem chave referenciada");
                     }
@@ -122,7 +122,7 @@ namespace CalreDor
                     // ArquivoErro log and returns null without going through the catch.
                     if (clDatabase.VersaoProsuper > 0)
                     {
-                        vDocCliente = vVendas.Registro_RetornaClienteVendaDocumento(vCliente, out vNome);
+                        vIdCadastro = vVendas.Registro_RetornaClienteVendaDocumento(vCliente, out vDocumento);
 
                         if (vVendas.RetNumero == 1)
                         {
@@ -170,15 +170,15 @@ namespace CalreDor
                     {
                         if (vFormaPagamento.Count == 0 || string.IsNullOrEmpty(vFormaPagamento[0].InnerText))
                         {
-                            dtFechamento = vVendas.Registro_RetornaFechamentoVendaSemPagamento(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda);
+                            dtFechamento = vVendas.Registro_RetornaFechamentoVendaSemPagamento(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda);
                         }
                         else if (vFormaPagamento.Count > 0 && vDetPag.Count == 0)
                         {
-                            dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda, vObservacaoCompleta, vFormaPagamento);
+                            dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda, vChaveReferenciada, vFormaPagamento);
                         }
                         else
                         {
-                            dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda, vObservacaoCompleta, vDetPag);
+                            dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda, vChaveReferenciada, vDetPag);
                         }
 
                         if (vVendas.RetNumero == 1)
@@ -188,7 +188,7 @@ namespace CalreDor
                     }
                     else if (string.IsNullOrEmpty(vFormaPagamento[0]?.InnerXml))
                     {
-                        dtFechamento = vVendas.Registro_RetornaFechamentoVendaSemPagamento(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda);
+                        dtFechamento = vVendas.Registro_RetornaFechamentoVendaSemPagamento(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda);
 
                         if (vVendas.RetNumero == 1)
                         {
@@ -197,7 +197,7 @@ namespace CalreDor
                     }
                     else if (vDetPag.Count > 0 && string.IsNullOrEmpty(vDetPag[0].InnerXml))
                     {
-                        dtFechamento = vVendas.Registro_RetornaFechamentoVendaSemPagamento(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda);
+                        dtFechamento = vVendas.Registro_RetornaFechamentoVendaSemPagamento(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda);
 
                         if (vVendas.RetNumero == 1)
                         {
@@ -206,7 +206,7 @@ namespace CalreDor
                     }
                     else if (vFormaPagamento.Count > 0 && vDetPag.Count == 0)
                     {
-                        dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda, vObservacaoCompleta, vFormaPagamento);
+                        dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda, vChaveReferenciada, vFormaPagamento);
 
                         if (vVendas.RetNumero == 1)
                         {
@@ -215,7 +215,7 @@ namespace CalreDor
                     }
                     else if (vFormaPagamento.Count == 1 && vDetPag.Count > 0)
                     {
-                        dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vDocCliente, vNome, vObservacao, xIdVenda, vObservacaoCompleta, vDetPag);
+                        dtFechamento = vVendas.Registro_RetornaFechamentoVenda(xIdLoja, xIdCaixa, vNumero, vIdOperador, vDEmi, vHEmi, vIdCadastro, vDocumento, vCancelado, xIdVenda, vChaveReferenciada, vDetPag);
 
                         if (vVendas.RetNumero == 1)
                         {
@@ -244,7 +244,7 @@ namespace CalreDor
 
                         if (vInformacaoAdicional != null)
                         {
-                            DataTable dtPOSTOCXF = vVendas.Registro_RetornaPOSTOCXF(xIdLoja, vNumero, vInformacaoAdicional.Motorista, vInformacaoAdicional.Odometro, vInformacaoAdicional.Placa, vInformacaoAdicional.Observacao, vDocCliente, vValorTotal, vDEmi, xIdVenda);
+                            DataTable dtPOSTOCXF = vVendas.Registro_RetornaPOSTOCXF(xIdLoja, vNumero, vInformacaoAdicional.Motorista, vInformacaoAdicional.Odometro, vInformacaoAdicional.Placa, vInformacaoAdicional.Observacao, vIdCadastro, vValorTotal, vDEmi, xIdVenda);
                             DataTable dtPOSTOCXV = vVendas.Registro_RetornaPOSTOCXV(vNumero, vDEmi, xIdVenda, vProduto);
                             vPosto.Registro_InserirInfPostoGestao(dtPOSTOCXF, dtPOSTOCXV, xIdVenda);
                         }
@@ -345,7 +345,7 @@ namespace CalreDor
                 string vCnpj = vElem[0].SelectSingleNode("CNPJCLI")?.InnerText;
                 string vCodOperador = vElem[0].SelectSingleNode("CODOPE")?.InnerText;
                 decimal vValorTotal = Converte.CDecimal(vElem[0].SelectSingleNode("VALTOT")?.InnerText);
-                bool vObservacao = false;
+                bool vCancelado = false;
                 // The integration key is created before the insert and passed into the closing
                 // row. The Guid returned on success is therefore the one stored with the
                 // collection.
@@ -366,7 +366,7 @@ namespace CalreDor
                     }
                 }
 
-                DataTable dtFechamento = vColetas.Registro_RetornaFechamentoColeta(xIdLoja, vId, vNumero, vTipoColeta, vEquipamento, vDEmi, vHEmi, vCodigoCliente, vCodOperador, vValorTotal, vObservacao, vDEnv, vHEnv, vNumIntegracao, vCnpj);
+                DataTable dtFechamento = vColetas.Registro_RetornaFechamentoColeta(xIdLoja, vId, vNumero, vTipoColeta, vEquipamento, vDEmi, vHEmi, vCodigoCliente, vCodOperador, vValorTotal, vCancelado, vDEnv, vHEnv, vNumIntegracao, vCnpj);
 
                 if (vColetas.RetNumero == 1)
                 {
@@ -383,15 +383,13 @@ namespace CalreDor
 
                 Thread.Sleep(150);
 
-                Guid _vNumIntegracao = vNumIntegracao;
-
                 // Only a confirmed read-back returns the key. Otherwise null comes back with
                 // RetNumero still 0 and the reason in the audit log, so a null here means the
                 // collection was not acknowledged even though RetNumero shows 0.
                 if (vDatabase.Registro_ConsultaIdColeta(vId, xIdLoja))
                 {
-                    Log.SalvarLogDia("SyncAudit", $"IdColeta: {vId} | Loja: {xIdLoja} chave de referencia da integração: {_vNumIntegracao}");
-                    return _vNumIntegracao;
+                    Log.SalvarLogDia("SyncAudit", $"IdColeta: {vId} | Loja: {xIdLoja} chave de referencia da integração: {vNumIntegracao}");
+                    return vNumIntegracao;
                 }
 
                 Log.SalvarLogDia("SyncAudit", $"IdColeta: {vId} | Loja: {xIdLoja} tentando enviar as informações novamente. Erro: {vDatabase.RetTexto}");
@@ -429,12 +427,12 @@ namespace CalreDor
 
                 XmlDocument vDoc = new XmlDocument();
                 vDoc.LoadXml(xArqXml);
-                XmlNodeList vEmpresa = vDoc.GetElementsByTagName("ide");
-                vVale.Id = Converte.ToGuid(vEmpresa[0].Attributes["idMov"].Value);
-                vVale.IdSessao = Converte.ToGuid(vEmpresa[0].Attributes["idSessao"].Value);
-                vVale.IdOperador = Converte.ToInt(vEmpresa[0].Attributes["idOperador"].Value);
-                vVale.DEmi = Converte.CDate(vEmpresa[0]["dhEmi"].InnerText).ToString("MM/dd/yyyy");
-                vVale.HEmi = vEmpresa[0]["dhEmi"].InnerText.Substring(11, 8);
+                XmlNodeList vIde = vDoc.GetElementsByTagName("ide");
+                vVale.Id = Converte.ToGuid(vIde[0].Attributes["idMov"].Value);
+                vVale.IdSessao = Converte.ToGuid(vIde[0].Attributes["idSessao"].Value);
+                vVale.IdOperador = Converte.ToInt(vIde[0].Attributes["idOperador"].Value);
+                vVale.DEmi = Converte.CDate(vIde[0]["dhEmi"].InnerText).ToString("MM/dd/yyyy");
+                vVale.HEmi = vIde[0]["dhEmi"].InnerText.Substring(11, 8);
                 vVale.IdLoja = xIdLoja;
                 vVale.IdCaixa = xIdCaixa;
 
@@ -530,7 +528,7 @@ namespace CalreDor
                 XmlNodeList vElem = vDoc.GetElementsByTagName("infNFe");
                 // The order Id is the infNFe Id with "Ped" removed, and it must parse as a Guid
                 // for the lookups below.
-                string vID = vElem[0].Attributes["Id"].Value.ToString().Replace("Ped", "");
+                string vID = vElem[0].Attributes["Id"].Value.Replace("Ped", "");
 
                 // When Registro_ConsultaIdPedidoApp returns false, the order is acknowledged with
                 // a new Guid and nothing is written.
@@ -540,7 +538,7 @@ namespace CalreDor
                 }
 
                 vElem = vDoc.GetElementsByTagName("ide");
-                Int32 vStatus = Converte.CInt(vElem[0].Attributes["indStatus"].Value.ToString());
+                Int32 vStatus = Converte.CInt(vElem[0].Attributes["indStatus"].Value);
                 // indStatus 3 is acknowledged the same way, with nothing written.
                 if (vStatus == 3)
                 {
@@ -571,7 +569,7 @@ namespace CalreDor
                 }
 
                 clTrataVendas vPedidos = new clTrataVendas();
-                string vDocCliente = vPedidos.Registro_RetornaClientePedido(vCliente, out string vNome);
+                string vIdCadastro = vPedidos.Registro_RetornaClientePedido(vCliente, out string vDocumento);
 
                 if (vPedidos.RetNumero == 1)
                 {
@@ -585,7 +583,7 @@ namespace CalreDor
                     return null;
                 }
 
-                DataTable vTableItens = vPedidos.Registro_RetornaItensVendaPedidoApp(vProduto, out decimal vTotal, out decimal vSubTotal, out int vQte);
+                DataTable vTableItens = vPedidos.Registro_RetornaItensVendaPedidoApp(vProduto, out decimal vTotal, out decimal vSubTotal, out int vIdVendedor);
 
                 if (vPedidos.RetNumero == 1)
                 {
@@ -595,11 +593,11 @@ namespace CalreDor
                 }
 
                 // Only the first pag supplies the payment id and the amount.
-                Int32 vIdPag = Converte.CInt(vFormaPagamento[0].Attributes["idPag"].Value.ToString());
+                Int32 vIdPag = Converte.CInt(vFormaPagamento[0].Attributes["idPag"].Value);
                 decimal vVlrPag = Converte.CDecimal(vFormaPagamento[0]["vPag"].InnerText.Replace(".", ","));
 
                 clArquivo vArq = new clArquivo();
-                DataTable dtFapedApp = vArq.Registro_RetornaFapedApp(Converte.CGuid(vID), vDocCliente, vQte, vDEmi, vTotal, vIdPag, xIdLoja, vSubTotal, vVlrPag);
+                DataTable dtFapedApp = vArq.Registro_RetornaFapedApp(Converte.CGuid(vID), vIdCadastro, vIdVendedor, vDEmi, vTotal, vIdPag, xIdLoja, vSubTotal, vVlrPag);
 
                 if (vArq.RetNumero == 1)
                 {
@@ -692,10 +690,10 @@ namespace CalreDor
                     {
                         // The CFe is taken from the inner XML of mov_arqXml, and the Id of its
                         // infCFe names the saved file.
-                        string vArqXml = item["mov_arqXml"].InnerXml.ToString();
+                        string vArqXml = item["mov_arqXml"].InnerXml;
                         XmlDocument vDocCFe = new XmlDocument();
                         vDocCFe.LoadXml(vArqXml);
-                        string vNro = vDocCFe.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value.ToString();
+                        string vNro = vDocCFe.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value;
 
                         clDatabase vDatabase = new clDatabase();
                         vDatabase.Consulta_NroCaixa(xIdLoja, vIdMov, out int vNroDoCaixa);
@@ -755,10 +753,10 @@ namespace CalreDor
                             return null;
                         }
 
-                        string vArqXml = item["mov_arqXml"].InnerXml.ToString();
+                        string vArqXml = item["mov_arqXml"].InnerXml;
                         XmlDocument vDocCFe = new XmlDocument();
                         vDocCFe.LoadXml(vArqXml);
-                        string vNro = vDocCFe.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value.ToString();
+                        string vNro = vDocCFe.GetElementsByTagName("infCFe")[0].Attributes["Id"].Value;
                         clArquivo vArq = new clArquivo();
                         vArq.Salvar_XMLSat(xIdLoja, vNroDoCaixa, vArqXml, vNro);
                         if (vArq.RetNumero == 1)
@@ -1518,7 +1516,7 @@ namespace CalreDor
                     Guid? vFatId = Converte.ToGuid(vElem.Element("fat_idFaturaTef")?.Value);
                     Guid? vFatIdPag = Converte.ToGuid(vElem.Element("fat_idFaturaPag")?.Value);
 
-                    string vArqRetorno = vElem.Element("fat_arqRetorno")?.Value.ToString();
+                    string vArqRetorno = vElem.Element("fat_arqRetorno")?.Value;
 
                     if (string.IsNullOrEmpty(vArqRetorno))
                     {
@@ -1565,14 +1563,14 @@ namespace CalreDor
                             return null;
                         }
 
-                        clDatabase vVerificarDBFsTef = new clDatabase();
-                        if (vVerificarDBFsTef.Registro_ConsultaTransacaoTef(vFatId))
+                        clDatabase vDatabase = new clDatabase();
+                        if (vDatabase.Registro_ConsultaTransacaoTef(vFatId))
                         {
-                            vVerificarDBFsTef.Registro_InserirConsiliacaoTef(dtTefArqRetorno);
-                            if (vVerificarDBFsTef.RetNumero == 1)
+                            vDatabase.Registro_InserirConsiliacaoTef(dtTefArqRetorno);
+                            if (vDatabase.RetNumero == 1)
                             {
-                                RetNumero = vVerificarDBFsTef.RetNumero;
-                                RetTexto = vVerificarDBFsTef.RetTexto;
+                                RetNumero = vDatabase.RetNumero;
+                                RetTexto = vDatabase.RetTexto;
                                 return null;
                             }
                         }

@@ -64,7 +64,7 @@ namespace CalreDor
                     tmpPDV.Inserir_PDVSessaoValores(tmpRegistro.Attribute("mov_idValor") != null ? Converte.ToGuid(tmpRegistro.Attribute("mov_idValor").Value) : null,
                         tmpRegistro.Attribute("mov_idSessao") != null ? Converte.ToGuid(tmpRegistro.Attribute("mov_idSessao").Value) : null, tmpRegistro.Attribute("mov_idPag") != null ? Converte.ToInt(tmpRegistro.Attribute("mov_idPag").Value) : (int?)null,
                         tmpRegistro.Attribute("mov_idOperador") != null ? Converte.ToInt(tmpRegistro.Attribute("mov_idOperador").Value) : (int?)null, tmpRegistro.Attribute("mov_tpLancamento") != null ? Converte.ToInt(tmpRegistro.Attribute("mov_tpLancamento").Value) : (int?)null, 
-                        tmpRegistro.Attribute("mov_vLanc") != null ? Converte.ToDecimal(tmpRegistro.Attribute("mov_vLanc").Value.ToString().Replace(".", ","), 2) : (decimal?)null, tmpRegistro.Attribute("mov_idResponsavel") != null ? Converte.ToInt(tmpRegistro.Attribute("mov_idResponsavel").Value) : (int?)null,
+                        tmpRegistro.Attribute("mov_vLanc") != null ? Converte.ToDecimal(tmpRegistro.Attribute("mov_vLanc").Value.Replace(".", ","), 2) : (decimal?)null, tmpRegistro.Attribute("mov_idResponsavel") != null ? Converte.ToInt(tmpRegistro.Attribute("mov_idResponsavel").Value) : (int?)null,
                         tmpRegistro.Attribute("sys_dInsert") != null ? Converte.ToDate(tmpRegistro.Attribute("sys_dInsert").Value, false) : (DateTime?)null);
 
                     // Only the first failing movement is reported; earlier movements remain

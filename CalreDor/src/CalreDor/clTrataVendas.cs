@@ -44,7 +44,7 @@ namespace CalreDor
                         return null;
                     }
 
-                    Guid? xId = Converte.CGuid(xNode.Attributes["idFaturaPag"].Value.ToString());
+                    Guid? xId = Converte.CGuid(xNode.Attributes["idFaturaPag"].Value);
                     string xForPag;
 
                     clDatabase xDatabase = new clDatabase();
@@ -58,7 +58,7 @@ namespace CalreDor
                         xLinha["VALTOT"] = Converte.CDecimal(xNode["vPag"].InnerText.Replace(".", ","), 2);
                         xLinha["TIPPAG"] = string.Empty;
                         xLinha["REPRE"] = string.Empty;
-                        xForPag = xDatabase.Consulta_FORPAG(xIdLoja, Converte.CInt(xNode.Attributes["idPag"].Value.ToString()));
+                        xForPag = xDatabase.Consulta_FORPAG(xIdLoja, Converte.CInt(xNode.Attributes["idPag"].Value));
                         // If the payment-method lookup fails, the whole table is dropped and the
                         // error text names the store's FORPAG.DBF, with the store id padded to 4
                         // digits.
@@ -193,7 +193,7 @@ namespace CalreDor
             }
         }
 
-        public DataTable Registro_RetornaPOSTOCXF(int xIdLoja, int xCupom, string xMotorista, string xOdomentro, string xPlaca, string xObs, string xIdCadastro, decimal xValor, string xData, Guid? xIdVenda)
+        public DataTable Registro_RetornaPOSTOCXF(int xIdLoja, int xCupom, string xMotorista, string xOdometro, string xPlaca, string xObs, string xIdCadastro, decimal xValor, string xData, Guid? xIdVenda)
         {
             try
             {
@@ -207,7 +207,7 @@ namespace CalreDor
                 xLinha["NUMCUP"] = xCupom;
                 xLinha["MOTORISTA"] = xMotorista;
                 // A blank odometer is stored as DBNull rather than as empty text.
-                xLinha["ODOMETRO"] = string.IsNullOrWhiteSpace(xOdomentro) ? (object)DBNull.Value : xOdomentro;
+                xLinha["ODOMETRO"] = string.IsNullOrWhiteSpace(xOdometro) ? (object)DBNull.Value : xOdometro;
                 xLinha["PLACA"] = xPlaca;
                 xLinha["OBS"] = xObs;
                 xLinha["VALTOT"] = xValor;
@@ -239,7 +239,7 @@ namespace CalreDor
                     // kept.
                     if (xNode.Attributes["indStatus"] != null)
                     {
-                        if (Converte.CInt(xNode.Attributes["indStatus"].Value.ToString()) == 1)
+                        if (Converte.CInt(xNode.Attributes["indStatus"].Value) == 1)
                         {
                             continue;
                         }
@@ -247,7 +247,7 @@ namespace CalreDor
                     // The item's first child is expected to be the product node, carrying idProd
                     // and cProd.
                     XmlNode xProd = xNode.FirstChild;
-                    Guid? xIdProd = Converte.CGuid(xProd.Attributes["idProd"].Value.ToString());
+                    Guid? xIdProd = Converte.CGuid(xProd.Attributes["idProd"].Value);
 
                     decimal xDesc = 0;
                     decimal xOutro = 0;
@@ -295,7 +295,7 @@ namespace CalreDor
                 {
                     if (xNode.Attributes["indStatus"] != null)
                     {
-                        if (Converte.CInt(xNode.Attributes["indStatus"].Value.ToString()) == 1)
+                        if (Converte.CInt(xNode.Attributes["indStatus"].Value) == 1)
                         {
                             continue;
                         }
@@ -304,7 +304,7 @@ namespace CalreDor
                     XmlNode xProd = xNode.FirstChild;
                     clDatabase xDatabase = new clDatabase();
 
-                    Guid? xIdprod = Converte.CGuid(xProd.Attributes["idProd"].Value.ToString());
+                    Guid? xIdprod = Converte.CGuid(xProd.Attributes["idProd"].Value);
 
                     if (!xDatabase.Registro_ConsultaIdProd(xIdprod, xIdLoja, xNumCaixa))
                         continue;
@@ -357,20 +357,20 @@ namespace CalreDor
                     else if (xProd.Attributes["idTerminal"] != null)
                     {
                         clPedidos xPedidos = new clPedidos();
-                        xPedidos.Registro_ConsultaPedido(Converte.CInt(xProd.Attributes["idTerminal"].Value.ToString()));
+                        xPedidos.Registro_ConsultaPedido(Converte.CInt(xProd.Attributes["idTerminal"].Value));
 
                         // PRVENDA is 1 and PEDNUM is filled only when the order lookup for
                         // idTerminal succeeds. An unknown order still writes the item, marked 0.
                         if (xPedidos.RetNumero == 0)
                         {
                             xLinha["PRVENDA"] = 1;
-                            xLinha["PEDNUM"] = xProd.Attributes["idTerminal"].Value.ToString().Trim();
+                            xLinha["PEDNUM"] = xProd.Attributes["idTerminal"].Value.Trim();
                             // The per-order count is kept only when TratarPedidos is 1.
                             // Registro_TrataItensPedidoProsuper later compares this count with the
                             // order's item total.
                             if (clDatabase.TratarPedidos == 1)
                             {
-                                xNrPedido = Converte.CInt(xProd.Attributes["idTerminal"].Value.ToString());
+                                xNrPedido = Converte.CInt(xProd.Attributes["idTerminal"].Value);
                                 DataRow xLinha2 = dtPedidoItens.Select("pedido=" + xNrPedido).FirstOrDefault();
                                 if (xLinha2 == null)
                                 {
@@ -494,7 +494,7 @@ namespace CalreDor
 
                     // This is overwritten on every item, so the value returned is the idVendedor
                     // of the last item.
-                    xIdVendedor = Converte.CInt(xNode.Attributes["idVendedor"].Value.ToString());
+                    xIdVendedor = Converte.CInt(xNode.Attributes["idVendedor"].Value);
 
                     clEstoque xEstoque = new clEstoque();
                     string xCProd = xNode["cProd"].InnerText;
@@ -627,7 +627,7 @@ namespace CalreDor
                 if (xDest.Count == 0 || xDest.Count < 0)
                     return string.Empty;
 
-                xIdCadastro = xDest[0].Attributes["idCadastro"].Value.ToString();
+                xIdCadastro = xDest[0].Attributes["idCadastro"].Value;
 
                 // The default customer id (clDatabase.IdCliente) becomes an empty code. Any other
                 // id is translated by Consulta_CodigoCliente only when VersaoProsuper is above 0.
@@ -680,7 +680,7 @@ namespace CalreDor
                 clDatabase xDatabase = new clDatabase();
                 string xIdCadastro;
 
-                xIdCadastro = xDest[0].Attributes["idCadastro"].Value.ToString();
+                xIdCadastro = xDest[0].Attributes["idCadastro"].Value;
 
                 // The default customer returns an empty code, and xDoc is also left empty.
                 if (Converte.CInt(xIdCadastro) == clDatabase.IdCliente)
@@ -734,7 +734,7 @@ namespace CalreDor
                 .Replace("\r", "\n")
                 .Replace("\\n", "\n")
                 .Trim();
-            var esquerda = new Models.InfCplModel();
+            var modelo = new Models.InfCplModel();
             // Divide em linhas e remove vazias
             var linhas = txt.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -747,7 +747,7 @@ namespace CalreDor
             // the known labels.
             if (linhas.Length > 0 && !regexInicioCampo.IsMatch(linhas[0].Trim()))
             {
-                esquerda.Observacao = linhas[0].Trim();
+                modelo.Observacao = linhas[0].Trim();
             }
 
             // Each label may sit on any line. Only its first occurrence is used, and the value
@@ -758,15 +758,15 @@ namespace CalreDor
 
 
             var m = regexMotorista.Match(txt);
-            if (m.Success) esquerda.Motorista = m.Groups[1].Value.Trim();
+            if (m.Success) modelo.Motorista = m.Groups[1].Value.Trim();
 
             m = regexPlaca.Match(txt);
-            if (m.Success) esquerda.Placa = m.Groups[1].Value.Trim();
+            if (m.Success) modelo.Placa = m.Groups[1].Value.Trim();
 
             m = regexOdometro.Match(txt);
-            if (m.Success) esquerda.Odometro = m.Groups[1].Value.Trim();
+            if (m.Success) modelo.Odometro = m.Groups[1].Value.Trim();
 
-            return esquerda;
+            return modelo;
         }
 
         public string Registro_RetornaClientePedido(XmlNodeList xDest, out string xDoc)
@@ -777,7 +777,7 @@ namespace CalreDor
                 // Unlike the sale variant, there is no empty-list check and no default-customer
                 // check. An empty list throws, and the catch returns an empty string with
                 // RetNumero 1.
-                string xIdCadastro = xDest[0].Attributes["idCadastro"].Value.ToString();
+                string xIdCadastro = xDest[0].Attributes["idCadastro"].Value;
 
 
                 if (clDatabase.VersaoProsuper > 0)

@@ -39,17 +39,17 @@ namespace CalreDor.Classes
                 if (clDatabase.PuxarPedido == 0)
                 {
                     sql = string.Format(@"UPDATE FAPEDIDO SET PEINDPDV = 1 WHERE CAST(PENUMERO AS NUMERIC) = {0}", xIdPedido);
-                    da.ExecutaSqlOledb(sql.ToString());
+                    da.ExecutaSqlOledb(sql);
                 }
                 else
                 {
                     sql = string.Format(@"UPDATE FAPEDIDO SET PEINDPDV = 1 WHERE CAST(PENUMERO AS NUMERIC) = {0}", xIdPedido);
-                    da.ExecutaSqlOledb(sql.ToString());
+                    da.ExecutaSqlOledb(sql);
 
                     da.AbreConexaoOledb();
 
                     sql = string.Format(@"UPDATE DADOSVEN SET PEINDPDV = 1 WHERE CAST(PENUMERO AS NUMERIC) = {0}", xIdPedido);
-                    da.ExecutaSqlOledb(sql.ToString());
+                    da.ExecutaSqlOledb(sql);
                 }
 
                 if (da.RetNumero == 1)
@@ -89,17 +89,17 @@ namespace CalreDor.Classes
                 if (clDatabase.PuxarPedido == 0)
                 {
                     sql = string.Format(@"UPDATE FAPEDIDO SET PEINDPDV = 0 WHERE CAST(PENUMERO AS NUMERIC) = {0}", xIdPedido);
-                    da.ExecutaSqlOledb(sql.ToString());
+                    da.ExecutaSqlOledb(sql);
                 }
                 else
                 {
                     sql = string.Format(@"UPDATE FAPEDIDO SET PEINDPDV = 0 WHERE CAST(PENUMERO AS NUMERIC) = {0}", xIdPedido);
-                    da.ExecutaSqlOledb(sql.ToString());
+                    da.ExecutaSqlOledb(sql);
 
                     da.AbreConexaoOledb();
 
                     sql = string.Format(@"UPDATE DADOSVEN SET PEINDPDV = 0 WHERE CAST(PENUMERO AS NUMERIC) = {0}", xIdPedido);
-                    da.ExecutaSqlOledb(sql.ToString());
+                    da.ExecutaSqlOledb(sql);
                 }
 
                 if (da.RetNumero == 1)
@@ -538,31 +538,31 @@ namespace CalreDor.Classes
                 // ends as the number of lines that share the discount. Zero-quantity lines stay in
                 // this count even though no <prod> is written for them.
                 int iContNumeroItem = dtItens.Rows.Count;
-                int iPedido = 1;
+                int iNumeroItem = 1;
                 int iCountArraPedido = 0;
 
-                decimal retIdGrupo = 0;
+                decimal dValorDescontoPedido = 0;
                 foreach (DataRow dr in dtItens.Rows)
                 {
                     // Negative-quantity lines carry the order's discount. Their values are summed
-                    // here as a positive amount in retIdGrupo and taken out of the item count.
-                    // Example: lines of -1 × 4.00 and -1 × 2.00 give retIdGrupo 6.00.
+                    // here as a positive amount in dValorDescontoPedido and taken out of the item count.
+                    // Example: lines of -1 × 4.00 and -1 × 2.00 give dValorDescontoPedido 6.00.
                     if (Converte.CDecimal(dr["ped_qCom"], 4) < 0)
                     {
-                        retIdGrupo = retIdGrupo + (Converte.CDecimal(dr["ped_vProd"], 3) * -1);
+                        dValorDescontoPedido = dValorDescontoPedido + (Converte.CDecimal(dr["ped_vProd"], 3) * -1);
                         iContNumeroItem = iContNumeroItem - 1;
                     }
                 }
 
                 decimal dValorPorItem = 0;
 
-                // dValorPorItem is the even share of the discount per item. Example: retIdGrupo
+                // dValorPorItem is the even share of the discount per item. Example: dValorDescontoPedido
                 // 6.00 over 2 items gives 3.00. With no negative lines the share stays 0. When
                 // every line is negative the count is 0, this division throws
                 // DivideByZeroException, and the catch returns an empty string.
-                if (retIdGrupo > 0)
+                if (dValorDescontoPedido > 0)
                 {
-                    dValorPorItem = retIdGrupo / iContNumeroItem;
+                    dValorPorItem = dValorDescontoPedido / iContNumeroItem;
                 }
 
                 decimal dValorDescontoItens = 0;
@@ -579,12 +579,12 @@ namespace CalreDor.Classes
                     iCountArraPedido = iCountArraPedido + 1;
 
                     // Only positive quantities become <prod> entries; discount lines and zero
-                    // lines are skipped. nitem (iPedido) numbers only the written entries, from 1
+                    // lines are skipped. nitem (iNumeroItem) numbers only the written entries, from 1
                     // with no gaps.
                     if (Converte.CDecimal(dr["ped_qCom"], 3) > 0)
                     {
                         sbXML.AppendLine("<prod>");
-                        sbXML.AppendLine("<nitem>" + iPedido.ToString() + "</nitem>");
+                        sbXML.AppendLine("<nitem>" + iNumeroItem.ToString() + "</nitem>");
                         sbXML.AppendLine("<xvendedor>vendedor</xvendedor>");
                         sbXML.AppendLine("<codprod>" + Converte.CString(dr["ped_codProduto"]) + "</codprod>");
                         // &, < and > become spaces and apostrophes are dropped, so none of these
@@ -603,36 +603,36 @@ namespace CalreDor.Classes
 
                         // dValorVProdVenda and pegarvalorsemdesconto both hold the gross value.
                         // pegardesconto is the line's own discount (gross minus ped_vProd,
-                        // negative for a surcharge), so oefrfr is the net value after it. Example:
+                        // negative for a surcharge), so dValorLiquido is the net value after it. Example:
                         // 2 × 5.00 with a 10% 'D' line gives gross 10.00, ped_vProd 9.00, own
                         // discount 1.00 and net 9.00.
                         dValorVProdVenda = Converte.CDecimal(dr["ped_qCom"].ToString(), 5) * Converte.CDecimal(dr["ped_vUnCom"].ToString(), 2);
 
                         decimal pegarvalorsemdesconto = Converte.CDecimal(dr["ped_qCom"].ToString(), 10) * Converte.CDecimal(dr["ped_vUnCom"].ToString(), 2);
                         decimal pegardesconto = pegarvalorsemdesconto - Converte.CDecimal(dr["ped_vProd"].ToString(), 2);
-                        var oefrfr = dValorVProdVenda - pegardesconto;
+                        var dValorLiquido = dValorVProdVenda - pegardesconto;
 
                         // First case: the net value is larger than the current share, so the item
                         // takes its full share on top of its own discount. Example: net 9.00,
-                        // share 3.00 and own discount 1.00 give vdesc 4.00. With retIdGrupo 0 the
+                        // share 3.00 and own discount 1.00 give vdesc 4.00. With dValorDescontoPedido 0 the
                         // share is 0, so every item with a positive net lands here and its vdesc
                         // is just its own discount.
-                        if(oefrfr - dValorPorItem > 0)
+                        if(dValorLiquido - dValorPorItem > 0)
                         {
                             dValorDescontoItens += dValorVProdVenda - Converte.CDecimal(dr["ped_vProd"].ToString(), 2);
 
                             decimal dValorDesconto = Converte.CDecimal(dValorPorItem, 2) + dValorVProdVenda - Converte.CDecimal(dr["ped_vProd"].ToString(), 2);
                             // dValorNovoVProd is the running total of discount handed out so far.
-                            // It is compared with retIdGrupo to stop or correct the spreading.
+                            // It is compared with dValorDescontoPedido to stop or correct the spreading.
                             dValorNovoVProd = dValorNovoVProd + dValorPorItem;
 
                             // On the last row, any difference between what was handed out and
-                            // retIdGrupo is settled on this item's discount. Both branches amount
+                            // dValorDescontoPedido is settled on this item's discount. Both branches amount
                             // to subtracting missingvalue. If 6.02 went out against 6.00, this
                             // discount drops by 0.02; if 5.98 went out, it rises by 0.02.
-                            if ((iCountArraPedido == dtItens.Rows.Count) && dValorNovoVProd != retIdGrupo)
+                            if ((iCountArraPedido == dtItens.Rows.Count) && dValorNovoVProd != dValorDescontoPedido)
                             {
-                                var missingvalue = Converte.CDecimal(dValorNovoVProd, 2) - Converte.CDecimal(retIdGrupo, 2);
+                                var missingvalue = Converte.CDecimal(dValorNovoVProd, 2) - Converte.CDecimal(dValorDescontoPedido, 2);
 
                                 if (missingvalue > 0)
                                 {
@@ -668,7 +668,7 @@ namespace CalreDor.Classes
                                 sbXML.AppendLine("<voutro>" + (Converte.CDecimal(dValorDesconto, 2) * -1).ToString().Replace(",", ".") + "</voutro>");
                             }
                         }
-                        else if (dValorNovoVProd < retIdGrupo)
+                        else if (dValorNovoVProd < dValorDescontoPedido)
                         {
                             // Second case: the item's net cannot carry the share while discount is
                             // still left to hand out. The item takes its ped_vProd less 0.01, so
@@ -680,11 +680,11 @@ namespace CalreDor.Classes
 
                             dValorDescontoItens = dValorDescontoItens + (Converte.CDecimal(dr["ped_qCom"].ToString(), 10) * Converte.CDecimal(dr["ped_vUnCom"].ToString(), 2) - Converte.CDecimal(dr["ped_vProd"].ToString(), 2));
 
-                            // If this would take the total handed out past retIdGrupo, the excess
+                            // If this would take the total handed out past dValorDescontoPedido, the excess
                             // comes off this item's discount.
-                            if (dValorNovoVProd > retIdGrupo)
+                            if (dValorNovoVProd > dValorDescontoPedido)
                             {
-                                dValorDesconto = dValorDesconto - (dValorNovoVProd - retIdGrupo);
+                                dValorDesconto = dValorDesconto - (dValorNovoVProd - dValorDescontoPedido);
                             }
 
                             if (Converte.CDecimal(dValorDesconto, 2) >= 0)
@@ -714,12 +714,12 @@ namespace CalreDor.Classes
                                 iContNumeroItem = iContNumeroItem - 1;
                             }
 
-                            // The share for the remaining items is recomputed from retIdGrupo less
+                            // The share for the remaining items is recomputed from dValorDescontoPedido less
                             // this item's discount. Example: 6.00 over 2 items with the first at
                             // 2.00. That item takes 1.99, the count falls to 1, and the next share
                             // is 4.01. The dearer item then gets vdesc 4.01, and the total handed
                             // out is 6.00.
-                            dValorPorItem = Converte.CDecimal((retIdGrupo - dValorDesconto) / iContNumeroItem, 2);
+                            dValorPorItem = Converte.CDecimal((dValorDescontoPedido - dValorDesconto) / iContNumeroItem, 2);
                         }
                         else
                         {
@@ -736,7 +736,7 @@ namespace CalreDor.Classes
                         sbXML.AppendLine("<indstatus>0</indstatus>");
                         sbXML.AppendLine("</prod>");
 
-                        iPedido = iPedido + 1;
+                        iNumeroItem = iNumeroItem + 1;
                     }
                 }
 

@@ -29,9 +29,9 @@ namespace CalreDor.Classes
         {
             #region ProsuperWeb
             int vqtdErro = 0;
-            bool vrassouErro = false;
+            bool vEnviado = false;
 
-            while (vqtdErro < 5 && !vrassouErro)
+            while (vqtdErro < 5 && !vEnviado)
             {
                 try
                 {
@@ -55,7 +55,7 @@ namespace CalreDor.Classes
                     binding.ReceiveTimeout = TimeSpan.FromMinutes(30);
                     // Buffered BasicHttpBinding requires MaxBufferSize to equal
                     // MaxReceivedMessageSize, so both are raised together above the 64 KB default.
-                    binding.MaxReceivedMessageSize = 2147483647;
+                    binding.MaxReceivedMessageSize = Int32.MaxValue;
                     binding.MaxBufferSize = Int32.MaxValue;
 
                     var endpoint = new System.ServiceModel.EndpointAddress(UrlRecepcao);
@@ -74,7 +74,7 @@ namespace CalreDor.Classes
                         Log.SalvarLogDia("WSProsuperWeb", $"RetNumero: {retNumero}");
                         Log.SalvarLogDia("WSProsuperWeb", $"RetTexto: {retErro}");
                     }
-                    vrassouErro = true;
+                    vEnviado = true;
                 }
                 catch (Exception ex)
                 {

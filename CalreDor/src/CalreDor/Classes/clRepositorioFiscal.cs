@@ -39,15 +39,15 @@ namespace CalreDor.Classes
         private string Registro_TratarDataMov(string xNome)
         {
             string vNomeLimpo = Converte.CStringNumeros(xNome);
-            string vYear = DateTime.Now.Year.ToString().Substring(0, 2);
-            string vMonth = vNomeLimpo.Substring(2, 2);
-            string vDay = vNomeLimpo.Substring(4, 2);
+            string vSeculo = DateTime.Now.Year.ToString().Substring(0, 2);
+            string vAno = vNomeLimpo.Substring(2, 2);
+            string vMes = vNomeLimpo.Substring(4, 2);
 
             DateTime vData = DateTime.Now;
             // An impossible year or month falls back to today's date.
             try
             {
-                vData = new DateTime(Converte.CInt(vYear + vMonth), Converte.CInt(vDay), 1);
+                vData = new DateTime(Converte.CInt(vSeculo + vAno), Converte.CInt(vMes), 1);
             }
             catch
             {

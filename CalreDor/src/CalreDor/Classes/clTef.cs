@@ -48,9 +48,6 @@ namespace CalreDor.Classes
             // this store and payment.
             linha["NUMCAIXA"] = Zenlenex_Framework.Util.Converte.ToInt(new clDatabase().Consulta_FaturaPag(xIdLoja, xIdFaturaPag).NumeroCaixa);
 
-            string ID = string.Empty;
-            string sNrNsu = string.Empty;
-
             // Each line is matched by the field code it contains, and only the first matching
             // branch runs. A line whose text holds two codes is filed under the earlier one. A
             // field repeated in the file keeps its last value, and a field with no line is never
@@ -65,8 +62,7 @@ namespace CalreDor.Classes
                 // ID
                 else if (line.Contains("001-000"))
                 {
-                    ID = clUtil.Tratar_StringTef(line);
-                    linha["ID"] = ID;
+                    linha["ID"] = clUtil.Tratar_StringTef(line);
                 }
                 // DOCFIS
                 else if (line.Contains("002-000"))
@@ -139,8 +135,7 @@ namespace CalreDor.Classes
                 {
                     // Left-pads the NSU with zeros to 12 characters, so "4567" becomes
                     // "000000004567". Longer values are kept whole, not cut.
-                    sNrNsu = clUtil.Tratar_StringTef(line).PadLeft(12, '0');
-                    linha["NRNSU"] = sNrNsu;
+                    linha["NRNSU"] = clUtil.Tratar_StringTef(line).PadLeft(12, '0');
                 }
                 // CodigoAutorizacao
                 else if (line.Contains("013-000"))
@@ -232,7 +227,7 @@ namespace CalreDor.Classes
             // fixed values, so every row from this path reads as an approved CRT sale in REAL with
             // no installments.
             linha["HEADER"] = "CRT";
-            linha["ID"] = xParametros.Element("fat_idTef")?.Value.ToString();
+            linha["ID"] = xParametros.Element("fat_idTef")?.Value;
             linha["DOCFISC"] = string.Empty;
             // The total comes from the payment record, not from the XML.
             linha["VALTOT"] = Zenlenex_Framework.Util.Converte.ToDecimal(new clDatabase().Consulta_FaturaPag(xIdEmpresa, xParametros.Element("fat_idFaturaPag") == null ? (Guid?)null : Zenlenex_Framework.Util.Converte.ToGuid(xParametros.Element("fat_idFaturaPag").Value)).ValorPagamento, 2);
@@ -241,10 +236,10 @@ namespace CalreDor.Classes
             linha["DOCPESSOA"] = string.Empty;
             linha["STATRANS"] = "0";
             linha["DESCSTA"] = "APROVADA";
-            linha["NMREDE"] = xParametros.Element("fat_rede")?.Value.ToString();
-            linha["TPTRANS"] = xParametros.Element("fat_tpTransacao")?.Value.ToString();
-            linha["DESCTRANS"] = xParametros.Element("fat_bandeira")?.Value.ToString();
-            linha["NRNSU"] = xParametros.Element("fat_codNSU")?.Value.ToString();
+            linha["NMREDE"] = xParametros.Element("fat_rede")?.Value;
+            linha["TPTRANS"] = xParametros.Element("fat_tpTransacao")?.Value;
+            linha["DESCTRANS"] = xParametros.Element("fat_bandeira")?.Value;
+            linha["NRNSU"] = xParametros.Element("fat_codNSU")?.Value;
             linha["CODAUT"] = xParametros.Element("fat_codAut") == null ? (int?)null : Zenlenex_Framework.Util.Converte.ToInt(xParametros.Element("fat_codAut").Value);
             linha["TPPARCE"] = 0;
             linha["DESCPARCE"] = "ADMIN";
@@ -255,7 +250,7 @@ namespace CalreDor.Classes
             linha["HRTRANS"] = xParametros.Element("fat_dRetorno") == null ? null : Zenlenex_Framework.Util.Converte.ToDate(xParametros.Element("fat_dRetorno").Value).ToString("HH:mm:ss");
             // The NSU is copied as the cancelled NSU only when fat_tpComando is 1. Otherwise the
             // field is empty.
-            linha["NRNSUCAN"] = (xParametros.Element("fat_tpComando") != null && Zenlenex_Framework.Util.Converte.ToInt(xParametros.Element("fat_tpComando").Value) == 1 ? xParametros.Element("fat_codNSU")?.Value.ToString() : string.Empty);
+            linha["NRNSUCAN"] = (xParametros.Element("fat_tpComando") != null && Zenlenex_Framework.Util.Converte.ToInt(xParametros.Element("fat_tpComando").Value) == 1 ? xParametros.Element("fat_codNSU")?.Value : string.Empty);
             linha["RETTXT"] = string.Empty;
             linha["NMADMIN"] = string.Empty;
 

@@ -211,17 +211,17 @@ namespace Cytanex.PDV.Yandeh
                 // Only products flagged TQCARGA = 'S' and changed after the reference are sent.
                 strSql.AppendLine($"WHERE CTOT(TRANSFORM(PROD.TQDATALT) +\" \"+ PROD.TQHORALT) > CTOT(\"{xdt}\") AND PROD.TQCARGA = 'S' ");
 
-                DataTable dtClientes = objconexao.OleDataTable(strSql.ToString());
-                dtClientes.TableName = "tbProdutodados";
+                DataTable dtProdutos = objconexao.OleDataTable(strSql.ToString());
+                dtProdutos.TableName = "tbProdutodados";
 
-                if (dtClientes == null)
+                if (dtProdutos == null)
                 {
                     RetNumero = 1;
                     RetTexto = $"Registro_ConsultaProdutos: {objconexao.RetTexto}";
                     return null;
                 }
 
-                return dtClientes;
+                return dtProdutos;
             }
             catch (Exception e)
             {
@@ -242,15 +242,15 @@ namespace Cytanex.PDV.Yandeh
 
             try
             {
-                DataTable dtClientes = Registro_ConsultaProdutos(xDtReferencia);
+                DataTable dtProdutos = Registro_ConsultaProdutos(xDtReferencia);
 
-                if (dtClientes == null || dtClientes.Rows.Count == 0)
+                if (dtProdutos == null || dtProdutos.Rows.Count == 0)
                 {
                     return null;
                 }
 
                 StringWriter stWriter = new StringWriter();
-                dtClientes.WriteXml(stWriter);
+                dtProdutos.WriteXml(stWriter);
 
                 return XElement.Parse(stWriter.ToString());
             }
@@ -328,17 +328,17 @@ namespace Cytanex.PDV.Yandeh
                 // below uses "E" on the same table.
                 strSql.AppendLine($"WHERE CTOT(NF.NFDHUPD) > CTOT(\"{xdt}\") AND NF.NFCONDIC = \"S\" ");
 
-                DataTable dtClientes = objconexao.OleDataTable(strSql.ToString());
-                dtClientes.TableName = "Venda";
+                DataTable dtNotas = objconexao.OleDataTable(strSql.ToString());
+                dtNotas.TableName = "Venda";
 
-                if (dtClientes == null)
+                if (dtNotas == null)
                 {
                     RetNumero = objconexao.RetNumero;
                     RetTexto = $"Registro_ConsultaNotaSaida: {objconexao.RetTexto}";
                     return null;
                 }
 
-                return dtClientes;
+                return dtNotas;
             }
             catch (Exception e)
             {
@@ -367,7 +367,7 @@ namespace Cytanex.PDV.Yandeh
                     return null;
                 }
 
-                StringBuilder strSql = new StringBuilder();
+                StringBuilder sbXml = new StringBuilder();
 
                 ConexaoOle objconexao = new ConexaoOle()
                 {
@@ -431,42 +431,42 @@ namespace Cytanex.PDV.Yandeh
 
                     // Each invoice gets its own SellsOut wrapper, with no outer element around
                     // them.
-                    strSql.AppendLine("<SellsOut>");
-                    strSql.AppendLine("<SellOut>");
+                    sbXml.AppendLine("<SellsOut>");
+                    sbXml.AppendLine("<SellOut>");
 
-                    strSql.AppendLine($"<id>{Converte.CString(dr["id"])}</id>");
+                    sbXml.AppendLine($"<id>{Converte.CString(dr["id"])}</id>");
                     // The sales query's sellout_timestamp column is written under the
                     // sellin_timestamp tag.
-                    strSql.AppendLine($"<sellin_timestamp>{Converte.CString(dr["sellout_timestamp"])}</sellin_timestamp>");
-                    strSql.AppendLine($"<store_taxpayer_id>{Converte.CString(dr["store_taxpayer_id"])}</store_taxpayer_id>");
-                    strSql.AppendLine($"<buyer_taxpayer_id>{Converte.CString(dr["buyer_taxpayer_id"])}</buyer_taxpayer_id>");
-                    strSql.AppendLine($"<checkout_id>{Converte.CString(dr["checkout_id"])}</checkout_id>");
-                    strSql.AppendLine($"<receipt_number>{Converte.CString(dr["receipt_number"])}</receipt_number>");
-                    strSql.AppendLine($"<receipt_series_number>{Converte.CString(dr["receipt_series_number"])}</receipt_series_number>");
-                    strSql.AppendLine($"<coo>{Converte.CString(dr["coo"])}</coo>");
-                    strSql.AppendLine($"<nfe_access_key>{Converte.CString(dr["nfe_access_key"])}</nfe_access_key>");
-                    strSql.AppendLine($"<device_id>{Converte.CString(dr["device_id"])}</device_id>");
-                    strSql.AppendLine($"<seller_id>{Converte.CString(dr["seller_id"])}</seller_id>");
-                    strSql.AppendLine($"<sales_addition>{Converte.CString(dr["sales_addition"])}</sales_addition>");
-                    strSql.AppendLine($"<sales_discount>{Converte.CString(dr["sales_discount"])}</sales_discount>");
-                    strSql.AppendLine($"<cancellation_flag>{Converte.CString(dr["cancellation_flag"])}</cancellation_flag>");
-                    strSql.AppendLine($"<operation>{Converte.CString(dr["operation"])}</operation>");
-                    strSql.AppendLine($"<transaction_type>{Converte.CString(dr["transaction_type"])}</transaction_type>");
+                    sbXml.AppendLine($"<sellin_timestamp>{Converte.CString(dr["sellout_timestamp"])}</sellin_timestamp>");
+                    sbXml.AppendLine($"<store_taxpayer_id>{Converte.CString(dr["store_taxpayer_id"])}</store_taxpayer_id>");
+                    sbXml.AppendLine($"<buyer_taxpayer_id>{Converte.CString(dr["buyer_taxpayer_id"])}</buyer_taxpayer_id>");
+                    sbXml.AppendLine($"<checkout_id>{Converte.CString(dr["checkout_id"])}</checkout_id>");
+                    sbXml.AppendLine($"<receipt_number>{Converte.CString(dr["receipt_number"])}</receipt_number>");
+                    sbXml.AppendLine($"<receipt_series_number>{Converte.CString(dr["receipt_series_number"])}</receipt_series_number>");
+                    sbXml.AppendLine($"<coo>{Converte.CString(dr["coo"])}</coo>");
+                    sbXml.AppendLine($"<nfe_access_key>{Converte.CString(dr["nfe_access_key"])}</nfe_access_key>");
+                    sbXml.AppendLine($"<device_id>{Converte.CString(dr["device_id"])}</device_id>");
+                    sbXml.AppendLine($"<seller_id>{Converte.CString(dr["seller_id"])}</seller_id>");
+                    sbXml.AppendLine($"<sales_addition>{Converte.CString(dr["sales_addition"])}</sales_addition>");
+                    sbXml.AppendLine($"<sales_discount>{Converte.CString(dr["sales_discount"])}</sales_discount>");
+                    sbXml.AppendLine($"<cancellation_flag>{Converte.CString(dr["cancellation_flag"])}</cancellation_flag>");
+                    sbXml.AppendLine($"<operation>{Converte.CString(dr["operation"])}</operation>");
+                    sbXml.AppendLine($"<transaction_type>{Converte.CString(dr["transaction_type"])}</transaction_type>");
                     // Items sit between transaction_type and frete, the same position
                     // Registro_VendasPDV uses.
-                    strSql.AppendLine(xItens.ToString());
-                    strSql.AppendLine($"<frete>{Converte.CString(dr["frete"])}</frete>");
-                    strSql.AppendLine($"<tipo>{Converte.CString(dr["tipo"])}</tipo>");
-                    strSql.AppendLine($"<origem_coleta>{Converte.CString(dr["origem_coleta"])}</origem_coleta>");
-                    strSql.AppendLine($"<nome_operador>{Converte.CString(dr["nome_operador"])}</nome_operador>");
-                    strSql.AppendLine($"<nome_vendedor>{Converte.CString(dr["nome_vendedor"])}</nome_vendedor>");
-                    strSql.AppendLine($"<total>{Converte.CString(dr["total"])}</total>");
+                    sbXml.AppendLine(xItens.ToString());
+                    sbXml.AppendLine($"<frete>{Converte.CString(dr["frete"])}</frete>");
+                    sbXml.AppendLine($"<tipo>{Converte.CString(dr["tipo"])}</tipo>");
+                    sbXml.AppendLine($"<origem_coleta>{Converte.CString(dr["origem_coleta"])}</origem_coleta>");
+                    sbXml.AppendLine($"<nome_operador>{Converte.CString(dr["nome_operador"])}</nome_operador>");
+                    sbXml.AppendLine($"<nome_vendedor>{Converte.CString(dr["nome_vendedor"])}</nome_vendedor>");
+                    sbXml.AppendLine($"<total>{Converte.CString(dr["total"])}</total>");
 
-                    strSql.AppendLine("</SellOut>");
-                    strSql.AppendLine("</SellsOut>");
+                    sbXml.AppendLine("</SellOut>");
+                    sbXml.AppendLine("</SellsOut>");
                 }
 
-                return XElement.Parse(strSql.ToString());
+                return XElement.Parse(sbXml.ToString());
             }
             catch (Exception e)
             {
@@ -565,72 +565,72 @@ namespace Cytanex.PDV.Yandeh
                 sbXItem.AppendLine("</items>");
 
 
-                StringBuilder strSql = new StringBuilder();
+                StringBuilder sbXml = new StringBuilder();
 
-                strSql.AppendLine("<SellsOut>");
-                strSql.AppendLine("<SellOut>");
+                sbXml.AppendLine("<SellsOut>");
+                sbXml.AppendLine("<SellOut>");
 
                 // The record id comes from the idMov attribute of ide.
-                strSql.AppendLine("<id>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Attribute("idMov")?.Value + "</id>");
-                strSql.AppendLine("<sellin_timestamp>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("dhEmi")?.Value + "</sellin_timestamp>");
+                sbXml.AppendLine("<id>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Attribute("idMov")?.Value + "</id>");
+                sbXml.AppendLine("<sellin_timestamp>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("dhEmi")?.Value + "</sellin_timestamp>");
                 try
                 {
                     // A missing emit element lands in the catch and writes an empty tag. A missing
                     // CNPJ under emit already yields an empty tag through ?.
-                    strSql.AppendLine("<store_taxpayer_id>" + xXml.Element("infNFe").Elements("emit").FirstOrDefault().Element("CNPJ")?.Value + "</store_taxpayer_id>");
+                    sbXml.AppendLine("<store_taxpayer_id>" + xXml.Element("infNFe").Elements("emit").FirstOrDefault().Element("CNPJ")?.Value + "</store_taxpayer_id>");
                 }
                 catch
                 {
-                    strSql.AppendLine("<store_taxpayer_id></store_taxpayer_id>");
+                    sbXml.AppendLine("<store_taxpayer_id></store_taxpayer_id>");
                 }
-                strSql.AppendLine("<buyer_taxpayer_id></buyer_taxpayer_id>");
-                strSql.AppendLine("<checkout_id>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Attribute("numCaixa")?.Value + "</checkout_id>");
-                strSql.AppendLine("<receipt_number>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("nNF")?.Value + "</receipt_number>");
-                strSql.AppendLine("<receipt_series_number>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("serie")?.Value + "</receipt_series_number>");
+                sbXml.AppendLine("<buyer_taxpayer_id></buyer_taxpayer_id>");
+                sbXml.AppendLine("<checkout_id>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Attribute("numCaixa")?.Value + "</checkout_id>");
+                sbXml.AppendLine("<receipt_number>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("nNF")?.Value + "</receipt_number>");
+                sbXml.AppendLine("<receipt_series_number>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("serie")?.Value + "</receipt_series_number>");
                 // The infNFe Id decides the document kind. Without "-" it is written as
                 // nfe_access_key with tipo "sat". With "-" the receipt number goes into coo with a
                 // fixed device_id and tipo "ecf". Exactly one of the two branches runs, so
                 // nfe_access_key and coo/device_id never appear together.
                 if (!Converte.CString(xXml.Element("infNFe").Attribute("Id")?.Value).Contains("-"))
                 {
-                    strSql.AppendLine("<nfe_access_key>" + xXml.Element("infNFe").Attribute("Id")?.Value + "</nfe_access_key>");
+                    sbXml.AppendLine("<nfe_access_key>" + xXml.Element("infNFe").Attribute("Id")?.Value + "</nfe_access_key>");
                 }
                 if (Converte.CString(xXml.Element("infNFe").Attribute("Id")?.Value).Contains("-"))
                 {
-                    strSql.AppendLine("<coo>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("nNF")?.Value + "</coo>");
-                    strSql.AppendLine("<device_id>BE1000199329329922</device_id>");
+                    sbXml.AppendLine("<coo>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("nNF")?.Value + "</coo>");
+                    sbXml.AppendLine("<device_id>BE1000199329329922</device_id>");
                 }
                 // seller_id repeats the receipt number nNF.
-                strSql.AppendLine("<seller_id>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("nNF")?.Value + "</seller_id>");
-                strSql.AppendLine("<sales_addition>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Element("vOutro")?.Value + "</sales_addition>");
-                strSql.AppendLine("<sales_discount>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Element("vDesc")?.Value + "</sales_discount>");
-                strSql.AppendLine("<cancellation_flag>N</cancellation_flag>");
-                strSql.AppendLine("<operation>E</operation>");
-                strSql.AppendLine("<transaction_type>J</transaction_type>");
-                strSql.AppendLine(sbXItem.ToString());
-                strSql.AppendLine("<frete>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Element("vFrete")?.Value + "</frete>");
+                sbXml.AppendLine("<seller_id>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Element("nNF")?.Value + "</seller_id>");
+                sbXml.AppendLine("<sales_addition>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Element("vOutro")?.Value + "</sales_addition>");
+                sbXml.AppendLine("<sales_discount>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Element("vDesc")?.Value + "</sales_discount>");
+                sbXml.AppendLine("<cancellation_flag>N</cancellation_flag>");
+                sbXml.AppendLine("<operation>E</operation>");
+                sbXml.AppendLine("<transaction_type>J</transaction_type>");
+                sbXml.AppendLine(sbXItem.ToString());
+                sbXml.AppendLine("<frete>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Element("vFrete")?.Value + "</frete>");
                 if (!Converte.CString(xXml.Element("infNFe").Attribute("Id")?.Value).Contains("-"))
                 {
-                    strSql.AppendLine("<tipo>sat</tipo>");
+                    sbXml.AppendLine("<tipo>sat</tipo>");
                 }
                 else
                 {
-                    strSql.AppendLine("<tipo>ecf</tipo>");
+                    sbXml.AppendLine("<tipo>ecf</tipo>");
                 }
-                strSql.AppendLine("<origem_coleta>API|Cytanex</origem_coleta>");
-                strSql.AppendLine("<nome_operador>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Attribute("idOperador")?.Value + "</nome_operador>");
+                sbXml.AppendLine("<origem_coleta>API|Cytanex</origem_coleta>");
+                sbXml.AppendLine("<nome_operador>" + xXml.Element("infNFe").Elements("ide").FirstOrDefault().Attribute("idOperador")?.Value + "</nome_operador>");
                 // The seller is read from the first det, even when that item was skipped because
                 // its indStatus is not 0.
-                strSql.AppendLine("<nome_vendedor>" + xXml.Element("infNFe").Elements("det").FirstOrDefault().Attribute("idVendedor")?.Value + "</nome_vendedor>");
+                sbXml.AppendLine("<nome_vendedor>" + xXml.Element("infNFe").Elements("det").FirstOrDefault().Attribute("idVendedor")?.Value + "</nome_vendedor>");
                 // The total is vNF under total/ICMSTot, not a sum of the items written above.
-                strSql.AppendLine("<total>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Elements("ICMSTot").FirstOrDefault().Element("vNF")?.Value + "</total>");
+                sbXml.AppendLine("<total>" + xXml.Element("infNFe").Elements("total").FirstOrDefault().Elements("ICMSTot").FirstOrDefault().Element("vNF")?.Value + "</total>");
                 // The whole first pag element, with all its children, is copied after total.
-                strSql.AppendLine(xXml.Element("infNFe").Elements("pag").FirstOrDefault().ToString());
+                sbXml.AppendLine(xXml.Element("infNFe").Elements("pag").FirstOrDefault().ToString());
 
-                strSql.AppendLine("</SellOut>");
-                strSql.AppendLine("</SellsOut>");
+                sbXml.AppendLine("</SellOut>");
+                sbXml.AppendLine("</SellsOut>");
 
-                return XElement.Parse(strSql.ToString());
+                return XElement.Parse(sbXml.ToString());
             }
             catch (Exception e)
             {
@@ -696,17 +696,17 @@ namespace Cytanex.PDV.Yandeh
 
                 strSql.AppendLine($"WHERE CTOT(NF.NFDHUPD) > CTOT(\"{xdt}\") ");
 
-                DataTable dtClientes = objconexao.OleDataTable(strSql.ToString());
-                dtClientes.TableName = "Compra";
+                DataTable dtNotas = objconexao.OleDataTable(strSql.ToString());
+                dtNotas.TableName = "Compra";
 
-                if (dtClientes == null)
+                if (dtNotas == null)
                 {
                     RetNumero = 1;
                     RetTexto = $"Registro_ConsultaImportacao: {objconexao.RetTexto}";
                     return null;
                 }
 
-                return dtClientes;
+                return dtNotas;
             }
             catch (Exception e)
             {
@@ -735,10 +735,10 @@ namespace Cytanex.PDV.Yandeh
                     return null;
                 }
 
-                StringBuilder strSql = new StringBuilder();
+                StringBuilder sbXml = new StringBuilder();
                 // A single <compras> root wraps every SellsIn block, so XElement.Parse sees one
                 // root element whatever the number of rows.
-                strSql.AppendLine("<compras>");
+                sbXml.AppendLine("<compras>");
 
 
                 ConexaoOle objconexao = new ConexaoOle()
@@ -798,34 +798,34 @@ namespace Cytanex.PDV.Yandeh
 
                     XElement xItens = XElement.Parse(stWriter.ToString().Replace("DocumentElement", "items"));
 
-                    strSql.AppendLine("<SellsIn>");
-                    strSql.AppendLine("<SellIn>");
-                    strSql.AppendLine($"<id>{Converte.CString(dr["id"])}</id>");
-                    strSql.AppendLine($"<sellin_timestamp>{Converte.CString(dr["sellin_timestamp"])}</sellin_timestamp>");
-                    strSql.AppendLine($"<store_taxpayer_id>{Converte.CString(dr["store_taxpayer_id"])}</store_taxpayer_id>");
-                    strSql.AppendLine($"<seller_id>{Converte.CString(dr["seller_id"])}</seller_id>");
-                    strSql.AppendLine($"<nfe_number>{Converte.CString(dr["nfe_number"])}</nfe_number>");
-                    strSql.AppendLine($"<nfe_series_number>{Converte.CString(dr["nfe_series_number"])}</nfe_series_number>");
-                    strSql.AppendLine($"<nfe_access_key>{Converte.CString(dr["nfe_access_key"])}</nfe_access_key>");
-                    strSql.AppendLine($"<supplier_taxpayer_id>{Converte.CString(dr["supplier_taxpayer_id"])}</supplier_taxpayer_id>");
-                    strSql.AppendLine($"<sales_addition>{Converte.CString(dr["sales_addition"])}</sales_addition>");
-                    strSql.AppendLine($"<sales_discount>{Converte.CString(dr["sales_discount"])}</sales_discount>");
-                    strSql.AppendLine($"<gross_total>{Converte.CString(dr["gross_total"])}</gross_total>");
-                    strSql.AppendLine($"<net_total>{Converte.CString(dr["net_total"])}</net_total>");
-                    strSql.AppendLine($"<icms>{Converte.CString(dr["icms"])}</icms>");
-                    strSql.AppendLine($"<ipi>{Converte.CString(dr["ipi"])}</ipi>");
-                    strSql.AppendLine($"<freight_price>{Converte.CString(dr["freight_price"])}</freight_price>");
-                    strSql.AppendLine($"<insurance_price>{Converte.CString(dr["insurance_price"])}</insurance_price>");
-                    strSql.AppendLine($"<other_expenses>{Converte.CString(dr["other_expenses"])}</other_expenses>");
-                    strSql.AppendLine($"<cancellation_flag>{Converte.CString(dr["cancellation_flag"])}</cancellation_flag>");
-                    strSql.AppendLine(xItens.ToString());
-                    strSql.AppendLine("</SellIn>");
-                    strSql.AppendLine("</SellsIn>");
+                    sbXml.AppendLine("<SellsIn>");
+                    sbXml.AppendLine("<SellIn>");
+                    sbXml.AppendLine($"<id>{Converte.CString(dr["id"])}</id>");
+                    sbXml.AppendLine($"<sellin_timestamp>{Converte.CString(dr["sellin_timestamp"])}</sellin_timestamp>");
+                    sbXml.AppendLine($"<store_taxpayer_id>{Converte.CString(dr["store_taxpayer_id"])}</store_taxpayer_id>");
+                    sbXml.AppendLine($"<seller_id>{Converte.CString(dr["seller_id"])}</seller_id>");
+                    sbXml.AppendLine($"<nfe_number>{Converte.CString(dr["nfe_number"])}</nfe_number>");
+                    sbXml.AppendLine($"<nfe_series_number>{Converte.CString(dr["nfe_series_number"])}</nfe_series_number>");
+                    sbXml.AppendLine($"<nfe_access_key>{Converte.CString(dr["nfe_access_key"])}</nfe_access_key>");
+                    sbXml.AppendLine($"<supplier_taxpayer_id>{Converte.CString(dr["supplier_taxpayer_id"])}</supplier_taxpayer_id>");
+                    sbXml.AppendLine($"<sales_addition>{Converte.CString(dr["sales_addition"])}</sales_addition>");
+                    sbXml.AppendLine($"<sales_discount>{Converte.CString(dr["sales_discount"])}</sales_discount>");
+                    sbXml.AppendLine($"<gross_total>{Converte.CString(dr["gross_total"])}</gross_total>");
+                    sbXml.AppendLine($"<net_total>{Converte.CString(dr["net_total"])}</net_total>");
+                    sbXml.AppendLine($"<icms>{Converte.CString(dr["icms"])}</icms>");
+                    sbXml.AppendLine($"<ipi>{Converte.CString(dr["ipi"])}</ipi>");
+                    sbXml.AppendLine($"<freight_price>{Converte.CString(dr["freight_price"])}</freight_price>");
+                    sbXml.AppendLine($"<insurance_price>{Converte.CString(dr["insurance_price"])}</insurance_price>");
+                    sbXml.AppendLine($"<other_expenses>{Converte.CString(dr["other_expenses"])}</other_expenses>");
+                    sbXml.AppendLine($"<cancellation_flag>{Converte.CString(dr["cancellation_flag"])}</cancellation_flag>");
+                    sbXml.AppendLine(xItens.ToString());
+                    sbXml.AppendLine("</SellIn>");
+                    sbXml.AppendLine("</SellsIn>");
                 }
 
-                strSql.AppendLine("</compras>");
+                sbXml.AppendLine("</compras>");
 
-                return XElement.Parse(strSql.ToString());
+                return XElement.Parse(sbXml.ToString());
             }
             catch (Exception e)
             {
@@ -891,17 +891,17 @@ namespace Cytanex.PDV.Yandeh
                 // "E" selects entries from the same table the sales query reads with "S".
                 strSql.AppendLine($"WHERE CTOT(NF.NFDHUPD) > CTOT(\"{xdt}\") AND NF.NFCONDIC = \"E\"");
 
-                DataTable dtClientes = objconexao.OleDataTable(strSql.ToString());
-                dtClientes.TableName = "Compra";
+                DataTable dtNotas = objconexao.OleDataTable(strSql.ToString());
+                dtNotas.TableName = "Compra";
 
-                if (dtClientes == null)
+                if (dtNotas == null)
                 {
                     RetNumero = 1;
                     RetTexto = $"Registro_ConsultaNotasEntrada: {objconexao.RetTexto}";
                     return null;
                 }
 
-                return dtClientes;
+                return dtNotas;
             }
             catch (Exception e)
             {
@@ -930,8 +930,8 @@ namespace Cytanex.PDV.Yandeh
                     return null;
                 }
 
-                StringBuilder strSql = new StringBuilder();
-                strSql.AppendLine("<compras>");
+                StringBuilder sbXml = new StringBuilder();
+                sbXml.AppendLine("<compras>");
 
 
                 ConexaoOle objconexao = new ConexaoOle()
@@ -990,34 +990,34 @@ namespace Cytanex.PDV.Yandeh
 
                     XElement xItens = XElement.Parse(stWriter.ToString().Replace("DocumentElement", "items"));
 
-                    strSql.AppendLine("<SellsIn>");
-                    strSql.AppendLine("<SellIn>");
-                    strSql.AppendLine($"<id>{Converte.CString(dr["id"])}</id>");
-                    strSql.AppendLine($"<sellin_timestamp>{Converte.CString(dr["sellin_timestamp"])}</sellin_timestamp>");
-                    strSql.AppendLine($"<store_taxpayer_id>{Converte.CString(dr["store_taxpayer_id"])}</store_taxpayer_id>");
-                    strSql.AppendLine($"<seller_id>{Converte.CString(dr["seller_id"])}</seller_id>");
-                    strSql.AppendLine($"<nfe_number>{Converte.CString(dr["nfe_number"])}</nfe_number>");
-                    strSql.AppendLine($"<nfe_series_number>{Converte.CString(dr["nfe_series_number"])}</nfe_series_number>");
-                    strSql.AppendLine($"<nfe_access_key>{Converte.CString(dr["nfe_access_key"])}</nfe_access_key>");
-                    strSql.AppendLine($"<supplier_taxpayer_id>{Converte.CString(dr["supplier_taxpayer_id"])}</supplier_taxpayer_id>");
-                    strSql.AppendLine($"<sales_addition>{Converte.CString(dr["sales_addition"])}</sales_addition>");
-                    strSql.AppendLine($"<sales_discount>{Converte.CString(dr["sales_discount"])}</sales_discount>");
-                    strSql.AppendLine($"<gross_total>{Converte.CString(dr["gross_total"])}</gross_total>");
-                    strSql.AppendLine($"<net_total>{Converte.CString(dr["net_total"])}</net_total>");
-                    strSql.AppendLine($"<icms>{Converte.CString(dr["icms"])}</icms>");
-                    strSql.AppendLine($"<ipi>{Converte.CString(dr["ipi"])}</ipi>");
-                    strSql.AppendLine($"<freight_price>{Converte.CString(dr["freight_price"])}</freight_price>");
-                    strSql.AppendLine($"<insurance_price>{Converte.CString(dr["insurance_price"])}</insurance_price>");
-                    strSql.AppendLine($"<other_expenses>{Converte.CString(dr["other_expenses"])}</other_expenses>");
-                    strSql.AppendLine($"<cancellation_flag>{Converte.CString(dr["cancellation_flag"])}</cancellation_flag>");
-                    strSql.AppendLine(xItens.ToString());
-                    strSql.AppendLine("</SellIn>");
-                    strSql.AppendLine("</SellsIn>");
+                    sbXml.AppendLine("<SellsIn>");
+                    sbXml.AppendLine("<SellIn>");
+                    sbXml.AppendLine($"<id>{Converte.CString(dr["id"])}</id>");
+                    sbXml.AppendLine($"<sellin_timestamp>{Converte.CString(dr["sellin_timestamp"])}</sellin_timestamp>");
+                    sbXml.AppendLine($"<store_taxpayer_id>{Converte.CString(dr["store_taxpayer_id"])}</store_taxpayer_id>");
+                    sbXml.AppendLine($"<seller_id>{Converte.CString(dr["seller_id"])}</seller_id>");
+                    sbXml.AppendLine($"<nfe_number>{Converte.CString(dr["nfe_number"])}</nfe_number>");
+                    sbXml.AppendLine($"<nfe_series_number>{Converte.CString(dr["nfe_series_number"])}</nfe_series_number>");
+                    sbXml.AppendLine($"<nfe_access_key>{Converte.CString(dr["nfe_access_key"])}</nfe_access_key>");
+                    sbXml.AppendLine($"<supplier_taxpayer_id>{Converte.CString(dr["supplier_taxpayer_id"])}</supplier_taxpayer_id>");
+                    sbXml.AppendLine($"<sales_addition>{Converte.CString(dr["sales_addition"])}</sales_addition>");
+                    sbXml.AppendLine($"<sales_discount>{Converte.CString(dr["sales_discount"])}</sales_discount>");
+                    sbXml.AppendLine($"<gross_total>{Converte.CString(dr["gross_total"])}</gross_total>");
+                    sbXml.AppendLine($"<net_total>{Converte.CString(dr["net_total"])}</net_total>");
+                    sbXml.AppendLine($"<icms>{Converte.CString(dr["icms"])}</icms>");
+                    sbXml.AppendLine($"<ipi>{Converte.CString(dr["ipi"])}</ipi>");
+                    sbXml.AppendLine($"<freight_price>{Converte.CString(dr["freight_price"])}</freight_price>");
+                    sbXml.AppendLine($"<insurance_price>{Converte.CString(dr["insurance_price"])}</insurance_price>");
+                    sbXml.AppendLine($"<other_expenses>{Converte.CString(dr["other_expenses"])}</other_expenses>");
+                    sbXml.AppendLine($"<cancellation_flag>{Converte.CString(dr["cancellation_flag"])}</cancellation_flag>");
+                    sbXml.AppendLine(xItens.ToString());
+                    sbXml.AppendLine("</SellIn>");
+                    sbXml.AppendLine("</SellsIn>");
                 }
 
-                strSql.AppendLine("</compras>");
+                sbXml.AppendLine("</compras>");
 
-                return XElement.Parse(strSql.ToString());
+                return XElement.Parse(sbXml.ToString());
             }
             catch (Exception e)
             {

@@ -35,11 +35,11 @@ namespace Cytanex.PDV.Yandeh
             oProduto = new JObject();
 
             oProduto.product_type = xParametros.Element("product_type")?.Value;
-            oProduto.sku = Converte.CString((object)xParametros.Element("sku")?.Value).Trim();
-            oProduto.name = Converte.CString((object)xParametros.Element("name")?.Value).Trim();
+            oProduto.sku = Converte.CString(xParametros.Element("sku")?.Value).Trim();
+            oProduto.name = Converte.CString(xParametros.Element("name")?.Value).Trim();
             oProduto.brand = xParametros.Element("brand")?.Value;
-            oProduto.description = Converte.CString((object)xParametros.Element("description")?.Value).Trim();
-            oProduto.short_description = Converte.CString((object)xParametros.Element("short_description")?.Value).Trim();
+            oProduto.description = Converte.CString(xParametros.Element("description")?.Value).Trim();
+            oProduto.short_description = Converte.CString(xParametros.Element("short_description")?.Value).Trim();
             oProduto.manufacturer = xParametros.Element("manufacturer")?.Value;
             oProduto.manufacturer_code = xParametros.Element("manufacturer_code")?.Value;
             // Always a one-item array holding the element's whole text; it is never split into
@@ -49,7 +49,7 @@ namespace Cytanex.PDV.Yandeh
             // price_info and inventory hold nested objects.
             oProduto.price_info = JObject.Parse((string)Registro_RetornaJsonPriceInfo(xParametros));
             oProduto.visibility = xParametros.Element("visibility")?.Value;
-            oProduto.inventory = JObject.Parse((string)Registro_RetornaJsonInvetory(xParametros));
+            oProduto.inventory = JObject.Parse((string)Registro_RetornaJsonInventory(xParametros));
             // The sale window and status are the same for every product and are never read from
             // the XML.
             oProduto.sale_start_timestamp = "2019-04-15 13:30:26";
@@ -66,7 +66,7 @@ namespace Cytanex.PDV.Yandeh
             oProduto = new JObject();
             // Dots become commas before conversion, so "12.50" is passed as "12,50"; a missing
             // element short-circuits the chain and passes null.
-            oProduto.price = Converte.CDecimal((object)xParametros.Element("price")?.Value.Replace(".", ","), 2);
+            oProduto.price = Converte.CDecimal(xParametros.Element("price")?.Value.Replace(".", ","), 2);
             oProduto.special_price = 0.00;
             oProduto.special_price_from = "1900-04-15";
             oProduto.special_price_to = "2100-04-15";
@@ -86,13 +86,13 @@ namespace Cytanex.PDV.Yandeh
             return oProduto.ToString();
         }
 
-        private dynamic Registro_RetornaJsonInvetory(XElement xParametros)
+        private dynamic Registro_RetornaJsonInventory(XElement xParametros)
         {
             dynamic oProduto;
 
             oProduto = new JObject();
             oProduto.manage_stock = true;
-            oProduto.quantity = Converte.CDecimal((object)xParametros.Element("quantity")?.Value.Replace(".", ","), 3);
+            oProduto.quantity = Converte.CDecimal(xParametros.Element("quantity")?.Value.Replace(".", ","), 3);
             oProduto.is_in_stock = true;
 
             return oProduto.ToString();
