@@ -67,18 +67,18 @@ namespace TelriZo.TerminalServer.Classe.code
                             case "V": //abertura Comanda
                                 try
                                 {
-                                    var cmd = "";
+                                    var comanda = "";
                                     string msg;
                                     try
                                     {
-                                        cmd = xml.Element("ROWDATA").Element("ROW").Attribute("ID_COMANDA").Value;
+                                        comanda = xml.Element("ROWDATA").Element("ROW").Attribute("ID_COMANDA").Value;
                                     }
                                     catch (Exception exception)
                                     {
                                         Log.SalvarLogDia("-CatracaAdvances", "Erro ao ler o XML: " + exception.Message);
                                         continue;
                                     }
-                                    if (string.IsNullOrWhiteSpace(cmd))
+                                    if (string.IsNullOrWhiteSpace(comanda))
                                     {
                                         Log.SalvarLogDia("-CatracaAdvances", "Não foi possível ler a comanda");
                                         continue;
@@ -86,15 +86,15 @@ namespace TelriZo.TerminalServer.Classe.code
                                     var micro = new MicroTerminal();
                                     // A return value of 0 is treated as failure; the file is then
                                     // kept and retried on the next pass.
-                                    var r = micro.Registro_TrataDados("zenlenex", cmd, 0, Configuracoes.CfgTerminal.CfgPGarcon, Configuracoes.CfgTerminal.CfgCouvert, out msg);
+                                    var idPedido = micro.Registro_TrataDados("zenlenex", comanda, 0, Configuracoes.CfgTerminal.CfgPGarcon, Configuracoes.CfgTerminal.CfgCouvert, out msg);
                                     Log.SalvarLogDia("-CatracaAdvances", "Abertura de comanda: " + msg);
-                                    if (r != 0)
+                                    if (idPedido != 0)
                                     {
                                         File.Delete(file);
                                     }
-                                    // Called even when r is 0, in which case the order lookup is
+                                    // Called even when idPedido is 0, in which case the order lookup is
                                     // expected to fail and only a log entry results.
-                                    GerarIntegracaoCatracaAdvances(r, "zenlenex", TpIntegracao.Consumo);
+                                    GerarIntegracaoCatracaAdvances(idPedido, "zenlenex", TpIntegracao.Consumo);
                                     continue;
                                 }
                                 catch (Exception ex)

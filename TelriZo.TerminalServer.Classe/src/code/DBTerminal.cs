@@ -55,13 +55,13 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                string xret = string.Empty;
-                int? retx = null;
-                _dbContext.config_limparDados(ref xret, ref retx);
-                RetTexto = xret;
-                // A null retx, meaning the procedure did not set its output, leaves RetNumero at
+                string xRetTexto = string.Empty;
+                int? xRetNumero = null;
+                _dbContext.config_limparDados(ref xRetTexto, ref xRetNumero);
+                RetTexto = xRetTexto;
+                // A null xRetNumero, meaning the procedure did not set its output, leaves RetNumero at
                 // 0.
-                if (retx == 0) RetNumero = 1;
+                if (xRetNumero == 0) RetNumero = 1;
             }
             catch (SqlException e)
             {

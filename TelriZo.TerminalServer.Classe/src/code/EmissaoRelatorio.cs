@@ -548,9 +548,9 @@ namespace TelriZo.TerminalServer.Classe.code
 
             for (int i = 0; i < xret.Rows.Count; i++)
             {
-                int xvalor = i - 1;
+                int xAnterior = i - 1;
 
-                if (i == 0 || (Converte.CInt(xret.Rows[i]["ped_indStatus"]) != Converte.CInt(xret.Rows[(xvalor <= 0 ? 0 : xvalor)]["ped_indStatus"])))
+                if (i == 0 || (Converte.CInt(xret.Rows[i]["ped_indStatus"]) != Converte.CInt(xret.Rows[(xAnterior <= 0 ? 0 : xAnterior)]["ped_indStatus"])))
                 {
                     if (i > 0)
                         xhtml.AppendLine("   <tr class=\"trEspacamento\"></tr>");
@@ -668,8 +668,8 @@ namespace TelriZo.TerminalServer.Classe.code
 
             for (int i = 0; i < xret.Rows.Count; i++)
             {
-                int xvalor = i - 1;
-                if (i == 0 || (Converte.CInt(xret.Rows[i]["ped_indStatus"]) != Converte.CInt(xret.Rows[(xvalor < 0 ? 0 : xvalor)]["ped_indStatus"])))
+                int xAnterior = i - 1;
+                if (i == 0 || (Converte.CInt(xret.Rows[i]["ped_indStatus"]) != Converte.CInt(xret.Rows[(xAnterior < 0 ? 0 : xAnterior)]["ped_indStatus"])))
                 {
                     if (i > 0)
                         xhtml.AppendLine("   <tr class=\"trEspacamento\"></tr>");

@@ -44,8 +44,7 @@ namespace TelriZo.TerminalServer.Classe.code
                     return 0;
                 }
 
-                // The tab number must fall within the configured range. The Between bounds are
-                // applied as defined in the utility library.
+                // The tab number must fall within the configured range, both ends included.
                 if (!xComanda.ToUlong().Between(CfgTerminal.CfgComandaMin, CfgTerminal.CfgComandaMax))
                 {
                     xRetTexto = "Comanda Inválida (" + CfgTerminal.CfgComandaMin + "-" + CfgTerminal.CfgComandaMax + ")";
@@ -115,8 +114,8 @@ namespace TelriZo.TerminalServer.Classe.code
                         return true;
                     }
 
-                    // Logging is switched off before writing the day log. Whether these lines are
-                    // still saved depends on Log, which is not shown here.
+                    // Logging is switched off here, so the pending-item lines below are not written
+                    // (SalvarLogDia writes only while Log.HabilitarLog is true).
                     Log.HabilitarLog = false;
                     Log.SalvarLogDia("-ImpressaoSetor", "-----------------------Item Pendente-----------------------");
                     foreach (DataRow dr in dt.Rows)
@@ -408,13 +407,13 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
                 // Each printer gets its own buffer, because the column width (QtdColunas) decides
                 // the alignment. An exception on one printer stops the remaining printers and
                 // makes the whole call return false.
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
                     xBufferWrited.Clear();
 
@@ -523,10 +522,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
                     xBufferWrited.Clear();
 
@@ -631,10 +630,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
 
                     xBufferWrited.Clear();
@@ -699,10 +698,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
 
                     xBufferWrited.Clear();
@@ -774,10 +773,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
 
                     xBufferWrited.Clear();
@@ -836,10 +835,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
 
                     xBufferWrited.Clear();
@@ -888,31 +887,31 @@ namespace TelriZo.TerminalServer.Classe.code
         private static string Registro_GerarAcompanhamentos(string xStrAcompanhamentos, char xCharSplit, params string[] xTags)
         {
             string xAux = string.Empty;
-            bool xB1Cab = true;
-            var xListaBackup = xStrAcompanhamentos.Split(xCharSplit);
+            bool xPrimeiraLinha = true;
+            var xListaAcompanhamentos = xStrAcompanhamentos.Split(xCharSplit);
 
-            if (xListaBackup.Length > 0 && !string.IsNullOrWhiteSpace(xListaBackup[0].ParseString()))
+            if (xListaAcompanhamentos.Length > 0 && !string.IsNullOrWhiteSpace(xListaAcompanhamentos[0].ParseString()))
             {
                 xAux = "<esquerda>";
 
-                foreach (var xBackup in xListaBackup)
+                foreach (var xAcompanhamento in xListaAcompanhamentos)
                 {
                     string xAux2 = string.Empty;
 
-                    if (xB1Cab)
+                    if (xPrimeiraLinha)
                     {
                         foreach (var xTag in xTags)
                             xAux2 += "<" + xTag + ">";
-                        xAux2 += "Acomp: " + xBackup;
+                        xAux2 += "Acomp: " + xAcompanhamento;
                         foreach (var xTag in xTags.Reverse())
                             xAux2 += "</" + xTag + ">";
-                        xB1Cab = false;
+                        xPrimeiraLinha = false;
                     }
                     else
                     {
                         foreach (var xTag in xTags)
                             xAux2 += "<" + xTag + ">";
-                        xAux2 += "       " + xBackup;
+                        xAux2 += "       " + xAcompanhamento;
                         foreach (var xTag in xTags.Reverse())
                             xAux2 += "</" + xTag + ">";
                     }
@@ -934,10 +933,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
             try
             {
-                List<DBTerminal.ConfigImpressora> xWrited = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
+                List<DBTerminal.ConfigImpressora> xListaImpressoras = DBTerminal.RetornaConfigImpressora(xCaminhoImpressora);
                 StringBuilder xBufferWrited = new StringBuilder();
 
-                foreach (DBTerminal.ConfigImpressora xImp in xWrited)
+                foreach (DBTerminal.ConfigImpressora xImp in xListaImpressoras)
                 {
                     xBufferWrited.Clear();
 

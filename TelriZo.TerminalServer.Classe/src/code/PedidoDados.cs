@@ -234,9 +234,9 @@ namespace TelriZo.TerminalServer.Classe.code
                         base.RetNumero = 1;
                 }
 
-                int xRetMsgEsg;
+                int xRetNumImp;
                 string xRetMsgImp;
-                MicroTerminal.Registro_ImprimiSetor(out xRetMsgImp, out xRetMsgEsg);
+                MicroTerminal.Registro_ImprimiSetor(out xRetMsgImp, out xRetNumImp);
             }
             catch (SqlException sqle)
             {
@@ -671,9 +671,9 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 IdPedido = Converte.CInt(xRetNumero);
 
-                int xRetMsgEsg;
+                int xRetNumImp;
                 string xRetMsgImp;
-                MicroTerminal.Registro_ImprimiSetor(out xRetMsgImp, out xRetMsgEsg);
+                MicroTerminal.Registro_ImprimiSetor(out xRetMsgImp, out xRetNumImp);
 
             }
             catch (SqlException sqle)
@@ -749,7 +749,7 @@ namespace TelriZo.TerminalServer.Classe.code
                             return false;
                         }
 
-                        Impressao.ImprimirPorta(item.TpImpressora, cImpressao.ToString().Replace("½", "1/2"), item.Caminho, item.Vias);
+                        Impressao.ImprimirPorta(item.TpImpressora, cImpressao.Replace("½", "1/2"), item.Caminho, item.Vias);
                     }
 
                     xRetTexto = "Impressão realizada com Sucesso";
@@ -912,13 +912,13 @@ namespace TelriZo.TerminalServer.Classe.code
                     {
                         if (rPedido.CodVendedor.Length > 0)
                         {
-                            if (rPedido.CodVendedor.ToString().Trim().Equals(lstCodVendedor[0].Trim()))
+                            if (rPedido.CodVendedor.Trim().Equals(lstCodVendedor[0].Trim()))
                             {
-                                cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor.ToString(), " ", xQtdColunas));
+                                cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor, " ", xQtdColunas));
                             }
                             else
                             {
-                                cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor.ToString() + " / Vendedor: " + lstCodVendedor[0], " ", xQtdColunas));
+                                cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor + " / Vendedor: " + lstCodVendedor[0], " ", xQtdColunas));
                             }
                         }
                     }
@@ -926,14 +926,14 @@ namespace TelriZo.TerminalServer.Classe.code
                     {
                         if (rPedido.CodVendedor.Length > 0)
                         {
-                            cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor.ToString(), " ", xQtdColunas));
+                            cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor, " ", xQtdColunas));
                         }
                         string xVendedores = String.Join(" / ", lstCodVendedor);
                         cImpressao.AppendLine(Alinhamento.AlinhamentoMultiLinhasNovo(Alinhamento.Orientacao.Esquerda, "Vendedores: " + xVendedores, xQtdColunas, " "));
                     }
                     else if (rPedido.CodVendedor.Length > 0)
                     {
-                        cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor.ToString(), " ", xQtdColunas));
+                        cImpressao.AppendLine(Alinhamento.AlinhaCentro("Operador: " + rPedido.CodVendedor, " ", xQtdColunas));
                     }
 
                     cImpressao.AppendLine(Alinhamento.AlinhaCentro("-", "-", xQtdColunas));

@@ -447,7 +447,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 comandoSql += " * FROM [tbPedidoItens] ";
                 if (xWhere.Length > 0)
                 {
-                    xWhere = " WHERE " + ((String)xWhere).Substring(4);
+                    xWhere = " WHERE " + xWhere.Substring(4);
                 }
                 comandoSql += xWhere;
 
@@ -511,7 +511,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 }
                 if (xWhere.Length > 0)
                 {
-                    xWhere = " WHERE " + ((String)xWhere).Substring(4);
+                    xWhere = " WHERE " + xWhere.Substring(4);
                 }
                 comandoSql += xWhere;
 
@@ -580,10 +580,10 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 this.IdItem = Converte.ToInt(xRetNumero);
 
-                string comandasetor;
-                int FormMensagem;
+                string xRetMsgImp;
+                int xRetNumImp;
 
-                MicroTerminal.Registro_ImprimiSetor(out comandasetor, out FormMensagem);
+                MicroTerminal.Registro_ImprimiSetor(out xRetMsgImp, out xRetNumImp);
             }
             catch (SqlException ex)
             {
@@ -624,9 +624,9 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 }
 
-                string comandasetor;
-                int FormMensagem;
-                MicroTerminal.Registro_ImprimiSetor(out comandasetor, out FormMensagem);
+                string xRetMsgImp;
+                int xRetNumImp;
+                MicroTerminal.Registro_ImprimiSetor(out xRetMsgImp, out xRetNumImp);
             }
             catch (SqlException ex)
             {
@@ -777,9 +777,9 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 if (xCodigo.IndexOf("#") >= 0)
                     {
-                    string[] kiss = xCodigo.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] xPartesCodigo = xCodigo.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
 
-                    if (kiss.GetLength(0) > 1)
+                    if (xPartesCodigo.GetLength(0) > 1)
                     {
                         iDpedidoRet = 0;
 
@@ -795,13 +795,13 @@ namespace TelriZo.TerminalServer.Classe.code
                         return iDpedidoRet;
                     }
 
-                    if (kiss.Length == 0)
+                    if (xPartesCodigo.Length == 0)
                     {
                         this.RetNumero = 1;
                         this.RetTexto = "O Produto informado não é valido.";
                         return 0;
                     }
-                    xCodigo = kiss[0];
+                    xCodigo = xPartesCodigo[0];
                 }
 
                 

@@ -112,12 +112,12 @@ namespace TelriZo.TerminalServer.Classe.code
                 _RetTexto = string.Empty;
                 _RetNumero = null;
                 
-                xContexto.sp_tbPedidoPagamentos(xTipo, Converte.CInt(IdPagamento)
-                    , Converte.CInt(IdPedido)
-                    , Converte.CInt(IdPag)
+                xContexto.sp_tbPedidoPagamentos(xTipo, IdPagamento
+                    , IdPedido
+                    , IdPag
                     , DescPag
                     , XNome
-                    , Converte.CDecimal(VPag, 2)              
+                    , VPag              
                     , UUpdate
                     , ref _RetTexto
                     , ref _RetNumero);
@@ -335,7 +335,7 @@ namespace TelriZo.TerminalServer.Classe.code
 
                     sb.Append("<cond>");
                     sb.Append("</n>");
-                    sb.AppendLine(Alinhamento.AlinhaEsquerda("Data/Hora: " + Convert.ToDateTime(this.DInsert).ToString("dd/MM/yyyy HH:mm"), " ", impr.QtdColunas));
+                    sb.AppendLine(Alinhamento.AlinhaEsquerda("Data/Hora: " + this.DInsert.ToString("dd/MM/yyyy HH:mm"), " ", impr.QtdColunas));
                     sb.AppendLine(Alinhamento.AlinhaEsquerda("Usuario: " + this.UInsert, " ", impr.QtdColunas));
                     if(this.XNome.Length > 0)
                         sb.AppendLine(Alinhamento.AlinhaEsquerda("Cliente: " + this.XNome, " ", impr.QtdColunas));

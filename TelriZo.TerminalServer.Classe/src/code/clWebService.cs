@@ -101,7 +101,7 @@ namespace TelriZo.TerminalServer.Classe.code
                           "<CodProduto>" + xCodProduto + "</CodProduto>" +
                           "</root>";
             
-            return Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(xml.ToString()));
+            return Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(xml));
         }
 
         private DataTable Registro_retDtProdutoEstoque(byte[] xBytes)

@@ -110,13 +110,13 @@ namespace TelriZo.TerminalServer.Classe.code
 
         private int cfgcodbal = 4;
 
-        private ulong cfgcomandamin = (ulong)1;
+        private ulong cfgcomandamin = 1;
 
         /// <summary>
         /// Same default as vComandaMax in LerArqXml. Keep the two equal so a file without tab
         /// limits behaves like no file.
         /// </summary>
-        private ulong cfgcomandamax = (ulong)99999999999999999;
+        private ulong cfgcomandamax = 99999999999999999;
 
         private int cfgtempoconfirmacaoautomatica = 2;
         public int CfgTempoConfirmacaoAutomatica
@@ -269,7 +269,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 {
                     DataSet xDataSet = new DataSet();
                     xDataSet.ReadXml(xArqXml);
-                    DataTable xDados = new DataTable();
+                    DataTable xDados;
                     // A file holding no table throws here, and the error is logged by the outer
                     // catch.
                     xDados = xDataSet.Tables[0];

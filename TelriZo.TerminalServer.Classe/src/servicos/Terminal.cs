@@ -1772,9 +1772,6 @@ namespace TelriZo.TerminalServer.Classe.servicos
             DataTable dt = new DataTable("tbMesaDados");
             try
             {
-                int xMesaMin = Configuracoes.CfgTerminal.CfgMesaMin;
-                int xMesaMax = Configuracoes.CfgTerminal.CfgMesaMax;
-
                 dt.Columns.Add("mesa_nro", typeof(int));
                 for (int xNroMesa = Configuracoes.CfgTerminal.CfgMesaMin; xNroMesa <= Configuracoes.CfgTerminal.CfgMesaMax; xNroMesa++)
                     dt.Rows.Add(new object[] { xNroMesa });
@@ -1947,11 +1944,11 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 int xIdLoja = 0;
                 if (xCodigo.Contains("|"))
                 {
-                    string[] strLoja = xCodigo.Split(new string[] { "|" }, StringSplitOptions.None);
-                    if (strLoja.Length > 1)
+                    string[] xPartesCodigo = xCodigo.Split(new string[] { "|" }, StringSplitOptions.None);
+                    if (xPartesCodigo.Length > 1)
                     {
-                        xIdLoja = Converte.ToInt(strLoja[0]);
-                        xCodigo = strLoja[1];
+                        xIdLoja = Converte.ToInt(xPartesCodigo[0]);
+                        xCodigo = xPartesCodigo[1];
                     }
                 }
 
