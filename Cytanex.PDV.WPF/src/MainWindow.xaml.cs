@@ -80,9 +80,7 @@ namespace Cytanex.PDV.WPF
 
         private void StatusServicos()
         {
-            // SyncService is turned into an int and back into a bool, so any nonzero value counts
-            // as configured.
-            if (Converte.ToBoolean(Converte.ToInt(clDatabase.SyncService)))
+            if (clDatabase.SyncService)
             {
                 TxtUrlSyncService.Text = clDatabase.UrlSync;
             }
@@ -91,7 +89,7 @@ namespace Cytanex.PDV.WPF
                 TxtUrlSyncService.Text = "Sem configuração";
             }
 
-            if (Converte.ToBoolean(Converte.ToInt(clDatabase.SyncPedido)))
+            if (clDatabase.SyncPedido)
             {
                 TxtUrlSyncTerminal.Text = clDatabase.UrlTerminal;
             }

@@ -69,8 +69,8 @@ namespace Cytanex.PDV.WPF.Controls
             {
                 // The new group id is the highest existing id plus one, so ids 1, 2 and 5 give 6.
                 // Gaps are never reused.
-                long lastId = CadastroConfig.CadastrosGrupos.TbCadastroGrupo.Row.OrderByDescending(s => s.CadIdGrupo).FirstOrDefault().CadIdGrupo + 1;
-                TbCadastroGruposRow row = new TbCadastroGruposRow() { CadIdGrupo = lastId, CadDescGrupo = TxtDescGrupo.Text };
+                long proximoId = CadastroConfig.CadastrosGrupos.TbCadastroGrupo.Row.OrderByDescending(s => s.CadIdGrupo).FirstOrDefault().CadIdGrupo + 1;
+                TbCadastroGruposRow row = new TbCadastroGruposRow() { CadIdGrupo = proximoId, CadDescGrupo = TxtDescGrupo.Text };
 
 
                 // Group 1 acts as the default template, and its permissions are copied onto every
@@ -79,14 +79,14 @@ namespace Cytanex.PDV.WPF.Controls
                 // Permission ids continue from the highest existing id and rise by one per copied
                 // entry. For example, with a highest id of 40 and three defaults, the new ids are
                 // 41, 42 and 43.
-                long lastIdPermissao = CadastroConfig.CadastrosGrupos.TbCadastroGrupoPermissoes.Row.OrderByDescending(s => s.CadIdPermissao).FirstOrDefault().CadIdPermissao + 1;
+                long proximoIdPermissao = CadastroConfig.CadastrosGrupos.TbCadastroGrupoPermissoes.Row.OrderByDescending(s => s.CadIdPermissao).FirstOrDefault().CadIdPermissao + 1;
                 List<TbCadastroGrupoPermissoesRow> lst = new List<TbCadastroGrupoPermissoesRow>();                
                 foreach (var item in LstPermissoesPadrao)
                 {
                     TbCadastroGrupoPermissoesRow itemNew = new TbCadastroGrupoPermissoesRow()
                     {
-                        CadIdPermissao = lastIdPermissao++,
-                        CadIdGrupo = lastId,
+                        CadIdPermissao = proximoIdPermissao++,
+                        CadIdGrupo = proximoId,
                         CadCodOpcao = item.CadCodOpcao,
                         CadVPermissao = item.CadVPermissao
                     };
@@ -100,7 +100,7 @@ namespace Cytanex.PDV.WPF.Controls
                 Util.SalvarJsonConfiguracaoGrupo(CadastroConfig);
                 // Showing the assigned id makes the next save take the rename path instead of
                 // creating a duplicate.
-                TxtId.Text = (lastId).ToString();
+                TxtId.Text = (proximoId).ToString();
             }
             else
             {

@@ -48,27 +48,26 @@ namespace Cytanex.PDV.WPF.Controls
                 return;
             }
 
-            System.Data.DataTable PDVEx = null;
+            System.Data.DataTable Credenciais = null;
             // Always saved as 2, whatever the screen shows.
-            int SyncServerIPLocal = 2;
+            int VersaoSync = 2;
             // Every combo box holds "Não" then "Sim", so the selected index is 0 for no and 1 for
             // yes. Reordering the items in the XAML flips the stored meaning.
             int Posto = cbPosto.SelectedIndex;
-            int Consumidor = cbVersao.SelectedIndex;
+            int VersaoProsuper = cbVersao.SelectedIndex;
             int BaixaPedidoVenda = cbBaixaPedido.SelectedIndex;
             int PuxaPedidoVenda = cbPuxaPedido.SelectedIndex;
             int IntegPopup = cbIntegracao.SelectedIndex;
             int IDCliente = Converte.ToInt(TxtIdCliente.Text);
-            // The index goes through an int conversion before becoming a bool, so index 1 ("Sim")
-            // gives true and index 0 gives false.
-            bool Log = Converte.ToBoolean(Converte.ToInt(cbLog.SelectedIndex));
-            bool ServerIPLocal = Converte.ToBoolean(Converte.ToInt(cbSyncService.SelectedIndex));
-            bool TerminalIPLocal = Converte.ToBoolean(Converte.ToInt(cbTerminal.SelectedIndex));
-            bool Electra = Converte.ToBoolean(Converte.ToInt(cbElectra.SelectedIndex));
-            int ImportacaoAutomatica = Converte.ToInt(cbImportacaoVendaAutomatica.SelectedIndex);
+            // Index 1 ("Sim") gives true and index 0 gives false.
+            bool Log = Converte.ToBoolean(cbLog.SelectedIndex);
+            bool ServerIPLocal = Converte.ToBoolean(cbSyncService.SelectedIndex);
+            bool TerminalIPLocal = Converte.ToBoolean(cbTerminal.SelectedIndex);
+            bool Electra = Converte.ToBoolean(cbElectra.SelectedIndex);
+            int ImportacaoAutomatica = cbImportacaoVendaAutomatica.SelectedIndex;
             int ImportacaoVendaMinutos = Converte.ToInt(TxtImportacaoVendaMinutos.Text);
-            bool ConsultaSaldo = Converte.ToBoolean(Converte.ToInt(cbConsultaSaldo.SelectedIndex));
-            bool ImportarInfoPosto = Converte.ToBoolean(Converte.ToInt(cbImportarInfPosto.SelectedIndex));
+            bool ConsultaSaldo = Converte.ToBoolean(cbConsultaSaldo.SelectedIndex);
+            bool ImportarInfoPosto = Converte.ToBoolean(cbImportarInfPosto.SelectedIndex);
 
             string IPEnvioInfo = string.Format("http://{0}:8844/", Helper.GetIP());
             string IPLocalServer = IPEnvioInfo + "syncservice/";
@@ -77,8 +76,8 @@ namespace Cytanex.PDV.WPF.Controls
 
             CalreDor.clDatabase Banco = new clDatabase();
             Banco.Registro_SalvarXml(TxtCaminhoRetaguarda.Text, IPLocalServer, IPLocalTerminal, ServerIPLocal,
-                 TerminalIPLocal, Log, SyncServerIPLocal, Consumidor, IDCliente, Posto, BaixaPedidoVenda, IntegPopup,
-                    PDVEx, Electra, PuxaPedidoVenda, ImportacaoAutomatica, ImportacaoVendaMinutos, ConsultaSaldo, ImportarInfoPosto);
+                 TerminalIPLocal, Log, VersaoSync, VersaoProsuper, IDCliente, Posto, BaixaPedidoVenda, IntegPopup,
+                    Credenciais, Electra, PuxaPedidoVenda, ImportacaoAutomatica, ImportacaoVendaMinutos, ConsultaSaldo, ImportarInfoPosto);
 
             // A return code of 1 means the save failed; the message text comes from the database
             // object, and the later steps are skipped.
@@ -91,7 +90,7 @@ namespace Cytanex.PDV.WPF.Controls
             Banco.Registro_VerificaXml();
 
             //Atualiza DataSet TerminalServer
-            if (Converte.ToBoolean(Converte.ToInt(cbTerminal.SelectedIndex)))
+            if (Converte.ToBoolean(cbTerminal.SelectedIndex))
             {
                 Banco.Registro_AlteraXmlTerminalServer();
             }

@@ -59,7 +59,7 @@ namespace Cytanex.PDV.WPF.Controls
                 string strParametros = " \"" + Zenlenex_Framework.Util.Funcoes.CurrentDirectory + "CalreDor.exe\"";
                 // InstallUtil is run from the .NET 4 Framework folder on the drive named by
                 // LetraRaiz.
-                Process win32_process = Process.Start(CalreDor.clDatabase.LetraRaiz.ToString() + @":\Windows\Microsoft.NET\Framework\v4.0.30319\INSTALLUTIL.exe", strParametros);
+                Process win32_process = Process.Start(CalreDor.clDatabase.LetraRaiz + @":\Windows\Microsoft.NET\Framework\v4.0.30319\INSTALLUTIL.exe", strParametros);
 
                 // This waits for the installer to finish and reports an error when its exit code
                 // is not zero.

@@ -46,7 +46,7 @@ namespace Cytanex.PDV.WPF.Controls
             ColumnDefinition columnDef1 = new ColumnDefinition();
             // The star width makes the first column proportional to the option's stored width when
             // more columns are added to this row.
-            columnDef1.Width = new GridLength((double)xColuna, GridUnitType.Star);
+            columnDef1.Width = new GridLength(xColuna, GridUnitType.Star);
             grid.RowDefinitions.Add(row1);
             grid.RowDefinitions.Add(row2);
             grid.ColumnDefinitions.Add(columnDef1);
@@ -103,8 +103,8 @@ namespace Cytanex.PDV.WPF.Controls
 
                         TextBlock vCelula = new TextBlock();
                         vCelula.Name = "txtCabec" + Guid.NewGuid().ToString().Replace("-", "");
-                        // The first three characters of the group key are dropped; going by the
-                        // OrderBy above, they seem to act as a sort prefix. A group key shorter
+                        // The first three characters of the group key are its sort prefix
+                        // ("40-Ponto de Venda" shows as "Ponto de Venda"). A group key shorter
                         // than three characters throws here, and the catch at the end then leaves
                         // the panel only partly built.
                         vCelula.Text = xGrupo.Substring(3);

@@ -70,13 +70,13 @@ namespace Cytanex.PDV.WPF.Controls
                 BrdSemProd.HorizontalContentAlignment = HorizontalAlignment.Center;
                 BrdSemProd.Cursor = Cursors.Hand;
 
-                TextBlock z = new TextBlock();
-                z.FontSize = 24;
-                z.Inlines.Add(new System.Windows.Documents.Run { Text = "Nenhum Produto foi Encontrado" });
-                z.TextAlignment = TextAlignment.Center;
-                z.HorizontalAlignment = HorizontalAlignment.Center;
-                z.VerticalAlignment = VerticalAlignment.Center; 
-                BrdSemProd.Content = z;
+                TextBlock Txt_Mensagem = new TextBlock();
+                Txt_Mensagem.FontSize = 24;
+                Txt_Mensagem.Inlines.Add(new System.Windows.Documents.Run { Text = "Nenhum Produto foi Encontrado" });
+                Txt_Mensagem.TextAlignment = TextAlignment.Center;
+                Txt_Mensagem.HorizontalAlignment = HorizontalAlignment.Center;
+                Txt_Mensagem.VerticalAlignment = VerticalAlignment.Center; 
+                BrdSemProd.Content = Txt_Mensagem;
                 GridScrollPermissoes.Children.Add(BrdSemProd);
 
                 Grid.SetRow(BrdSemProd, GridScrollPermissoes.RowDefinitions.Count - 1);
@@ -114,18 +114,17 @@ namespace Cytanex.PDV.WPF.Controls
                     // The description is read as pipe-separated fields. Index 0 is the option
                     // code, 1 the module, 2 the title, 3 the hint text and 4 the editor type. An
                     // enum member without a Description returns its bare name, which has no pipes,
-                    // so y[1] throws and the catch shows the empty-result panel.
-                    string[] y = VerificarModulo(Converte.ToInt(i.CadCodOpcao)).Split('|');
+                    // so z_Campos[1] throws and the catch shows the empty-result panel.
+                    string[] z_Campos = VerificarModulo(Converte.ToInt(i.CadCodOpcao)).Split('|');
 
                     // Rows are grouped by comparing with the previous module only. A header is
                     // emitted each time the module changes, so modules that are not contiguous in
                     // the stored order get repeated headers.
-                    if (z_Modulo != y[1])
+                    if (z_Modulo != z_Campos[1])
                     {
-                        z_Modulo = y[1];
+                        z_Modulo = z_Campos[1];
 
-                        Button BtnCabecalho = new Button();
-                        BtnCabecalho = RetornaBtnCabecalho(z_Modulo);
+                        Button BtnCabecalho = RetornaBtnCabecalho(z_Modulo);
                         GridScrollPermissoes.Children.Add(BtnCabecalho);
 
                         // The header takes the row just added for this permission. A fresh row is
@@ -141,7 +140,7 @@ namespace Cytanex.PDV.WPF.Controls
                         GridScrollPermissoes.RowDefinitions.Add(row_Modulo);
                     }
 
-                    Button xBtnDetalhe = RetornaBtnPermissao(Converte.CInt(y[0]), Converte.CString(y[2]), Converte.CString(y[3]),Converte.CInt(y[4]), Converte.CDecimal(0,2), Converte.CString(i.CadVPermissao), z_Seq % 2 == 0);
+                    Button xBtnDetalhe = RetornaBtnPermissao(Converte.CInt(z_Campos[0]), Converte.CString(z_Campos[2]), Converte.CString(z_Campos[3]),Converte.CInt(z_Campos[4]), Converte.CDecimal(0,2), Converte.CString(i.CadVPermissao), z_Seq % 2 == 0);
 
                     GridScrollPermissoes.Children.Add(xBtnDetalhe);
 

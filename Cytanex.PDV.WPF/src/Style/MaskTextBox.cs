@@ -681,7 +681,7 @@ namespace Cytanex.PDV.WPF.Style
                 Canvas.SetZIndex(VwBoxCal, 9999);
 
                 // The text box content is parsed back into a date so the calendar opens on what
-                // was typed; Converte.CDateNullable decides what an incomplete entry becomes.
+                // was typed; an empty or incomplete entry gives null, so no date is selected.
                 ClCalendario.SelectedDate = Converte.CDateNullable(TxtTarget.Text);
 
                 ValidarFoco(false);
