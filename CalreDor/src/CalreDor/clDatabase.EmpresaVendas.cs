@@ -279,7 +279,7 @@ namespace CalreDor
 
                         _Sql.AppendLine("INSERT INTO CXFECVEN ");
                         _Sql.AppendLine("(NUMCAI, VALTOT, TIPPAG, REPRE, FORPAG, NUMCUP, CODOPE, DATVEN, HORVEN, CODCLI, NUMDIAS, NUMBAN, NUMAGE, NUMCTA, NUMCHE, PERCENT, DA, CPF, VALUNI, CODCON, C, CANCEL, VALCHE, ENVIADO, IDVENDA, IDPAG, IDSAT) VALUES ");
-                        _Sql.AppendLine($"({_Linha["NUMCAI"]}, CAST(STRTRAN('{SqlTexto(_Linha["VALTOT"])}', ',','.') AS NUMERIC), \"\", \"\", '{SqlTexto(_Linha["FORPAG"])}', {_Linha["NUMCUP"]}, '{SqlTexto(_Linha["CODOPE"])}', CTOD('{SqlTexto(_Linha["DATVEN"])}'), '{SqlTexto(_Linha["HORVEN"])}',  '{SqlTexto(_Linha["CODCLI"])}', '{SqlTexto(_Linha["NUMDIAS"])}', '{SqlTexto(_Linha["NUMBAN"])}', '{SqlTexto(_Linha["NUMAGE"])}', '{SqlTexto(_Linha["NUMCTA"])}', '{SqlTexto(_Linha["NUMCHE"])}', CAST(STRTRAN('{SqlTexto(_Linha["PERCENT"])}', ',','.') AS NUMERIC), '{SqlTexto(_Linha["DA"])}', '{SqlTexto(_Linha["CPF"])}', {Convert.ToString(_Linha["VALUNI"], CultureInfo.InvariantCulture)}, {_Linha["CODCON"]}, \"\", 0, {Convert.ToString(_Linha["VALCHE"], CultureInfo.InvariantCulture)}, \"\", '{SqlTexto(_Linha["IDVENDA"])} ', '{SqlTexto(_Linha["IDPAG"])} ', '{SqlTexto(_Linha["IDSAT"])}');");
+                        _Sql.AppendLine($"({_Linha["NUMCAI"]}, CAST(STRTRAN({TextoSql(_Linha["VALTOT"])}, ',','.') AS NUMERIC), \"\", \"\", {TextoSql(_Linha["FORPAG"])}, {_Linha["NUMCUP"]}, {TextoSql(_Linha["CODOPE"])}, CTOD({TextoSql(_Linha["DATVEN"])}), {TextoSql(_Linha["HORVEN"])},  {TextoSql(_Linha["CODCLI"])}, {TextoSql(_Linha["NUMDIAS"])}, {TextoSql(_Linha["NUMBAN"])}, {TextoSql(_Linha["NUMAGE"])}, {TextoSql(_Linha["NUMCTA"])}, {TextoSql(_Linha["NUMCHE"])}, CAST(STRTRAN({TextoSql(_Linha["PERCENT"])}, ',','.') AS NUMERIC), {TextoSql(_Linha["DA"])}, {TextoSql(_Linha["CPF"])}, {Convert.ToString(_Linha["VALUNI"], CultureInfo.InvariantCulture)}, {_Linha["CODCON"]}, \"\", 0, {Convert.ToString(_Linha["VALCHE"], CultureInfo.InvariantCulture)}, \"\", {TextoSql(_Linha["IDVENDA"] + " ")}, {TextoSql(_Linha["IDPAG"] + " ")}, {TextoSql(_Linha["IDSAT"])});");
 
                         _ConexaoOle.ExecutaSqlOledb(_Sql.ToString());
                         if (_ConexaoOle.RetNumero == 1)
@@ -304,7 +304,7 @@ namespace CalreDor
 
                             _Sql.AppendLine("INSERT INTO CXFECVEN ");
                             _Sql.AppendLine("(NUMCAI, VALTOT, TIPPAG, REPRE, FORPAG, NUMCUP, CODOPE, DATVEN, HORVEN, CODCLI, NUMDIAS, NUMBAN, NUMAGE, NUMCTA, NUMCHE, PERCENT, DA, CPF, VALUNI, CODCON, C, CANCEL, VALCHE, ENVIADO, IDVENDA, IDPAG, IDSAT) VALUES ");
-                            _Sql.AppendLine($"({_Linha["NUMCAI"]}, CAST(STRTRAN('{SqlTexto(_Linha["VALTOT"])}', ',','.') AS NUMERIC), \"\", \"\", '{SqlTexto(_Linha["FORPAG"])}', {_Linha["NUMCUP"]}, '{SqlTexto(_Linha["CODOPE"])}', CTOD('{SqlTexto(_Linha["DATVEN"])}'), '{SqlTexto(_Linha["HORVEN"])}',  '{SqlTexto(_Linha["CODCLI"])}', '{SqlTexto(_Linha["NUMDIAS"])}', '{SqlTexto(_Linha["NUMBAN"])}', '{SqlTexto(_Linha["NUMAGE"])}', '{SqlTexto(_Linha["NUMCTA"])}', '{SqlTexto(_Linha["NUMCHE"])}', CAST(STRTRAN('{SqlTexto(_Linha["PERCENT"])}', ',','.') AS NUMERIC), '{SqlTexto(_Linha["DA"])}', '{SqlTexto(_Linha["CPF"])}', {Convert.ToString(_Linha["VALUNI"], CultureInfo.InvariantCulture)}, {_Linha["CODCON"]}, \"\", 0, {Convert.ToString(_Linha["VALCHE"], CultureInfo.InvariantCulture)}, \"\", '{SqlTexto(_Linha["IDVENDA"])} ', '{Guid.NewGuid()} ', '{SqlTexto(_Linha["IDSAT"])}');");
+                            _Sql.AppendLine($"({_Linha["NUMCAI"]}, CAST(STRTRAN({TextoSql(_Linha["VALTOT"])}, ',','.') AS NUMERIC), \"\", \"\", {TextoSql(_Linha["FORPAG"])}, {_Linha["NUMCUP"]}, {TextoSql(_Linha["CODOPE"])}, CTOD({TextoSql(_Linha["DATVEN"])}), {TextoSql(_Linha["HORVEN"])},  {TextoSql(_Linha["CODCLI"])}, {TextoSql(_Linha["NUMDIAS"])}, {TextoSql(_Linha["NUMBAN"])}, {TextoSql(_Linha["NUMAGE"])}, {TextoSql(_Linha["NUMCTA"])}, {TextoSql(_Linha["NUMCHE"])}, CAST(STRTRAN({TextoSql(_Linha["PERCENT"])}, ',','.') AS NUMERIC), {TextoSql(_Linha["DA"])}, {TextoSql(_Linha["CPF"])}, {Convert.ToString(_Linha["VALUNI"], CultureInfo.InvariantCulture)}, {_Linha["CODCON"]}, \"\", 0, {Convert.ToString(_Linha["VALCHE"], CultureInfo.InvariantCulture)}, \"\", {TextoSql(_Linha["IDVENDA"] + " ")}, '{Guid.NewGuid()} ', {TextoSql(_Linha["IDSAT"])});");
 
                             _ConexaoOle.ExecutaSqlOledb(_Sql.ToString());
                             if (_ConexaoOle.RetNumero == 1)
@@ -330,7 +330,7 @@ namespace CalreDor
 
                             _Sql.AppendLine("INSERT INTO CXVENDA ");
                             _Sql.AppendLine("(DATVEN, HORVEN, CODPRO, QTD, OPER, VALUNI, VALPRA, NUMCAI, NUMCUP, DESVAL, DESPOR, ACRVAL, ACRPOR, CODCON, ENVIADO, PRVENDA, IDPROD, VALTOT, PEDNUM) VALUES ");
-                            _Sql.AppendLine($"(CTOD('{SqlTexto(_LinhaVenda["DATVEN"])}'), '{SqlTexto(_LinhaVenda["HORVEN"])}',  '{SqlTexto(_LinhaVenda["CODPRO"])}', CAST(STRTRAN('{_LinhaVenda["QTD"]}', ',','.') AS NUMERIC), '{SqlTexto(_LinhaVenda["OPER"])}', CAST(STRTRAN('{_LinhaVenda["VALUNI"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["VALPRA"]}', ',','.') AS NUMERIC), {_LinhaVenda["NUMCAI"]}, {_LinhaVenda["NUMCUP"]}, CAST(STRTRAN('{_LinhaVenda["DESVAL"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["DESPOR"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["ACRVAL"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["ACRPOR"]}', ',','.') AS NUMERIC), {_LinhaVenda["CODCON"]}, \"\", {_LinhaVenda["PRVENDA"]}, '{SqlTexto(_LinhaVenda["IDPROD"])}', CAST(STRTRAN('{_LinhaVenda["VALTOT"]}', ',','.') AS NUMERIC), '{SqlTexto(_LinhaVenda["PEDNUM"])} ');");
+                            _Sql.AppendLine($"(CTOD({TextoSql(_LinhaVenda["DATVEN"])}), {TextoSql(_LinhaVenda["HORVEN"])},  {TextoSql(_LinhaVenda["CODPRO"])}, CAST(STRTRAN('{_LinhaVenda["QTD"]}', ',','.') AS NUMERIC), {TextoSql(_LinhaVenda["OPER"])}, CAST(STRTRAN('{_LinhaVenda["VALUNI"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["VALPRA"]}', ',','.') AS NUMERIC), {_LinhaVenda["NUMCAI"]}, {_LinhaVenda["NUMCUP"]}, CAST(STRTRAN('{_LinhaVenda["DESVAL"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["DESPOR"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["ACRVAL"]}', ',','.') AS NUMERIC), CAST(STRTRAN('{_LinhaVenda["ACRPOR"]}', ',','.') AS NUMERIC), {_LinhaVenda["CODCON"]}, \"\", {_LinhaVenda["PRVENDA"]}, {TextoSql(_LinhaVenda["IDPROD"])}, CAST(STRTRAN('{_LinhaVenda["VALTOT"]}', ',','.') AS NUMERIC), {TextoSql(_LinhaVenda["PEDNUM"] + " ")});");
 
                             _ConexaoOle.ExecutaSqlOledb(_Sql.ToString());
                             if (_ConexaoOle.RetNumero == 1)
@@ -442,11 +442,6 @@ namespace CalreDor
             }
         }
 
-        private static string SqlTexto(object xValor)
-        {
-            return Convert.ToString(xValor).Replace("'", "' + CHR(39) + '");
-        }
-
         public void Registro_InserirInfPostoGestao(DataTable dtPOSTOCXF, DataTable dtPOSTOCXV, Guid? xIdVenda)
         {
             this.RetNumero = 0;
@@ -484,10 +479,10 @@ namespace CalreDor
                             _Sql.AppendFormat("'{0}', ", _Linha["IDVENDA"]);
                             _Sql.AppendFormat("'{0}', ", _Linha["CODCLI"]);
                             _Sql.AppendFormat("  {0}, ", _Linha["NUMCUP"]);
-                            _Sql.AppendFormat("'{0}', ", SqlTexto(_Linha["MOTORISTA"]));
+                            _Sql.AppendFormat("{0}, ", TextoSql(_Linha["MOTORISTA"]));
                             _Sql.AppendFormat("'{0}', ", string.IsNullOrWhiteSpace(_Linha["ODOMETRO"]?.ToString()) ? "0" : _Linha["ODOMETRO"]);
-                            _Sql.AppendFormat("'{0}', ", SqlTexto(_Linha["PLACA"]));
-                            _Sql.AppendFormat("'{0}', ", SqlTexto(_Linha["OBS"]));
+                            _Sql.AppendFormat("{0}, ", TextoSql(_Linha["PLACA"]));
+                            _Sql.AppendFormat("{0}, ", TextoSql(_Linha["OBS"]));
                             _Sql.AppendFormat("CAST(STRTRAN('{0}', ',','.') AS NUMERIC), ", _Linha["VALTOT"]);
                             _Sql.AppendFormat("CTOD('{0}')", _Linha["DATVEN"]);
                             _Sql.AppendFormat($", 0);");
