@@ -57,7 +57,6 @@ namespace CalreDor
                 // ends with the read-back of the sale: 2 returns the key, an exception reaches
                 // the catch, and any other read-back result logs a retry line and returns null
                 // with RetNumero still 0.
-                while (true)
                 {
                     XmlDocument vDoc = new XmlDocument();
                     vDoc.LoadXml(xArqXml);
