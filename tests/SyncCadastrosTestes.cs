@@ -68,6 +68,27 @@ namespace Testes
 
                 Assert.True(xRetNumero == 0, xRetTexto);
                 Assert.DoesNotContain(Sync.Ler(vRet).Descendants("row"), r => (string)r.Attribute("pro_idProduto") == "9101");
+
+                // A terminal's load of changed products (TpSync 2, and the broad TpSync 1) with no customer changed carries the product.
+                byte[] vArquivo = new clArquivo().RetArquivo(2, 1, 0, "2024-04-30T00:00:00", 9, 3);
+                Assert.NotNull(vArquivo);
+                Assert.Contains(Sync.Ler(vArquivo).Element("tbProdutoDados").Elements(), r => (string)r.Attribute("pro_idProduto") == "9101");
+                Assert.NotNull(new clArquivo().RetArquivo(1, 1, 0, "2024-04-30T00:00:00", 9, 3));
+
+                // Under xVersaoProsuper 5 (paged), the full load of a store with no products answers without them.
+                Sync.Executar(clDatabase.StringConexao, "DELETE FROM ESTOQ009");
+                string vConfig = Funcoes.CurrentDirectory + "config.xml", vEntregue = File.ReadAllText(vConfig);
+                File.WriteAllText(vConfig, vEntregue.Replace("<xVersaoProsuper>4<", "<xVersaoProsuper>5<"));
+                try
+                {
+                    vRet = vSync.V2.retCadastros(Parametros(new XElement("TpArquivo", 1), new XElement("ChaveCaixa", Guid.NewGuid()), new XElement("TpSync", 0)), Senha, out xRetNumero, out xRetTexto);
+                }
+                finally
+                {
+                    File.WriteAllText(vConfig, vEntregue);
+                }
+                Assert.True(xRetNumero == 0, xRetTexto);
+                Assert.Null(Sync.Ler(vRet).Element("tbProdutoDados"));
             }
         }
 

@@ -773,9 +773,10 @@ namespace CalreDor
 
                     // The page is cut from the full query result on every call. Pages therefore
                     // line up across calls only if the query returns rows in the same order each
-                    // time. xPagina must point inside the result, because CopyToDataTable throws
-                    // InvalidOperationException on an empty sequence.
-                    dtProdutoDados = dtProdutoDados.AsEnumerable().Skip(limite).Take(xRegistroPagina).CopyToDataTable();
+                    // time. A page past the end, or an empty result, gives an empty table, so the
+                    // section is left out.
+                    var vPagina = dtProdutoDados.AsEnumerable().Skip(limite).Take(xRegistroPagina).ToList();
+                    dtProdutoDados = vPagina.Count > 0 ? vPagina.CopyToDataTable() : dtProdutoDados.Clone();
                 }
             }
             else
@@ -830,7 +831,8 @@ namespace CalreDor
                 {
                     int limite = xPagina * xRegistroPagina;
 
-                    dtProdutoCodigos = dtProdutoCodigos.AsEnumerable().Skip(limite).Take(xRegistroPagina).CopyToDataTable();
+                    var vPagina = dtProdutoCodigos.AsEnumerable().Skip(limite).Take(xRegistroPagina).ToList();
+                    dtProdutoCodigos = vPagina.Count > 0 ? vPagina.CopyToDataTable() : dtProdutoCodigos.Clone();
                 }
             }
             else
@@ -885,7 +887,8 @@ namespace CalreDor
                 {
                     int limite = xPagina * xRegistroPagina;
 
-                    dtProdutoPrecos = dtProdutoPrecos.AsEnumerable().Skip(limite).Take(xRegistroPagina).CopyToDataTable();
+                    var vPagina = dtProdutoPrecos.AsEnumerable().Skip(limite).Take(xRegistroPagina).ToList();
+                    dtProdutoPrecos = vPagina.Count > 0 ? vPagina.CopyToDataTable() : dtProdutoPrecos.Clone();
                 }
             }
             else
@@ -2179,10 +2182,6 @@ namespace CalreDor
                 dt.Columns.Add(dcItem);
                 dcItem = new DataColumn();
                 dcItem.DataType = System.Type.GetType("System.Decimal");
-                dcItem.ColumnName = "TOTCAN";
-                dt.Columns.Add(dcItem);
-                dcItem = new DataColumn();
-                dcItem.DataType = System.Type.GetType("System.Decimal");
                 dcItem.ColumnName = "TOTCUP";
                 dt.Columns.Add(dcItem);
                 dcItem = new DataColumn();
@@ -3005,13 +3004,13 @@ namespace CalreDor
                 {
                     Arquivo.Append(dadosProduto);
 
-                    Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out ret));
+                    Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out _));
 
                     Arquivo.Append(this.ProdutoDados(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
                     Arquivo.Append(this.ProdutoCodigos(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
                     Arquivo.Append(this.ProdutoPrecos(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
-                    Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out ret));
-                    Arquivo.Append(this.ProdutosKitDesativados(xTpSync, xDataUpdate, xEmpresaId, out ret));
+                    Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out _));
+                    Arquivo.Append(this.ProdutosKitDesativados(xTpSync, xDataUpdate, xEmpresaId, out _));
                 }
                 Arquivo.Append(this.CadastroPagamentos());
                 if (xTipoDispositivo == 0)
@@ -3027,10 +3026,9 @@ namespace CalreDor
                     Arquivo.Append(this.PagOpcoesApp());
                 }
                 string cadastro = this.CadastroDados(xTpSync, xDataUpdate, out ret1);
-                // By this point ret holds the flag of the last product call that ran. That is
-                // ProdutoNCM's flag when the product group was skipped, otherwise
-                // ProdutosKitDesativados'. With no customer rows as well, a terminal gets null,
-                // while an app still gets the tables built so far.
+                // ret holds ProdutoNCM's flag: the flags of the other product calls are not kept.
+                // With no NCM rows and no customer rows, a terminal gets null, while an app still
+                // gets the tables built so far.
                 if ((ret1 == 1) && (ret == 1) && (ret1 == 1))
                 {
                     if (xTipoDispositivo == 0)
@@ -3056,16 +3054,15 @@ namespace CalreDor
                     if (ret == 0)
                     {
                         Arquivo.Append(dadosProduto);
-                        Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out ret));
+                        Arquivo.Append(this.ProdutoImpostos(xTpSync, xDataUpdate, xEmpresaId, xEmpresaRegime, out _));
                         Arquivo.Append(this.ProdutoDados(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
                         Arquivo.Append(this.ProdutoCodigos(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
                         Arquivo.Append(this.ProdutoPrecos(xTpSync, xDataUpdate, xEmpresaId, 0, 0));
-                        Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out ret));
-                        Arquivo.Append(this.ProdutosKitDesativados(xTpSync, xDataUpdate, xEmpresaId, out ret));
+                        Arquivo.Append(this.ProdutosKit(xTpSync, xDataUpdate, xEmpresaId, out _));
+                        Arquivo.Append(this.ProdutosKitDesativados(xTpSync, xDataUpdate, xEmpresaId, out _));
                     }
                     Arquivo.Append(this.CadastroDados(xTpSync, xDataUpdate, out ret1));
-                    // The same flag rule applies here: ret comes from the last product call that
-                    // ran.
+                    // The same flag rule applies here: ret is ProdutoNCM's flag.
                     if ((ret == 1) && (ret1 == 1))
                         return null;
                 }
