@@ -112,6 +112,33 @@ namespace Testes
         }
 
         [Fact]
+        public void Yandeh_DuasNotasDeVendaEDuasDeImportacao_CadaUmaPostada()
+        {
+            using (new Sync())
+            {
+                foreach (string xSql in new[] { "DELETE FROM CCCLIENT WHERE CLID = 9301", "DELETE FROM FANOTFIS WHERE NFORDEM IN (930001, 930002)", "DELETE FROM FAITENOT WHERE INNUMERO IN (930001, 930002)",
+                    "DELETE FROM TFANOTFI WHERE NFORDEM IN (930003, 930004)", "DELETE FROM TFOCADFO WHERE FOCODIGO = '9301'",
+                    "INSERT INTO CCCLIENT (CLID, CLCODIGO, CLNOME, CLCPF, CLCGC) VALUES (9301, '9301', 'CLIENTE HY', '93019301930', '')",
+                    "INSERT INTO TFOCADFO (FOCODIGO, FOCGC) VALUES ('9301', '93019301000193')",
+                    "INSERT INTO FANOTFIS (NFORDEM, NFNUMERO, NFSERIE, NFCLIEN, NFRECNFE, NFDHUPD, NFCONDIC, NFTOTNF, NFOUTRAS, NFDESCON, NFFRETE) VALUES (930001, 930001, '1', '9301', '2099-12-30T10:00:00', '2099-12-30T10:00:00', 'S', 10, 0, 0, 0)",
+                    "INSERT INTO FANOTFIS (NFORDEM, NFNUMERO, NFSERIE, NFCLIEN, NFRECNFE, NFDHUPD, NFCONDIC, NFTOTNF, NFOUTRAS, NFDESCON, NFFRETE) VALUES (930002, 930002, '1', '9301', '2099-12-30T11:00:00', '2099-12-30T11:00:00', 'S', 20, 0, 0, 0)",
+                    "INSERT INTO FAITENOT (INNUMERO, INCODIGO, INDESCRI, INQUANTI, INPRECO, INDESCON, INOUTRAS) VALUES (930001, 'HY01', 'CAFE HY', 1, 10, 0, 0)",
+                    "INSERT INTO FAITENOT (INNUMERO, INCODIGO, INDESCRI, INQUANTI, INPRECO, INDESCON, INOUTRAS) VALUES (930002, 'HY01', 'CAFE HY', 2, 10, 0, 0)",
+                    "INSERT INTO TFANOTFI (NFORDEM, NFNUMERO, NFSERIE, NFCLIEN, NFRECNFE, NFDHUPD, NFTOTNF, NFTOTAL, NFOUTRAS, NFDESCON) VALUES (930003, 930003, '1', '9301', '2099-12-30T10:00:00', '2099-12-30T10:00:00', 30, 30, 0, 0)",
+                    "INSERT INTO TFANOTFI (NFORDEM, NFNUMERO, NFSERIE, NFCLIEN, NFRECNFE, NFDHUPD, NFTOTNF, NFTOTAL, NFOUTRAS, NFDESCON) VALUES (930004, 930004, '1', '9301', '2099-12-30T11:00:00', '2099-12-30T11:00:00', 40, 40, 0, 0)" })
+                    Sync.Executar(clDatabase.StringConexao, xSql);
+                clIntegracaoYandeh vYandeh = new clIntegracaoYandeh();
+
+                vYandeh.Registro_EnviarVendasNFe_API("token-loja-hy", "2099-12-29T00:00:00");
+                Assert.True(vYandeh.RetNumero == 0, vYandeh.RetTexto);
+                vYandeh.Registro_EnviarComprasImportacoes_API("token-loja-hy", "2099-12-29T00:00:00");
+                Assert.True(vYandeh.RetNumero == 0, vYandeh.RetTexto);
+                string[] vIds = Servidor.Recebidos("yandeh", "*.json").Select(x => (string)JObject.Parse(File.ReadAllText(x))["id"]).ToArray();
+                Assert.Equal(new[] { "930001", "930002", "930003", "930004" }, vIds.Where(x => x != null && x.StartsWith("93000")).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
         public void Recepcao_Replicacao_EnviaMovimentoComprimido()
         {
             clProsuperWeb.ExecutarReplicacao(XElement.Parse("<movimento><venda id=\"77\" idVendedor=\"9\" mov_idOperador=\"5\"/></movimento>"), "77");

@@ -411,7 +411,7 @@ namespace CalreDor
                 //envio todos os dados referentes a ImportacaoXML
                 if (xNotasImportadas != null)
                 {
-                    foreach (XElement xSellsIn in xNotasImportadas.Element("SellsIn").Elements())
+                    foreach (XElement xSellsIn in xNotasImportadas.Elements())
                     {
                         oIntegracao.Registro_PostSellIn(xSellsIn);
 
@@ -433,7 +433,7 @@ namespace CalreDor
                 //envio todos os dados referentes a Compras
                 if (xNotasEntradas != null)
                 {
-                    foreach (XElement xSellsIn in xNotasEntradas.Element("SellsIn").Elements())
+                    foreach (XElement xSellsIn in xNotasEntradas.Elements())
                     {
                         oIntegracao.Registro_PostSellIn(xSellsIn);
 

@@ -368,6 +368,8 @@ namespace Cytanex.PDV.Yandeh
                 }
 
                 StringBuilder sbXml = new StringBuilder();
+                // One <vendas> root wraps every SellsOut block, as <compras> does for purchases.
+                sbXml.AppendLine("<vendas>");
 
                 ConexaoOle objconexao = new ConexaoOle()
                 {
@@ -429,8 +431,7 @@ namespace Cytanex.PDV.Yandeh
                     // that word.
                     XElement xItens = XElement.Parse(stWriter.ToString().Replace("DocumentElement", "items"));
 
-                    // Each invoice gets its own SellsOut wrapper, with no outer element around
-                    // them.
+                    // Each invoice gets its own SellsOut wrapper inside <vendas>.
                     sbXml.AppendLine("<SellsOut>");
                     sbXml.AppendLine("<SellOut>");
 
@@ -465,6 +466,7 @@ namespace Cytanex.PDV.Yandeh
                     sbXml.AppendLine("</SellOut>");
                     sbXml.AppendLine("</SellsOut>");
                 }
+                sbXml.AppendLine("</vendas>");
 
                 return XElement.Parse(sbXml.ToString());
             }
