@@ -161,8 +161,8 @@ namespace CalreDor
         }
         /// <summary>
         /// Returns true only when the collection is already in ETCOLETA, and then sets RetNumero to
-        /// 1. Every failure, including a failed open, returns false with RetNumero 0, which looks
-        /// the same as not found. Only RetTexto tells the two apart.
+        /// 1. Every failure, including a failed open, returns false with RetNumero 1; not found is
+        /// false with RetNumero 0.
         /// </summary>
         public bool Registro_ConsultaIdColeta(Guid? xIdColeta, int xIdLoja)
         {
@@ -175,7 +175,7 @@ namespace CalreDor
                 conex.AbreConexaoOledb();
                 if (conex.RetNumero == 1)
                 {
-                    this.RetNumero = 0;
+                    this.RetNumero = 1;
                     this.RetTexto = "Não abriu conexão com o servidor - Consulta Coleta Existente";
                     return false;
                 }
@@ -204,7 +204,7 @@ namespace CalreDor
             }
             catch (Exception ex)
             {
-                this.RetNumero = 0;
+                this.RetNumero = 1;
                 this.RetTexto = $"Consulta Coleta Existente : {ex.Message}";
                 return false;
             }

@@ -115,9 +115,11 @@ namespace CalreDor
                 clDatabase xDatabase = new clDatabase();
                 // The row is added only when Registro_ConsultaIdColeta returns false. Otherwise an
                 // empty table is returned, not null, so callers cannot treat "nothing to add" as
-                // an error.
+                // an error. A failed lookup (false with RetNumero 1) is an error.
                 if (!xDatabase.Registro_ConsultaIdColeta(xId, xIdLoja))
                 {
+                    if (xDatabase.RetNumero == 1)
+                        throw new Exception(xDatabase.RetTexto);
                     xLinha["ID"] = xId;
                     xLinha["NUMCOL"] = xNumCol;
                     xLinha["VALTOT"] = Converte.CDecimal(0, 2);
