@@ -226,14 +226,16 @@ namespace TelriZo.TerminalServer.Classe.linq
 		}
 		
 		/// <summary>
-		/// Unlike its sibling config_criartabela, ret and retid are declared here as plain inputs,
-		/// not ref. Any output the procedure writes to them is therefore never read back to the
-		/// caller.
+		/// Maps dbo.config_criarindex, with the same parameter shape as config_criartabela, so its
+		/// output indexes are also 3 and 4.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.config_criarindex")]
-		public int config_criarindex([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> idlog, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> idtabela, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="NVarChar(50)")] string desctabela, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="NVarChar(4000)")] string ret, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> retid)
+		public int config_criarindex([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> idlog, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> idtabela, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="NVarChar(50)")] string desctabela, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="NVarChar(4000)")] ref string ret, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] ref System.Nullable<int> retid)
 		{
-			return ((int)(this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), idlog, idtabela, desctabela, ret, retid).ReturnValue));
+			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), idlog, idtabela, desctabela, ret, retid);
+			ret = ((string)(result.GetParameterValue(3)));
+			retid = ((System.Nullable<int>)(result.GetParameterValue(4)));
+			return ((int)(result.ReturnValue));
 		}
 		
 		/// <summary>
